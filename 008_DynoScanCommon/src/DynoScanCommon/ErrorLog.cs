@@ -1,0 +1,7 @@
+namespace DynoScanCommon
+{
+	//-------ErrorLog----------------------------------------------------//
+	public class ErrorLog
+	{
+	}
+}

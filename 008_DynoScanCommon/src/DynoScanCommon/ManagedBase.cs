@@ -1,0 +1,7 @@
+namespace DynoScanCommon
+{
+	//-------ManagedBase-------------------------------------------------//
+	public class ManagedBase
+	{
+	}
+}
