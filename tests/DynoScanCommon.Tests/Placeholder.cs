@@ -1,0 +1,8 @@
+namespace DynoScanCommon.Tests
+{
+	public class Placeholder
+	{
+		[Xunit.Fact]
+		public void Builds() { }
+	}
+}
