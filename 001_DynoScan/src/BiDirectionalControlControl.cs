@@ -35,8 +35,8 @@ namespace DynoScan {
         }
 
         public void LocalizationInitialization() {
-            dsPanelTitleBar1.Text = DynoScanCommon.DynoScanStrings.Strings.GetString("IDS_BI_DIRECTIONAL_CONTROL");
-            runOnBoardTest.Text = DynoScanCommon.DynoScanStrings.Strings.GetString("IDS_RUN_SELECTED_ON_BOARD_TEST");
+            dsPanelTitleBar1.Text = DynoScanStrings.Strings.GetString("IDS_BI_DIRECTIONAL_CONTROL");
+            runOnBoardTest.Text = DynoScanStrings.Strings.GetString("IDS_RUN_SELECTED_ON_BOARD_TEST");
         }
 
         public override void SetFontData(FontData f, Color fontColor) {
@@ -169,7 +169,7 @@ namespace DynoScan {
             if(data.testID == 127) {
                 // The response code is looked up by its hex text without leading zeros, so a code
                 // byte of 0x12 is looked up as "12" and 0x05 as "5".
-                result = DynoScanCommon.DynoScanStrings.NegativeResponseCodeDefinitions.GetString(
+                result = DynoScanStrings.NegativeResponseCodeDefinitions.GetString(
                     data.data.dataBytes[0].ToString("X"));
 
                 // we need to lookup the original request using lastSentTestID
@@ -179,7 +179,7 @@ namespace DynoScan {
             else {// asume if get a positive response that the commanded test passed
                 // Any response that is not negative is shown as complete, without reading its data
                 // bytes.
-                result = DynoScanCommon.DynoScanStrings.Strings.GetString("IDS_COMPLETE");
+                result = DynoScanStrings.Strings.GetString("IDS_COMPLETE");
 
                 // we need to lookup the original request using the test id from the response
                 string keyStr = ConvertByteIDToStr(data.testID);
@@ -255,7 +255,7 @@ namespace DynoScan {
                     ds.Tables["Tests"].Rows.Add(new object[] { 
                                                                  false,
                                                                  keyStr,
-                                                                 DynoScanCommon.DynoScanStrings.OnBoardSystemTestNames.GetString(testID.ToString()),
+                                                                 DynoScanStrings.OnBoardSystemTestNames.GetString(testID.ToString()),
                                                                  ""
                                                              });
                 }
@@ -357,8 +357,8 @@ namespace DynoScan {
             // is found.
             if(pid == 0) {
                 MessageBox.Show(
-                    DynoScanCommon.DynoScanStrings.Strings.GetString("IDS_NO_ON_BOARD_TEST_SELECTED_MESSAGE"),
-                    DynoScanCommon.DynoScanStrings.Strings.GetString("IDS_NO_ON_BOARD_TEST_SELECTED"),
+                    DynoScanStrings.Strings.GetString("IDS_NO_ON_BOARD_TEST_SELECTED_MESSAGE"),
+                    DynoScanStrings.Strings.GetString("IDS_NO_ON_BOARD_TEST_SELECTED"),
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
                 return;

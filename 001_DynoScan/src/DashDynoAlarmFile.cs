@@ -8,8 +8,6 @@ using System.Globalization;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinChart;
-using Infragistics.UltraChart.Data;
-using Infragistics.UltraChart.Core.Layers;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.Misc;

@@ -15,8 +15,6 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinToolbars;
-using Infragistics.UltraChart.Resources.Appearance;
-using Infragistics.UltraChart.Resources;
 
 using Iocomp.Instrumentation.WF.Common;
 using Iocomp.Instrumentation.WF.Plot;

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using PdbReader;
-using ResStrings;
 
 namespace DynoScan
 {
@@ -22,7 +21,7 @@ namespace DynoScan
 
 			openFileDialog1.DefaultExt = ".pdb";
 			openFileDialog1.Filter = Constants.PalmPdbFileFilter;
-			openFileDialog1.Title = ResStrings.DynoScanStrings.Strings.GetString("IDS_OPEN_PALM_PDB_FILE");
+			openFileDialog1.Title = DynoScanStrings.Strings.GetString("IDS_OPEN_PALM_PDB_FILE");
 
 			DialogResult result;
 			result = openFileDialog1.ShowDialog();
@@ -57,7 +56,7 @@ namespace DynoScan
 				// type message rather than the creator or version message.
 				if (!ErrorCheckPdbHeader(pdbHeader)) return;
 
-				saveFileDialog1.Title = ResStrings.DynoScanStrings.Strings.GetString("IDS_SAVE_PALM_PDB_FILE_AS");
+				saveFileDialog1.Title = DynoScanStrings.Strings.GetString("IDS_SAVE_PALM_PDB_FILE_AS");
 				result = saveFileDialog1.ShowDialog();
 
 				if (result == DialogResult.OK && saveFileDialog1.FileName != "") {
@@ -235,7 +234,7 @@ namespace DynoScan
 				openFileDialog1.Filter = Constants.ExportToCSVFileFilter;
 			}
 			openFileDialog1.DefaultExt = ".ld";
-			openFileDialog1.Title = ResStrings.DynoScanStrings.Strings.GetString("IDS_OPEN_SOURCE_EXPORT_FILE");
+			openFileDialog1.Title = DynoScanStrings.Strings.GetString("IDS_OPEN_SOURCE_EXPORT_FILE");
 
 			DialogResult result;
 			result = openFileDialog1.ShowDialog();
@@ -279,7 +278,7 @@ namespace DynoScan
 					}
 				}
 
-				saveFileDialog1.Title = ResStrings.DynoScanStrings.Strings.GetString("IDS_SAVE_DESTINATION_CSV_FILE_AS");
+				saveFileDialog1.Title = DynoScanStrings.Strings.GetString("IDS_SAVE_DESTINATION_CSV_FILE_AS");
 				saveFileDialog1.Filter = Constants.CsvFileFilter;
 				saveFileDialog1.DefaultExt = ".csv";
 				result = saveFileDialog1.ShowDialog();

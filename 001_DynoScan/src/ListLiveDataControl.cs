@@ -38,14 +38,14 @@ namespace DynoScan
 
 			LiveDataEnabled = true;
 
-			dsPanelTitleBar1.Text = DynoScan.DynoScanStrings.Strings.GetString("IDS_LIST");
-			ultraToolbarsManager1.Tools["Edit Parameters"].SharedProps.Caption = DynoScan.DynoScanStrings.Strings.GetString("IDS_EDIT_PARAMETERS");
-			ultraToolbarsManager1.Tools["Add Graph Pane"].SharedProps.Caption = DynoScan.DynoScanStrings.Strings.GetString("IDS_ADD_GRAPH_PANE");
-			ultraToolbarsManager1.Tools["Add List Pane"].SharedProps.Caption = DynoScan.DynoScanStrings.Strings.GetString("IDS_ADD_LIST_PANE");
-			ultraToolbarsManager1.Tools["Delete Pane"].SharedProps.Caption = DynoScan.DynoScanStrings.Strings.GetString("IDS_DELETE_PANE");
-			ultraToolbarsManager1.Tools["Reset Min Max"].SharedProps.Caption = DynoScan.DynoScanStrings.Strings.GetString("IDS_RESET_MIN_MAX");
-			dsPanelTitleBarOptionsButton1.Text = DynoScan.DynoScanStrings.Strings.GetString("IDS_OPTIONS");
-			hint.Text = DynoScan.DynoScanStrings.Strings.GetString("IDS_RIGHT_MOUSE_CLICK_HINT");
+			dsPanelTitleBar1.Text = DynoScanStrings.Strings.GetString("IDS_LIST");
+			ultraToolbarsManager1.Tools["Edit Parameters"].SharedProps.Caption = DynoScanStrings.Strings.GetString("IDS_EDIT_PARAMETERS");
+			ultraToolbarsManager1.Tools["Add Graph Pane"].SharedProps.Caption = DynoScanStrings.Strings.GetString("IDS_ADD_GRAPH_PANE");
+			ultraToolbarsManager1.Tools["Add List Pane"].SharedProps.Caption = DynoScanStrings.Strings.GetString("IDS_ADD_LIST_PANE");
+			ultraToolbarsManager1.Tools["Delete Pane"].SharedProps.Caption = DynoScanStrings.Strings.GetString("IDS_DELETE_PANE");
+			ultraToolbarsManager1.Tools["Reset Min Max"].SharedProps.Caption = DynoScanStrings.Strings.GetString("IDS_RESET_MIN_MAX");
+			dsPanelTitleBarOptionsButton1.Text = DynoScanStrings.Strings.GetString("IDS_OPTIONS");
+			hint.Text = DynoScanStrings.Strings.GetString("IDS_RIGHT_MOUSE_CLICK_HINT");
 		}
 
 		~ListLiveDataControl()
@@ -340,12 +340,12 @@ namespace DynoScan
 						if (parameter.Metric) data.ToMetric();
 						else data.ToEnglish();
 
-						ultraGrid1.Rows[ix].Cells[DynoScan.DynoScanStrings.Strings.GetString("IDS_VALUE")].Value = data.valueStr;
+						ultraGrid1.Rows[ix].Cells[DynoScanStrings.Strings.GetString("IDS_VALUE")].Value = data.valueStr;
 						minMaxTracker[ix].Set(data.valueFloat, data.valueStr);
 
-						ultraGrid1.Rows[ix].Cells[DynoScan.DynoScanStrings.Strings.GetString("IDS_BAR_GRAPH")].Value = BarPercentage(data);
-						ultraGrid1.Rows[ix].Cells[DynoScan.DynoScanStrings.Strings.GetString("IDS_MIN")].Value = minMaxTracker[ix].MinStr;
-						ultraGrid1.Rows[ix].Cells[DynoScan.DynoScanStrings.Strings.GetString("IDS_MAX")].Value = minMaxTracker[ix].MaxStr;
+						ultraGrid1.Rows[ix].Cells[DynoScanStrings.Strings.GetString("IDS_BAR_GRAPH")].Value = BarPercentage(data);
+						ultraGrid1.Rows[ix].Cells[DynoScanStrings.Strings.GetString("IDS_MIN")].Value = minMaxTracker[ix].MinStr;
+						ultraGrid1.Rows[ix].Cells[DynoScanStrings.Strings.GetString("IDS_MAX")].Value = minMaxTracker[ix].MaxStr;
 
 					}
 					ix++;
@@ -397,12 +397,12 @@ namespace DynoScan
 		private void InitializeGrid()
 		{
 			DataTable tbl = new DataTable("List");
-			tbl.Columns.Add(DynoScan.DynoScanStrings.Strings.GetString("IDS_PARAMETER"), typeof(string));
-			tbl.Columns.Add(DynoScan.DynoScanStrings.Strings.GetString("IDS_VALUE"), typeof(string));
-			tbl.Columns.Add(DynoScan.DynoScanStrings.Strings.GetString("IDS_UNITS"), typeof(string));
-			tbl.Columns.Add(DynoScan.DynoScanStrings.Strings.GetString("IDS_MIN"), typeof(string));
-			tbl.Columns.Add(DynoScan.DynoScanStrings.Strings.GetString("IDS_MAX"), typeof(string));
-			tbl.Columns.Add(DynoScan.DynoScanStrings.Strings.GetString("IDS_BAR_GRAPH"), typeof(int));
+			tbl.Columns.Add(DynoScanStrings.Strings.GetString("IDS_PARAMETER"), typeof(string));
+			tbl.Columns.Add(DynoScanStrings.Strings.GetString("IDS_VALUE"), typeof(string));
+			tbl.Columns.Add(DynoScanStrings.Strings.GetString("IDS_UNITS"), typeof(string));
+			tbl.Columns.Add(DynoScanStrings.Strings.GetString("IDS_MIN"), typeof(string));
+			tbl.Columns.Add(DynoScanStrings.Strings.GetString("IDS_MAX"), typeof(string));
+			tbl.Columns.Add(DynoScanStrings.Strings.GetString("IDS_BAR_GRAPH"), typeof(int));
 			ultraGrid1.DataSource = tbl;
 			// Column 5 is the bar graph column; its position comes from the order the columns are
 			// added above.
@@ -449,9 +449,9 @@ namespace DynoScan
 					return;
 				}
 				row = tbl.NewRow();
-				row[DynoScan.DynoScanStrings.Strings.GetString("IDS_PARAMETER")] = ldi.name;
-				if (parameter.Metric) row[DynoScan.DynoScanStrings.Strings.GetString("IDS_UNITS")] = ldi.metric.units;
-				else row[DynoScan.DynoScanStrings.Strings.GetString("IDS_UNITS")] = ldi.english.units;
+				row[DynoScanStrings.Strings.GetString("IDS_PARAMETER")] = ldi.name;
+				if (parameter.Metric) row[DynoScanStrings.Strings.GetString("IDS_UNITS")] = ldi.metric.units;
+				else row[DynoScanStrings.Strings.GetString("IDS_UNITS")] = ldi.english.units;
                 tbl.Rows.Add(row);
 				ix++;
 			}
@@ -484,9 +484,9 @@ namespace DynoScan
 				{
 					// Clearing the cells together with the trackers keeps the displayed min/max
 					// from showing values the trackers no longer hold.
-					row.Cells[DynoScan.DynoScanStrings.Strings.GetString("IDS_MIN")].Value = null;
-					row.Cells[DynoScan.DynoScanStrings.Strings.GetString("IDS_MAX")].Value = null;
-					row.Cells[DynoScan.DynoScanStrings.Strings.GetString("IDS_VALUE")].Value = null;
+					row.Cells[DynoScanStrings.Strings.GetString("IDS_MIN")].Value = null;
+					row.Cells[DynoScanStrings.Strings.GetString("IDS_MAX")].Value = null;
+					row.Cells[DynoScanStrings.Strings.GetString("IDS_VALUE")].Value = null;
 				}
 		}
 

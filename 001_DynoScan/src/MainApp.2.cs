@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using System.Collections;
 using DynoScan;
-using DynoScan.Dialogs.Utilities;
-using Common;
 using System.Text;
 
 namespace DynoScan

@@ -441,25 +441,25 @@ namespace DynoScan
         /// </summary>
         private void ultraDockManager1_BeforeSplitterDrag(object sender, Infragistics.Win.UltraWinDock.CancelablePanesEventArgs e)
         {
-            LineGraph.DisableScreenDraw();
+            DynoScanCommon.LineGraph.DisableScreenDraw();
             BeginUIBusy();
         }
 
         private void ultraDockManager1_AfterSplitterDrag(object sender, Infragistics.Win.UltraWinDock.PanesEventArgs e)
         {
-            LineGraph.EnableScreenDraw();
+            DynoScanCommon.LineGraph.EnableScreenDraw();
             EndUIBusy();
         }
 
         private void ultraDockManager1_BeforeDockChangeStart(object sender, Infragistics.Win.UltraWinDock.CancelablePaneEventArgs e)
         {
-            LineGraph.DisableScreenDraw();
+            DynoScanCommon.LineGraph.DisableScreenDraw();
             BeginUIBusy();
         }
 
         private void ultraDockManager1_AfterDockChange(object sender, Infragistics.Win.UltraWinDock.PaneEventArgs e)
         {
-            LineGraph.EnableScreenDraw();
+            DynoScanCommon.LineGraph.EnableScreenDraw();
             EndUIBusy();
         }
 
@@ -506,7 +506,7 @@ namespace DynoScan
         /// </summary>
         private void Main_Closing(object sender, CancelEventArgs e)
         {
-            LineGraph.DisableScreenDraw();
+            DynoScanCommon.LineGraph.DisableScreenDraw();
 
             MainApp.LiveDataRecorder.Close();
 

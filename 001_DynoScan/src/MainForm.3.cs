@@ -408,10 +408,9 @@ namespace DynoScan
                 {
                     BeginUIBusy();
 
-                    // This empty collection is replaced by the out parameter on the next call.
                     ParameterCollection SelectedParameters = new ParameterCollection();
 
-                    GetSelectedParameters(out SelectedParameters, liveDataPage);
+                    GetSelectedParameters(ref SelectedParameters, liveDataPage);
 
                     // The busy state covers only collecting the selected parameters; recording
                     // starts after the UI is released.

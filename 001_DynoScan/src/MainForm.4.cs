@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 
-using Strings = DynoScan.DynoScanStrings;
+using Strings = DynoScanStrings;
 using DynoScanCommon;
 
 using DynoScan;
-using DynoScan.Dialogs.Utilities;
-using DynoScan.Dialogs.NVM;
 
-using Bug = DynoScan.BugReporter;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabs;
@@ -21,7 +18,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinExplorerBar;
-using Infragistics.UltraChart.Resources;
 
 // Turn off complaint that interface members are not documented
 #pragma warning disable 1591

@@ -1,12 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Strings = DynoScan.DynoScanStrings;
+using Strings = DynoScanStrings;
 using DynoScanCommon;
-using DynoScan.Data;
-using DynoScan.Data.LiveData;
-using Common;
-using DynoScan.Dialogs.Utilities;
 
 namespace DynoScan
 {

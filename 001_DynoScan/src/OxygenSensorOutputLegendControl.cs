@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinDock;
 using Infragistics.Win;
 
 using DynoScanCommon;
-using DynoScanCommon.Win;
 using DynoScanStrings;
 
 namespace DynoScan
@@ -58,7 +57,7 @@ namespace DynoScan
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             this.panel1 = new System.Windows.Forms.Panel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.dsPanelTitleBar1 = new DynoScanCommon.Win.DsPanelTitleBar();
+            this.dsPanelTitleBar1 = new DsPanelTitleBar();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
             // 

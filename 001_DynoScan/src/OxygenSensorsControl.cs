@@ -12,7 +12,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
 
 using DynoScanCommon;
-using DynoScanCommon.Win;
 using DynoScanStrings;
 
 namespace DynoScan
@@ -73,8 +72,8 @@ namespace DynoScan
         {
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.ultraGrid1 = new DynoScanCommon.Win.DsUltraGrid();
-            this.dsPanelTitleBar1 = new DynoScanCommon.Win.DsPanelTitleBar();
+            this.ultraGrid1 = new DsUltraGrid();
+            this.dsPanelTitleBar1 = new DsPanelTitleBar();
             this.panel1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ultraGrid1)).BeginInit();
             this.SuspendLayout();

@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 
 using DynoScanCommon;
-using DynoScanCommon.Win;
 using DynoScanStrings;
 
 namespace DynoScan

@@ -317,7 +317,7 @@ namespace DynoScan
 					s += oneByte;
 				}
 				recvTextEditor.Text = recvTextEditor.Text + "\r\n";
-				DynoScanCommon.Trace.Write(s);
+				System.Diagnostics.Trace.Write(s);
 
 				// Move to the end of the text
 				int selStart;

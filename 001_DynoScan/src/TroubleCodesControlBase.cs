@@ -15,7 +15,6 @@ using Infragistics.Win.UltraWinChart;
 using Infragistics.Win.UltraWinToolbars;
 
 // User's directives
-using Ports;
 using DynoScanCommon;
 using DynoScanStrings;
 

@@ -10,7 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinChart;
-using Infragistics.UltraChart.Resources.Appearance;
 
 namespace DynoScan
 {
