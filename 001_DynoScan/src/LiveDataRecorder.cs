@@ -539,6 +539,82 @@ namespace DynoScan
 		}
 
 		/// <summary>
+		/// Writes header and samples as the file ReadFile, ReadHeader, MergeFiles and WriteHeader
+		/// read: the live_data root, the header, then one element a line ("l" a sample, "a" the
+		/// x, y and z accelerometer samples of one time, "g" a GPS sentence) and the closing tag.
+		/// The written samples become the recorder's data, then FileChanged is raised.
+		/// </summary>
+		public void WriteFile(PdbReader.LiveDataAppInfo header, LiveDataCollection data)
+		{
+			XmlTextWriter writer = null;
+			try
+			{
+				writer = new XmlTextWriter(this.FileName, null);
+				writer.Formatting = Formatting.Indented;
+				writer.WriteStartDocument();
+				writer.WriteStartElement("live_data");
+				WriteHeader(header, writer);
+				LiveData[] xyz = new LiveData[3];
+				foreach (LiveData d in data)
+				{
+					if (d.dataSource.type == DataSourceType.ACCEL)
+					{
+						// ReadFile splits one "a" back into ids 0, 1 and 2, so it is written when
+						// the z sample arrives.
+						xyz[d.dataSource.id % 3] = d;
+						if (d.dataSource.id != 2 || xyz[0] == null || xyz[1] == null)
+						{
+							continue;
+						}
+						writer.WriteStartElement("a");
+						writer.WriteAttributeString("r", d.recvTime.ToString());
+						writer.WriteAttributeString("x", xyz[0].valueStr);
+						writer.WriteAttributeString("y", xyz[1].valueStr);
+						writer.WriteAttributeString("z", xyz[2].valueStr);
+					}
+					else if (d.dataSource.type == DataSourceType.GPS)
+					{
+						// Latitude (id 0) and longitude (id 1) come from one sentence.
+						if (d.dataSource.id == 1)
+						{
+							continue;
+						}
+						writer.WriteStartElement("g");
+						writer.WriteAttributeString("r", d.recvTime.ToString());
+						writer.WriteAttributeString("s", d.valueStr);
+					}
+					else
+					{
+						writer.WriteStartElement("l");
+						writer.WriteAttributeString("r", d.recvTime.ToString());
+						writer.WriteAttributeString("v", d.valueStr);
+						writer.WriteAttributeString("o", d.dataSource.mode.ToString());
+						writer.WriteAttributeString("i", d.dataSource.id.ToString());
+						writer.WriteAttributeString("s", d.dataSource.subId.ToString());
+						writer.WriteAttributeString("t", Convert.ToInt32(d.dataSource.type).ToString());
+						writer.WriteAttributeString("m", XmlConvert.ToString(d.metric));
+					}
+					writer.WriteEndElement();
+				}
+				writer.WriteEndElement();
+				writer.WriteEndDocument();
+			}
+			catch(Exception e)
+			{
+				MessageBox.Show(e.Message, "Save File Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
+			finally
+			{
+				if (writer != null)
+				{
+					writer.Close();
+				}
+			}
+			_playbackData = data;
+			FireFileChanged();
+		}
+
+		/// <summary>
 		/// Rewrites the header of the current file in place, keeping every line after the old
 		/// "&lt;/header&gt;" line as recorded data.
 		/// </summary>
@@ -891,7 +967,8 @@ namespace DynoScan
 					obdPDB.ParseData(m);
 				}
 
-				base.FileName = destFileName;
+				// Named without raising FileChanged: listeners would read the file before it is written.
+				base.Create(destFileName);
 				WriteFile(appInfo, _playbackData);
 			}
 			catch(Exception e)

@@ -301,6 +301,10 @@ namespace DynoScan
                         {
                             header.Note = reader.ReadString();
                         }
+                        else if (reader.Name == "ticks_per_second")
+                        {
+                            header.TicksPerSecond = XmlConvert.ToUInt16(reader.ReadString());
+                        }
                         else if (reader.Name == "weight")
                         {
                             header.Weight = XmlConvert.ToDouble(
