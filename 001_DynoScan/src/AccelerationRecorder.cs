@@ -23,7 +23,7 @@ namespace DynoScan
 		/// <summary>
 		/// Creates the file with a default header and no samples, so it reads back at once.
 		/// </summary>
-		public void Create(string file)
+		public new void Create(string file)
 		{
 			base.Create(file);
 			WriteFile(new RunAppInfo(), new AccelerationDb.AccelerationRecCollection());

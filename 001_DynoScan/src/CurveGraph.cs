@@ -81,7 +81,9 @@ namespace DynoScan
 				using (Pen pen = new Pen(SeriesColors[s], 2))
 				{
 					float axisX = (s == 0) ? area.Left - h * 2 : area.Right + h * 2;
-					g.DrawString(_names[s], Font, brush, axisX, area.Top - h * 1.5f, Centered());
+					StringFormat nameFormat = new StringFormat();
+					nameFormat.Alignment = (s == 0) ? StringAlignment.Near : StringAlignment.Far;
+					g.DrawString(_names[s], Font, brush, (s == 0) ? area.Left : area.Right, area.Top - h * 1.5f, nameFormat);
 					for (int i = 0; i <= 4; i++)
 					{
 						g.DrawString(Format(maxY * i / 4), Font, brush, axisX, area.Bottom - area.Height * i / 4f - h / 2f, Centered());
@@ -109,7 +111,7 @@ namespace DynoScan
 
 		private static string Format(double value)
 		{
-			return value.ToString(Math.Abs(value) < 10 ? "0.#" : "0");
+			return value.ToString(Math.Abs(value) < 10 ? "0.##" : "0");
 		}
 	}
 }
