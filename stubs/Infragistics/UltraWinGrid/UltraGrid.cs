@@ -75,6 +75,7 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CurrentCellDirtyStateChanged += View_CurrentCellDirtyStateChanged;
 			view.CurrentCellChanged += View_CurrentCellChanged;
 			view.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
+			view.CellClick += View_CellClick;
 			view.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 			Controls.Add(view);
 			layout = new UltraGridLayout(this);
@@ -522,6 +523,8 @@ namespace Infragistics.Win.UltraWinGrid
 					? (DataGridViewColumn)new DataGridViewCheckBoxColumn()
 					: new DataGridViewTextBoxColumn();
 				slot.HeaderText = column != null ? column.Header.Caption : string.Empty;
+				// Check boxes are toggled by View_CellClick, not by the view's own editing.
+				slot.ReadOnly = slot is DataGridViewCheckBoxColumn;
 				slot.SortMode = DataGridViewColumnSortMode.Programmatic;
 				int slotIndex = i;
 				int width = Math.Max(1, Math.Min(5000, shown.Where(b => slotIndex < slots[b].Count).Max(b => slots[b][slotIndex].Width)));
@@ -742,15 +745,37 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 			}
 			UltraGridCell cell = CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex);
-			// A check box's new state is written at once, as a typed text is when the edit ends.
-			if (view.CurrentCell is DataGridViewCheckBoxCell)
-			{
-				view.CommitEdit(DataGridViewDataErrorContexts.Commit);
-			}
 			if (cell != null)
 			{
 				OnCellChange(new CellEventArgs(cell));
 			}
+		}
+
+		/// <summary>
+		/// A click on a check box enters edit mode (BeforeEnterEditMode may cancel it) and writes the
+		/// opposite of the state shown when clicked, then raises CellChange.
+		/// </summary>
+		private void View_CellClick(object sender, DataGridViewCellEventArgs e)
+		{
+			if (e.ColumnIndex < 0 || !(view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
+			{
+				return;
+			}
+			UltraGridCell cell = CellAt(e.RowIndex, e.ColumnIndex);
+			if (cell == null || cell.Column.DataColumn.DataType != typeof(bool))
+			{
+				return;
+			}
+			object shown = ValueOf(cell);
+			activeCell = cell;
+			CancelEventArgs args = new CancelEventArgs();
+			OnBeforeEnterEditMode(args);
+			if (args.Cancel || layout.Override.AllowUpdate == DefaultableBoolean.False)
+			{
+				return;
+			}
+			cell.Value = !(shown is bool && (bool)shown);
+			OnCellChange(new CellEventArgs(cell));
 		}
 
 		private void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
