@@ -101,7 +101,7 @@ namespace Infragistics.Win
 				return sb.ToString();
 			}
 			if (dataType == typeof(float) || dataType == typeof(double) || dataType == typeof(decimal))
-				return "-nnnnnnnnnnnnnnn.nnnnnn";
+				return "-nnnnnnnnnnnnnnn.nn";
 			if (IsIntegral(dataType))
 			{
 				// As many digits as the type's largest value has, with a sign place for signed types.
@@ -434,11 +434,11 @@ namespace Infragistics.Win
 		{
 		}
 
+		/// <summary>Reused for a new layout: the mask settings are read again (they may have changed).</summary>
 		internal void Reinitialize(UIElement parent, EmbeddableEditorOwnerBase owner, object ownerContext)
 		{
 			Parent = parent;
-			if (owner != Owner || ownerContext != OwnerContext)
-				maskInfo = null;
+			maskInfo = null;
 			Initialize(owner, Editor, ownerContext);
 		}
 
