@@ -95,13 +95,7 @@ namespace Infragistics.Win.UltraWinGrid
 			get { return dataSource; }
 			set
 			{
-				foreach (DataTable table in watched)
-				{
-					table.RowChanged -= Table_RowChanged;
-					table.RowDeleted -= Table_RowChanged;
-					table.TableCleared -= Table_TableCleared;
-				}
-				watched.Clear();
+				Unwatch();
 				dataSource = value;
 				lock (sync)
 				{
@@ -196,6 +190,26 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				BeforeEnterEditMode(this, e);
 			}
+		}
+
+		private void Unwatch()
+		{
+			foreach (DataTable table in watched)
+			{
+				table.RowChanged -= Table_RowChanged;
+				table.RowDeleted -= Table_RowChanged;
+				table.TableCleared -= Table_TableCleared;
+			}
+			watched.Clear();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Unwatch();
+			}
+			base.Dispose(disposing);
 		}
 
 		protected override void OnHandleCreated(EventArgs e)
