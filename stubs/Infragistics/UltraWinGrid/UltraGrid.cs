@@ -541,7 +541,7 @@ namespace Infragistics.Win.UltraWinGrid
 				slot.ReadOnly = slot is DataGridViewCheckBoxColumn;
 				slot.SortMode = DataGridViewColumnSortMode.Programmatic;
 				int slotIndex = i;
-				int width = Math.Max(1, Math.Min(5000, shown.Where(b => slotIndex < slots[b].Count).Max(b => slots[b][slotIndex].Width)));
+				int width = Math.Max(1, Math.Min(1000, shown.Where(b => slotIndex < slots[b].Count).Max(b => slots[b][slotIndex].Width)));
 				if (layout.AutoFitColumns)
 				{
 					slot.FillWeight = width;
