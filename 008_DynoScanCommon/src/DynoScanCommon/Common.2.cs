@@ -16,18 +16,17 @@ namespace DynoScanCommon
 	/// <summary>
 	/// Native pointer per instance; __dtor runs the finalizer at once.
 	/// </summary>
-	public class LorraliaLicense : ManagedBase
+	public partial class LorraliaLicense : ManagedBase
 	{
 		private unsafe Unmanaged.LorraliaLicense* m_pC;
 
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Finalize ();
 		}
 	}
 	
-	public class BitmapPidInfo
+	public partial class BitmapPidInfo
 	{
 		public DataSource dataSource;
 		public ushort sizeInBits;
@@ -42,6 +41,7 @@ namespace DynoScanCommon
 		GENERIC		= 0,		
 		ENHANCED			= 1,
 		RAW_PID_BUILDER		= 2,
+		PID_BUILDER = RAW_PID_BUILDER, DEVICE_RAW = RAW_PID_BUILDER,
 	};
 
 	/// <summary>
@@ -58,14 +58,20 @@ namespace DynoScanCommon
         GPS_POSITION = 6,
         LOCAL_DATA = 7,
         ACCELERATION = 8,
-        RAW_PID_BUILDER = 9
+        RAW_PID_BUILDER = 9,
+        OBD = OBD_PID, OBD_CARB = OBD_PID, SAEMODE1 = OBD_PID, mode1 = OBD_PID, modePid = OBD_PID, SID = OBD_PID,
+        POWERTRAIN = OBD_PID, DATA_SOURCE_TYPE_REGULAR = OBD_PID, Calculated = OBD_PID, Mode8Response = OBD_PID,
+        LIVEDATAFILE = OBD_PID, DERIVED = DERIVED_VALUE, LOCAL = LOCAL_DATA, ACCEL = ACCELERATION,
+        PIDBUILDER = RAW_PID_BUILDER
 	};
 
 	public enum DetectErr
 	{
 		AD_NO_VEHICLE = 2,
 		AD_NO_SCAN_TOOL = 1,
-		AD_SUCCESS = 0
+		AD_SUCCESS = 0,
+		ConnectOK = AD_SUCCESS, SIO_NO_COMMUNICATION = AD_NO_SCAN_TOOL, No_Communication = AD_NO_SCAN_TOOL,
+		COMM_FAILED = AD_NO_SCAN_TOOL, NO_VEHICLE_COMMUNICATION = AD_NO_VEHICLE, NO_RESPONSE = AD_NO_VEHICLE
 	};
 	
 	/// <summary>
@@ -88,7 +94,12 @@ namespace DynoScanCommon
 		/// </summary>
 		KWP_FAST_INIT,/* Aka KWP 2000 Fast Init */
 		LOCAL_DATA,	  /* Local - no ecu communication */
-		KWP_FAST_INIT_9600 /* KWP Fast Init at 9600 baud */
+		KWP_FAST_INIT_9600, /* KWP Fast Init at 9600 baud */
+		NONE, BLOCKDATA, BLOCKDATAONLY, BLOCKMSGSTANDARD, SEEDKEY3, /* adapter modes, no vehicle protocol */
+		OBD2_MAX, OBD2_MAX_USB, OBD2_MAX_IP, OBD2_MAX_IP_USB, /* adapter models */
+		ISO9141 = ISO, KWP2000 = KWP_FAST_INIT, raw11bit = CAN_SI_500KB, raw11bitCH = CAN_SI_250KB,
+		raw29bitCH = CAN_EI_500KB, ISO15765KWP2000 = CAN_SI_500KB, ISO15765UDS = CAN_SI_250KB,
+		ISO15765UDSExtended = CAN_EI_500KB, ISO15765J1939 = CAN_EI_250KB
 	};
 
 	public class ControlPidInfo
@@ -100,7 +111,7 @@ namespace DynoScanCommon
 		public bool writeBoolean;
 	};
 	
-	public class StatePidInfo
+	public partial class StatePidInfo
 	{
 		public DataSource dataSource;
 		public ushort sizeInBits;

@@ -7,7 +7,7 @@ namespace DynoScanCommon
 	/// Describes a value by name, units, scale, offset and min/max limits; Min and Max are stored
 	/// as text.
 	/// </summary>
-	public class Formula : System.ICloneable
+	public partial class Formula : System.ICloneable
 	{
 		private string name;
 		private string units;

@@ -7,7 +7,7 @@ namespace DynoScanCommon
 	/// Serializable, so renaming these fields breaks previously stored data.
 	/// </summary>
 	[Serializable()]
-	public class Parameter : System.ICloneable
+	public partial class Parameter : System.ICloneable
 	{
 		private bool valid;
 		private Parameter.SampleSpeed speed;
@@ -107,6 +107,7 @@ namespace DynoScanCommon
 			SPEED_MEDIUM = 1000,
 			SPEED_HIGH = 0,
 			SPEED_ONCE = 65535,
+			HIGH = SPEED_HIGH, MEDIUM = SPEED_MEDIUM, LOW = SPEED_LOW,
 		}
 	}
 

@@ -2,7 +2,7 @@ using System;
 using DynoC2cli;
 namespace DynoScanCommon
 {
-	public class PowerTorque
+	public partial class PowerTorque
 	{
 		/// <summary>
 		/// Curve spans 1000 to 11000 rpm in 100 rpm steps: (11000-1000)/100 + 1 = 101 entries.
@@ -82,7 +82,7 @@ namespace DynoScanCommon
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Finalize();
+			Free();
 		}
 	} // end of class PowerTorque
 } // end of namespace DynoScanCommon

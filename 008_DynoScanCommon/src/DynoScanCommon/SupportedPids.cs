@@ -6,7 +6,7 @@ namespace DynoScanCommon
 	/// <summary>
 	/// Summary description for SupportedPids.
 	/// </summary>
-	public class SupportedPids
+	public partial class SupportedPids
 	{
 		/// <summary>
 		/// Wraps the native live list; the caller-supplied flag is set, so this object does not own
@@ -146,8 +146,8 @@ namespace DynoScanCommon
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool IsEmpty()
 		{ 
-			// Reads the int at offset 0 of the native object.
-			return *(int*)m_supportedPids == 0; 
+			// Reads the head pointer at offset 0 of the native object.
+			return *(void**)m_supportedPids == null; 
 		}
 		
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -168,7 +168,7 @@ namespace DynoScanCommon
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Finalize ();
+			Free ();
 		}
 
 	} // end of class SupportedPids

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Text;
 using System.Runtime.InteropServices;
 
-using DataSource = DynoScanCommon.Unmanaged.DataSource;
-using Vehicle = DynoScanCommon.Unmanaged.Vehicle;
 
 namespace DynoScanCommon
 {
@@ -98,8 +96,8 @@ namespace DynoScanCommon
             // 23) is forced to zero; names longer than 23 characters are cut.
             Module.strncpy(name_Ptr_Dest, name_Ptr, 24);
             *(sbyte*)((byte*)d + 147) = 0;
-            *(int*)((byte*)d + 4) = (int)name_Ptr_Dest;
-            *(int*)((byte*)d + 0) = (int)name_Ptr_Dest;
+            *(int*)((byte*)d + 4) = (int)((byte*)name_Ptr_Dest - (byte*)d);
+            *(int*)((byte*)d + 0) = (int)((byte*)name_Ptr_Dest - (byte*)d);
 
 
             byte englishValid = (byte)(s.english.valid ? 1 : 0);
@@ -127,14 +125,14 @@ namespace DynoScanCommon
             sbyte* strMin_Ptr = (sbyte*)tmpPtr.ToPointer();
             Module.strncpy((sbyte*)((byte*)d + 68), strMin_Ptr, 12);
             *(sbyte*)((byte*)d + 68 + 11) = 0;
-            // Units go into the 24-byte buffer at 148 and the pointer at 92 is set to it, the same
-            // pattern as the name.
+            // Units go into the 24-byte buffer at 148 and the int at 92 is set to its offset, the
+            // same pattern as the name.
             tmpPtr = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(s.metric.units);
             sbyte* units_Ptr = (sbyte*)tmpPtr.ToPointer();
             sbyte* units_Ptr_Dest = (sbyte*)((byte*)d + 148);
             Module.strncpy(units_Ptr_Dest, units_Ptr, 24);
             *(sbyte*)((byte*)d + 148 + 23) = 0;
-            *(int*)((byte*)d + 92) = (int)units_Ptr_Dest;
+            *(int*)((byte*)d + 92) = (int)((byte*)units_Ptr_Dest - (byte*)d);
 
             IntPtr tmpIntPtr1 = new IntPtr((byte*)d + 96);
             // Exactly 8 bytes are copied, so obdSendMsg must hold at least 8 elements or
@@ -155,10 +153,10 @@ namespace DynoScanCommon
         unsafe static void Convert(Unmanaged.LiveDataInfo* s, LiveDataInfo d)
         {
             Boolean r = true;
-            // The name fields are read through stored pointers, so offsets 0, 4, 52 and 92 must
-            // hold valid null-terminated strings for whichever fields are read.
-            d.nameShort = new string(*(sbyte**)((byte*)s + 4));
-            d.name = new string(*(sbyte**)((byte*)s + 0));
+            // The name fields are read through the record offsets stored at 0, 4, 52 and 92, which
+            // must lead to null-terminated strings for whichever fields are read.
+            d.nameShort = new string((sbyte*)s + *(int*)((byte*)s + 4));
+            d.name = new string((sbyte*)s + *(int*)((byte*)s + 0));
 
             d.english.valid = *(byte*)((byte*)s + 12) != 0;
             // English fields are read only when the valid byte is nonzero; otherwise d.english
@@ -172,7 +170,7 @@ namespace DynoScanCommon
                 d.english.strMax = new string((sbyte*)((byte*)s + 13));
                 d.english.strMin = new string((sbyte*)((byte*)s + 25));
                 d.english.precision = *(int*)((byte*)s + 48);
-                d.english.units = new string(*(sbyte**)((byte*)s + 52));
+                d.english.units = new string((sbyte*)s + *(int*)((byte*)s + 52));
             }
 
             d.metric.floatMax = *(float*)((byte*)s + 80);
@@ -180,7 +178,7 @@ namespace DynoScanCommon
             d.metric.strMax = new string((sbyte*)((byte*)s + 56));
             d.metric.strMin = new string((sbyte*)((byte*)s + 68));
             d.metric.precision = *(int*)((byte*)s + 88);
-            d.metric.units = new string(*(sbyte**)((byte*)s + 92));
+            d.metric.units = new string((sbyte*)s + *(int*)((byte*)s + 92));
             for (int i = 0; i < 8; i++)
             {
                 d.metric.obdSendMsg[i] = *((byte*)s + 96 + i);
@@ -331,7 +329,7 @@ namespace DynoScanCommon
         public Mode4Data() { }
     }
 
-    public class Mode5Data : ModeData
+    public partial class Mode5Data : ModeData
     {
         public byte testID;
         public byte O2Sensor;
@@ -353,7 +351,7 @@ namespace DynoScanCommon
         public Data data;
     };
 
-    public class Mode6Data : ModeData
+    public partial class Mode6Data : ModeData
     {
         public byte testID;
         public byte OBDMID;
@@ -386,7 +384,7 @@ namespace DynoScanCommon
         public Data data;
     };
 
-    public class Mode8Data : ModeData
+    public partial class Mode8Data : ModeData
     {
         public byte testID;
         public class Data
@@ -397,7 +395,7 @@ namespace DynoScanCommon
         public Data data;
     };
 
-    public class Mode9Data : ModeData
+    public partial class Mode9Data : ModeData
     {
         public byte infoType;
         public byte dataItem;

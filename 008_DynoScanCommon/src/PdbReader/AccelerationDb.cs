@@ -6,7 +6,7 @@ using DynoScanCommon;
 namespace PdbReader
 {
 	//-------AccelerationDb----------------------------------------------//
-	public class AccelerationDb : Db
+	public partial class AccelerationDb : Db
 	{
 		/// <summary>
 		/// Type code that identifies an acceleration database.

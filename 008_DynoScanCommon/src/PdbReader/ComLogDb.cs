@@ -19,7 +19,6 @@ namespace PdbReader
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Finalize();
 		}
 
 	} // end of class ComLogDb

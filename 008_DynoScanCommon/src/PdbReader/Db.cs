@@ -6,7 +6,7 @@ using DynoScanCommon;
 namespace PdbReader
 {
 	//-------Db--------------------------------------------------------//
-	public class Db
+	public partial class Db
 	{
 		/// <summary>
 		/// Packs four characters into one 32-bit tag, first character in the high byte.

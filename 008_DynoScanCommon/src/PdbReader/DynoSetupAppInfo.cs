@@ -8,7 +8,7 @@ using DisplayNameAttribute = PropertyGridX.DisplayNameAttribute;
 namespace PdbReader
 {
 	//-------DynoSetupAppInfo--------------------------------------------//
-	public class DynoSetupAppInfo
+	public partial class DynoSetupAppInfo
 	{
 		/// <summary>
 		/// Culture whose number format the numeric string fields are currently written in.

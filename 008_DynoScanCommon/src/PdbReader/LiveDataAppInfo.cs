@@ -9,7 +9,7 @@ namespace PdbReader
 	/// File and vehicle details for the property grid; strings such as IDS_FILE are resource keys
 	/// resolved by PropertyGridX, not display text.
 	/// </summary>
-	public class LiveDataAppInfo
+	public partial class LiveDataAppInfo
 	{
 		private string name;
 		private string nameFullPath;
@@ -127,8 +127,7 @@ namespace PdbReader
 		}
 
 		/// <summary>
-		/// Getter only, so the grid shows it read-only and year stays null unless set inside the
-		/// class.
+		/// Model year, set by the recorders from the file header.
 		/// </summary>
 		[
 		Category("IDS_VEHICLE"),
@@ -140,6 +139,10 @@ namespace PdbReader
 			get 
 			{
 				return year;
+			}
+			set
+			{
+				year = value;
 			}
 		}
 

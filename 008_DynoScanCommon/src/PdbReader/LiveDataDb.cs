@@ -7,7 +7,7 @@ namespace PdbReader
 	/// <summary>
 	/// Database type 2; the native pointer and reference count are static and shared.
 	/// </summary>
-	public class LiveDataDb : Db
+	public partial class LiveDataDb : Db
 	{
 		public const uint LIVE_DATA_DATABASE_TYPE = 2;
 		private unsafe static Unmanaged.CLiveDataDb *m_pC = null;
@@ -19,7 +19,6 @@ namespace PdbReader
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Finalize();
 		}
 	} // end of class LiveDataDb
 } // end of namespace PdbReader

@@ -8,7 +8,7 @@ using DynoScanCommon;
 namespace PdbReader
 {
 	//-------PowerTorqueDb-----------------------------------------------//
-	public class PowerTorqueDb : Db
+	public partial class PowerTorqueDb : Db
 	{
 		/// <summary>
 		/// Type code that identifies a power and torque database.

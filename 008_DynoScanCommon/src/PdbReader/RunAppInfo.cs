@@ -7,7 +7,7 @@ using DisplayNameAttribute = PropertyGridX.DisplayNameAttribute;
 namespace PdbReader
 {
 	//-------RunAppInfo--------------------------------------------//
-	public class RunAppInfo
+	public partial class RunAppInfo
 	{
 			/// <summary>
 			/// Property grid view of a saved run; the vehicle and weather values live in the linked
@@ -49,7 +49,7 @@ namespace PdbReader
 
 
 			/// <summary>
-			/// Read-only from outside since the property has no setter.
+			/// Model year, set by the recorders from the file header.
 			/// </summary>
 			string			year;
 			[CategoryAttribute("IDS_VEHICLE"),
@@ -58,6 +58,7 @@ namespace PdbReader
 			public string Year
 			{
 				get {return year;}
+				set {year = value;}
 			}
 
 
