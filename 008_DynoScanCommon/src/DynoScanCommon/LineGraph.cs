@@ -6,7 +6,7 @@ namespace DynoScanCommon
 	/// <summary>
 	/// Summary description for LineGraph.
 	/// </summary>
-	public class LineGraph
+	public partial class LineGraph
 	{
 		/// <summary>
 		/// Native graph object owned by this wrapper; every member forwards to it and assumes it is
@@ -148,6 +148,7 @@ namespace DynoScanCommon
 		{
 			LEFT = 1,
 			RIGHT = 0,
+			RIGHT_TO_LEFT = LEFT,
 		}
 
 		public enum DirectionY : int
@@ -159,9 +160,8 @@ namespace DynoScanCommon
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool ScrollX(LineGraph.DirectionX dir)
 		{
-			// The enum is cast to int and sent to the same entry point as the position overload
-			// below, so LEFT and RIGHT look like positions 1 and 0.
-			return Module.fgt(m_pC, (int )dir);
+			// A quarter of the points in view toward the end the graph runs to (the older points), or back.
+			return Module.fgt(m_pC, GetScrollPosX() + (dir == m_dirX ? 1 : -1) * Math.Max(1, GetScrollMaxX() / 4));
 		}
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool ScrollX(int xpos)
@@ -185,7 +185,9 @@ namespace DynoScanCommon
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool ScrollY(int plot, LineGraph.DirectionY dir)
 		{
-			return Module.fgw(m_pC, plot, (int )dir);
+			int min = 0, max = 0;
+			GetZoomMinMaxY(plot, ref min, ref max);
+			return Module.fgw(m_pC, plot, GetScrollPosY(plot) + (dir == DirectionY.UP ? 1 : -1) * Math.Max(1, (max - min) / 4));
 		}
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public unsafe bool ScrollY(int plot, int pos)
@@ -207,7 +209,7 @@ namespace DynoScanCommon
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Finalize();
+			Free();
 		}
 		/// <summary>
 		/// Setup values for a graph: one minY and one maxY entry per plot.
