@@ -29,7 +29,7 @@ namespace DynoC2cli
 	{
 		static readonly Color[] colors = { Color.Red, Color.Blue };	// the colours of the plots' labels
 		IntPtr hWnd;
-		internal Rectangle area;
+		Rectangle area;
 		int tickX, tickY, maxPoints, plots, zoomX = 1, posX, marker;
 		bool newestRight = true, markerOn;
 		List<int>[] data = new List<int>[0];
