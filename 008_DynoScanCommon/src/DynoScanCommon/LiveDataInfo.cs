@@ -48,7 +48,7 @@ namespace DynoScanCommon
 		static Def Temp(ushort pid) { return new Def(pid, 0, 0, 8, 1, -40, -40, 215, 0, "\u00b0C"); }
 		static Def Trim(ushort pid, byte sub) { return new Def(pid, sub, (byte)(8 * sub), 8, 100f / 128f, -100, -100, 99.2f, 1, "%"); }
 		static Def Word(ushort pid, float scale, float offset, float max, byte precision, string unit) { return new Def(pid, 0, 0, 16, scale, offset, offset, max, precision, unit); }
-		static Def Lambda(ushort pid) { return new Def(pid, 0, 0, 16, 2f / 65536f, 0, 0, 2, 3, "\u03bb"); }
+		static Def Lambda(ushort pid) { return new Def(pid, 0, 0, 16, 2f / 65536f, 0, 0, 2, 3, "lambda"); }
 
 		/// <summary>The standard mode 01 (and mode 02 freeze-frame) PIDs of SAE J1979.</summary>
 		static readonly Def[] pids = BuildPids();
@@ -115,28 +115,53 @@ namespace DynoScanCommon
 			d.Add(Word(0x5E, 0.05f, 0, 3212.75f, 2, "L/h"));
 			d.Add(new Def(0x61, 0, 0, 8, 1, -125, -125, 130, 0, "%"));
 			d.Add(new Def(0x62, 0, 0, 8, 1, -125, -125, 130, 0, "%"));
-			d.Add(Word(0x63, 1, 0, 65535, 0, "N\u00b7m"));
+			d.Add(Word(0x63, 1, 0, 65535, 0, "Nm"));
 			return (Def[])d.ToArray(typeof(Def));
 		}
 
-		/// <summary>The values the sampler derives from PIDs (by id): fuel economy, average fuel
-		/// economy, fuel used, fuel cost, distance, boost.</summary>
+		/// <summary>The values the sampler derives from PIDs (by id): boost, instant and average
+		/// fuel economy, fuel used, fuel cost, fuel flow rate, trip distance, horsepower, torque,
+		/// gear ratio, acceleration.</summary>
 		static readonly Def[] derived = {
-			new Def(0, 0, 0, 0, 1, 0, 0, 50, 1, "km/L"),
-			new Def(1, 0, 0, 0, 1, 0, 0, 50, 1, "km/L"),
-			new Def(2, 0, 0, 0, 1, 0, 0, 100, 2, "L"),
-			new Def(3, 0, 0, 0, 1, 0, 0, 100, 2, "$"),
-			new Def(4, 0, 0, 0, 1, 0, 0, 1000, 1, "km"),
-			new Def(5, 0, 0, 0, 1, 0, -100, 200, 0, "kPa"),
+			new Def(0, 0, 0, 0, 1, 0, -100, 250, 0, "kPa"),
+			new Def(1, 0, 0, 0, 1, 0, 0, 30, 1, "L/100km"),
+			new Def(2, 0, 0, 0, 1, 0, 0, 30, 1, "L/100km"),
+			new Def(3, 0, 0, 0, 1, 0, 0, 100, 2, "L"),
+			new Def(4, 0, 0, 0, 1, 0, 0, 100, 2, "$"),
+			new Def(5, 0, 0, 0, 1, 0, 0, 100, 2, "L/h"),
+			new Def(6, 0, 0, 0, 1, 0, 0, 1000, 1, "km"),
+			new Def(7, 0, 0, 0, 1, 0, 0, 500, 1, "kW"),
+			new Def(8, 0, 0, 0, 1, 0, 0, 1000, 0, "Nm"),
+			new Def(9, 0, 0, 0, 1, 0, 0, 20, 2, ":1"),
+			new Def(10, 0, 0, 0, 1, 0, -2, 2, 2, "g"),
 		};
 
-		/// <summary>English unit, factor and offset for each metric unit that has one.</summary>
-		static readonly string[] englishUnits = { "\u00b0C", "\u00b0F", "kPa", "psi", "km/h", "mph", "g/s", "lb/min", "km", "mi", "L/h", "gal/h", "N\u00b7m", "lb\u00b7ft", "L", "gal", "km/L", "mpg" };
-		static readonly double[] englishFactors = { 1.8, 0.145037738, 0.621371192, 0.132277357, 0.621371192, 0.264172052, 0.737562149, 0.264172052, 2.35214583 };
+		/// <summary>GPS values (by id): latitude, longitude, altitude, speed, heading.</summary>
+		static readonly Def[] gps = {
+			new Def(0, 0, 0, 0, 1, 0, -90, 90, 6, "\u00b0"),
+			new Def(1, 0, 0, 0, 1, 0, -180, 180, 6, "\u00b0"),
+			new Def(2, 0, 0, 0, 1, 0, -500, 9000, 0, "m"),
+			new Def(3, 0, 0, 0, 1, 0, 0, 300, 0, "km/h"),
+			new Def(4, 0, 0, 0, 1, 0, 0, 360, 0, "\u00b0"),
+		};
+
+		/// <summary>Metric unit, English unit, factor and offset of each conversion; "inverse"
+		/// conversions divide the factor by the value (fuel consumption to fuel economy).</summary>
+		static readonly string[] conversionUnits = {
+			"\u00b0C", "\u00b0F", "kPa", "psi", "kPa", "inHg", "km/h", "mph", "g/s", "lb/min", "km", "mi", "Pa", "inH2O",
+			"L/h", "gal/h", "Nm", "lb-ft", "L", "gal", "kW", "hp", "m", "ft", "L/100km", "mpg" };
+		static readonly double[] conversionFactors = {
+			1.8, 0.145037738, 0.295299831, 0.621371192, 0.132277357, 0.621371192, 0.00401463,
+			0.264172052, 0.737562149, 0.264172052, 1.34102209, 3.2808399, 235.214583 };
+
+		/// <summary>The conversion from metric to English of this value.</summary>
+		double factor = 1, add = 0;
+		bool inverse;
 
 		public Boolean Create(DataSource dataSource, Vehicle.Make make, InterfaceType interfaceType)
 		{
 			english.valid = false;
+			string id;
 			switch (dataSource.type)
 			{
 				case DataSourceType.OBD_PID:
@@ -162,7 +187,7 @@ namespace DynoScanCommon
 				case DataSourceType.DERIVED_VALUE:
 					if (dataSource.id >= derived.Length)
 						return false;
-					string id = dataSource.id.ToString();
+					id = dataSource.id.ToString();
 					Fill(derived[dataSource.id], DerivedValueNames.GetString(id), DerivedValueMetricUnits.GetString(id), DerivedValueEnglishUnits.GetString(id));
 					return true;
 
@@ -171,12 +196,15 @@ namespace DynoScanCommon
 					return true;
 
 				case DataSourceType.DIGITAL_IN:
-					Fill(new Def(0, 0, 0, 0, 1, 0, 0, 1, 0, ""), DigitalInNames.GetString(dataSource.id.ToString()), DigitalInMetricUnits.GetString(dataSource.id.ToString()), null);
+					Fill(new Def(0, 0, 0, 0, 1, 0, 0, 1, 0, "on/off"), DigitalInNames.GetString(dataSource.id.ToString()), DigitalInMetricUnits.GetString(dataSource.id.ToString()), null);
 					return true;
 
 				case DataSourceType.GPS:
 				case DataSourceType.GPS_POSITION:
-					Fill(new Def(0, 0, 0, 0, 1, 0, -180, 180, 6, "\u00b0"), GpsNames.GetString(dataSource.id.ToString()), GpsMetricUnits.GetString(dataSource.id.ToString()), GpsEnglishUnits.GetString(dataSource.id.ToString()));
+					if (dataSource.id >= gps.Length)
+						return false;
+					id = dataSource.id.ToString();
+					Fill(gps[dataSource.id], GpsNames.GetString(id), GpsMetricUnits.GetString(id), GpsEnglishUnits.GetString(id));
 					return true;
 
 				case DataSourceType.ACCELERATION:
@@ -221,27 +249,40 @@ namespace DynoScanCommon
 			metric.bitLength = def.bitLength;
 			metric.scale = def.scale;
 			metric.offset = def.offset;
-			int unit = Array.IndexOf(englishUnits, def.unit);
-			english.valid = unit >= 0 && unit % 2 == 0;
+			int pair = -1;
+			for (int i = 0; i < conversionUnits.Length && pair < 0; i += 2)
+			{
+				if (conversionUnits[i] == metric.units && (englishUnitsName == null || conversionUnits[i + 1] == englishUnitsName))
+					pair = i;
+			}
+			english.valid = pair >= 0;
 			if (!english.valid)
 				return;
-			double factor = englishFactors[unit / 2];
-			double add = unit == 0 ? 32 : 0;
-			english.units = englishUnitsName != null ? englishUnitsName : englishUnits[unit + 1];
-			english.floatMax = (float)(def.max * factor + add);
-			english.floatMin = (float)(def.min * factor + add);
+			factor = conversionFactors[pair / 2];
+			add = pair == 0 ? 32 : 0;
+			inverse = conversionUnits[pair] == "L/100km";
+			english.units = conversionUnits[pair + 1];
 			english.precision = def.precision + (factor < 0.5 ? 1 : 0);
+			english.floatMin = inverse ? 0 : ToEnglish(def.min);
+			english.floatMax = inverse ? 100 : ToEnglish(def.max);
 			english.strMax = english.floatMax.ToString("F" + english.precision, CultureInfo.InvariantCulture);
 			english.strMin = english.floatMin.ToString("F" + english.precision, CultureInfo.InvariantCulture);
 		}
 
-		/// <summary>Maps a value from one range onto another (metric to English and back: every
-		/// conversion here is linear, so the two ranges fix it).</summary>
-		public static float Rescale(float value, float fromMin, float fromMax, float toMin, float toMax)
+		/// <summary>A metric value of this data source in English units.</summary>
+		public float ToEnglish(float value)
 		{
-			if (fromMax == fromMin)
-				return value;
-			return toMin + (value - fromMin) * (toMax - toMin) / (fromMax - fromMin);
+			if (inverse)
+				return value == 0 ? 0 : (float)(factor / value);
+			return (float)(value * factor + add);
+		}
+
+		/// <summary>An English value of this data source in metric units.</summary>
+		public float ToMetric(float value)
+		{
+			if (inverse)
+				return value == 0 ? 0 : (float)(factor / value);
+			return (float)((value - add) / factor);
 		}
 
 		/// <summary>Takes this value from the data bytes of a reply, starting at data[start] (the

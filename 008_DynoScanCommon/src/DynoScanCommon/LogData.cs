@@ -50,7 +50,7 @@ namespace DynoScanCommon
 			LiveDataInfo info = new LiveDataInfo();
 			if (!info.Create(dataSource) || !info.english.valid)
 				return;
-			Set(LiveDataInfo.Rescale(valueFloat, info.metric.floatMin, info.metric.floatMax, info.english.floatMin, info.english.floatMax), info.english.precision);
+			Set(info.ToEnglish(valueFloat), info.english.precision);
 			metric = false;
 		}
 
@@ -61,7 +61,7 @@ namespace DynoScanCommon
 			LiveDataInfo info = new LiveDataInfo();
 			if (!info.Create(dataSource) || !info.english.valid)
 				return;
-			Set(LiveDataInfo.Rescale(valueFloat, info.english.floatMin, info.english.floatMax, info.metric.floatMin, info.metric.floatMax), info.metric.precision);
+			Set(info.ToMetric(valueFloat), info.metric.precision);
 			metric = true;
 		}
 

@@ -34,7 +34,7 @@ namespace DynoScanCommon
 			if (dataSource.id != 0x01)
 				return false;
 			if (bit == 31)
-				Set(Strings.GetString("IDS_MIL"), Strings.GetString("IDS_MIL_STATUS"), Strings.GetString("IDS_OFF"), Strings.GetString("IDS_ON"));
+				Set(Strings.GetString("IDS_MIL"), Strings.GetString("IDS_STATUS"), Strings.GetString("IDS_OFF"), Strings.GetString("IDS_ON"));
 			else if (bit >= 16 && bit <= 18)
 				Supported(continuous[bit - 16], "IDS_CONTINUOUS_MONITORS");
 			else if (bit >= 20 && bit <= 22)
@@ -71,7 +71,7 @@ namespace DynoScanCommon
 	/// A multi-bit state of a mode 01 PID; the data source carries the field in the high byte of
 	/// subId and its value in the low byte: PID 01 field 0, the number of stored DTCs; PID 03
 	/// fields 0 and 1, fuel systems 1 and 2; PID 12, the commanded secondary air; PID 1C, the OBD
-	/// standard the vehicle meets.
+	/// standard the vehicle meets (names from the PID tables, states from the string table).
 	/// </summary>
 	public partial class StatePidInfo
 	{
@@ -91,24 +91,24 @@ namespace DynoScanCommon
 			string meaningKey = null;
 			if (dataSource.id == 0x01 && field == 0)
 			{
-				Set(7, "IDS_NUMBER_OF_DTCS", "IDS_MIL_STATUS");
+				Set(7, Strings.GetString("IDS_NUMBER_OF_DTCS"));
 				meaning = (value & 0x7F).ToString();
 				return true;
 			}
 			if (dataSource.id == 0x03 && field <= 1)
 			{
 				meaningKey = Bit(fuelSystem, value);
-				Set(8, field == 0 ? "IDS_FUEL_SYSTEM_1_STATUS" : "IDS_FUEL_SYSTEM_2_STATUS", "IDS_FUEL_SYSTEM");
+				Set(8, field == 0 ? PidNames.GetString("3") : SubPidNames.GetString("3-1"));
 			}
 			else if (dataSource.id == 0x12 && field == 0)
 			{
 				meaningKey = Bit(secondaryAir, value);
-				Set(8, "IDS_COMMANDED_SECONDARY_AIR_STATUS", "IDS_SECONDARY_AIR_SYSTEM_MONITOR");
+				Set(8, PidNames.GetString("18"));
 			}
 			else if (dataSource.id == 0x1C && field == 0)
 			{
 				meaningKey = value >= 1 && value <= obdStandard.Length ? obdStandard[value - 1] : null;
-				Set(8, "IDS_OBD_STANDARD", "IDS_VEHICLE");
+				Set(8, PidNames.GetString("28"));
 			}
 			else
 			{
@@ -127,12 +127,11 @@ namespace DynoScanCommon
 			return null;
 		}
 
-		void Set(ushort bits, string nameKey, string groupKey)
+		void Set(ushort bits, string text)
 		{
 			sizeInBits = bits;
-			string text = Strings.GetString(nameKey);
 			name = text != null ? text : "";
-			groupName = Strings.GetString(groupKey);
+			groupName = Strings.GetString("IDS_STATUS");
 		}
 	}
 }

@@ -1,8 +1,0 @@
-namespace DynoScanCommon.Tests
-{
-	public class Placeholder
-	{
-		[Xunit.Fact]
-		public void Builds() { }
-	}
-}
