@@ -231,6 +231,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>The tools of the root popup (an instance shows those).</summary>
 		public ToolsCollection Tools { get { return ((Root as PopupMenuTool) ?? this).tools; } }
 
+		/// <summary>Counts changes of the tools, so that built menus know when to refill.</summary>
+		internal int Version;
+
 		internal override ToolBase CreateInstance() { return new PopupMenuTool(Key); }
 
 		internal override ToolStripItem CreateItem(UltraToolbarsManager m, bool inMenu, bool onMenuBar)
@@ -370,11 +373,15 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					list[i].OwnerCollection = null;
 					list.RemoveAt(i);
+					if (popup != null)
+						popup.Version++;
 				}
 		}
 
 		private void Changed()
 		{
+			if (popup != null)
+				popup.Version++;
 			UltraToolbarsManager m = Manager;
 			if (m != null)
 				m.StructureChanged();

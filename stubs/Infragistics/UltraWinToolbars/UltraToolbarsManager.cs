@@ -194,6 +194,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			}
 		}
 
+		/// <summary>The strip's width for its items, and the height of its tallest item.</summary>
+		private static Size PreferredSize(ToolStrip strip)
+		{
+			int height = 0;
+			foreach (ToolStripItem item in strip.Items)
+				if (item.Available)
+					height = Math.Max(height, item.GetPreferredSize(Size.Empty).Height + item.Margin.Vertical);
+			return new Size(strip.GetPreferredSize(Size.Empty).Width, height + strip.Padding.Vertical + 2);
+		}
+
 		protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
@@ -215,15 +225,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			SuspendLayout();
 			foreach (UltraToolbar t in bars)
 			{
-				if (t.DockedRow != row)
+				Size pref = PreferredSize(t.Strip);
+				int width = t.IsMainMenuBar ? Math.Max(ClientSize.Width, pref.Width) : pref.Width;
+				// A new row for a new DockedRow, or when the toolbar doesn't fit beside the ones before it.
+				if (t.DockedRow != row || (x > 0 && x + width > ClientSize.Width))
 				{
 					y += rowHeight;
 					x = 0;
 					rowHeight = 0;
 					row = t.DockedRow;
 				}
-				Size pref = t.Strip.GetPreferredSize(Size.Empty);
-				int width = t.IsMainMenuBar ? Math.Max(ClientSize.Width - x, pref.Width) : pref.Width;
 				t.Strip.Bounds = new Rectangle(x, y, width, pref.Height);
 				x += width;
 				rowHeight = Math.Max(rowHeight, pref.Height);
@@ -292,7 +303,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			set
 			{
 				useLargeImagesOnToolbar = value;
-				StructureChanged();
+				foreach (UltraToolbar bar in Toolbars)
+					if (bar.Strip != null && !bar.IsMainMenuBar)
+						bar.Strip.ImageScalingSize = value ? ImageSizeLarge : new Size(16, 16);
+				foreach (ToolBase tool in Tools)
+					tool.RefreshViews();
+				LayoutToolbars();
 			}
 		}
 
@@ -464,8 +480,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			built = true;
 			dirty = false;
-			foreach (ToolBase tool in Tools)
-				tool.Views.Clear();
 			UltraToolbarsDockArea top = DockAreas.Find(a => a.DockedPosition == DockedPosition.Top);
 			foreach (UltraToolbar bar in Toolbars)
 			{
@@ -481,7 +495,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 				ToolStrip strip = bar.Strip;
 				strip.SuspendLayout();
-				strip.Items.Clear();
+				ClearItems(strip.Items);
 				if (!bar.IsMainMenuBar)
 					strip.ImageScalingSize = useLargeImagesOnToolbar ? ImageSizeLarge : new Size(16, 16);
 				AddItems(strip.Items, bar.Tools, false, bar.IsMainMenuBar, 0);
@@ -512,12 +526,13 @@ namespace Infragistics.Win.UltraWinToolbars
 					items.Add(new ToolStripSeparator());
 				ToolStripItem item = tool.CreateItem(this, inMenu, onMenuBar);
 				item.Tag = new ToolView { Tool = tool, InMenu = inMenu, OnMenuBar = onMenuBar };
-				items.Add(item);
 				tool.Root.Views.Add(item);
+				// Shown before it is added: a menu item's shortcut takes effect when the item joins its menu.
 				UpdateItem(item);
 				PopupMenuTool popup = tool as PopupMenuTool;
 				if (popup != null && depth < 8)
 					AddItems(((ToolStripDropDownItem)item).DropDownItems, popup.Tools, true, false, depth + 1);
+				items.Add(item);
 			}
 		}
 
@@ -592,13 +607,19 @@ namespace Infragistics.Win.UltraWinToolbars
 					: props.DisplayStyle == ToolDisplayStyle.ImageAndText ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
 		}
 
-		/// <summary>Fills a popup's menu each time it opens and raises BeforeToolDropdown / AfterToolCloseup in pairs.</summary>
+		/// <summary>Refills a popup's menu on opening when its tools changed, and raises BeforeToolDropdown / AfterToolCloseup in pairs.</summary>
 		internal void AttachPopup(ToolStripDropDownItem item, PopupMenuTool popup)
 		{
 			bool open = false;
+			int version = ((PopupMenuTool)popup.Root).Version;
 			item.DropDownOpening += delegate
 			{
-				FillPopup(item.DropDownItems, (PopupMenuTool)popup.Root);
+				PopupMenuTool root = (PopupMenuTool)popup.Root;
+				if (root.Version != version)
+				{
+					version = root.Version;
+					FillPopup(item.DropDownItems, root);
+				}
 				if (!open)
 				{
 					open = true;
@@ -624,16 +645,22 @@ namespace Infragistics.Win.UltraWinToolbars
 			popupMenus[key] = menu;
 			bool open = false;
 			PopupMenuTool shown = null;
+			int version = -1;
 			menu.Opening += delegate(object sender, CancelEventArgs e)
 			{
 				int i = Tools.IndexOf(key);
-				shown = i < 0 ? null : Tools[i] as PopupMenuTool;
-				if (shown == null)
+				PopupMenuTool popup = i < 0 ? null : Tools[i] as PopupMenuTool;
+				if (popup == null)
 				{
 					e.Cancel = true;
 					return;
 				}
-				FillPopup(menu.Items, shown);
+				if (popup != shown || popup.Version != version)
+				{
+					shown = popup;
+					version = popup.Version;
+					FillPopup(menu.Items, popup);
+				}
 				if (!open)
 				{
 					open = true;
