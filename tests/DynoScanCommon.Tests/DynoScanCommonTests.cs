@@ -136,6 +136,29 @@ namespace DynoScanCommon.Tests
 			Assert.Equal("1,500,Engine RPM,1726,rpm", File.ReadAllLines(csv)[2]);
 		}
 
+		[Fact]
+		public void DataSourcesAreEqualByValue()
+		{
+			DataSource rpm = new DataSource(DataSourceType.SAEMODE1, 1, 0x0C, 0);
+			Assert.True(rpm == new DataSource(DataSourceType.OBD_PID, 1, 0x0C, 0));
+			Assert.True(rpm != new DataSource(DataSourceType.OBD_PID, 1, 0x0C, 1));
+			Assert.Equal(rpm.GetHashCode(), new DataSource(DataSourceType.OBD_PID, 1, 0x0C, 0).GetHashCode());
+			Assert.False(rpm == null);
+		}
+
+		[Fact]
+		public void PropertyGridShowsTranslatedNames()
+		{
+			PdbReader.DynoSetupAppInfo setup = new PdbReader.DynoSetupAppInfo();
+			PropertyGridX.PropDispNameWrapperIDS wrapper = new PropertyGridX.PropDispNameWrapperIDS(setup);
+			System.ComponentModel.PropertyDescriptor weight = wrapper.GetProperties()["Weight"];
+			Assert.Equal(DynoScanStrings.Strings.GetString("IDS_WEIGHT"), weight.DisplayName);
+			Assert.Equal(DynoScanStrings.Strings.GetString("IDS_VEHICLE"), weight.Category);
+			weight.SetValue(wrapper.GetPropertyOwner(weight), "3200");
+			Assert.Equal("3200", setup.Weight);
+			Assert.Same(setup, wrapper.Unwrap);
+		}
+
 		/// <summary>A Palm database of the recorder: header, record list, app info, records.</summary>
 		static string WritePdb(uint type, byte[] appInfo, params byte[][] records)
 		{

@@ -85,7 +85,7 @@ public static unsafe partial class Module
 		return count;
 	}
 
-	/// <summary>Adds a list of PIDs of the mode (ECU 0).</summary>
+	/// <summary>Adds a list of PIDs of the mode (ECU 0) and takes over the list's buffer.</summary>
 	public static void fmv(Unmanaged.SupportedPids* p, byte mode, ushort* pids, int count)
 	{
 		Unmanaged.SupportedPidBitfields* b = Find(p, mode, 0, true);
@@ -95,6 +95,7 @@ public static unsafe partial class Module
 			if (pids[i] >= 1 && pids[i] <= 0x100)
 				b->valid[(pids[i] - 1) / 32] = 1;
 		}
+		gej(pids);
 	}
 
 	/// <summary>Stores the bitmap an ECU gave for the range (0x00, 0x20 ... 0xE0) of the mode.</summary>
