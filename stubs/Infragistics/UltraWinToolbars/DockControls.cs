@@ -30,6 +30,7 @@ namespace Infragistics.Win.UltraWinDock
 		public WindowDockingArea()
 		{
 			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+			SetStyle(ControlStyles.Selectable, false);
 		}
 
 		public UltraDockManager Owner
@@ -281,6 +282,7 @@ namespace Infragistics.Win.UltraWinDock
 		public DockableWindow()
 		{
 			SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint, true);
+			SetStyle(ControlStyles.Selectable, false);
 		}
 
 		public UltraDockManager Owner { get; set; }
@@ -352,6 +354,11 @@ namespace Infragistics.Win.UltraWinDock
 	/// <summary>The strip of tabs for unpinned panes on one side (panes are never unpinned here, so it stays empty).</summary>
 	public class UnpinnedTabArea : Control
 	{
+		public UnpinnedTabArea()
+		{
+			SetStyle(ControlStyles.Selectable, false);
+		}
+
 		public UltraDockManager Owner { get; set; }
 	}
 
@@ -360,6 +367,7 @@ namespace Infragistics.Win.UltraWinDock
 	{
 		public AutoHideControl()
 		{
+			SetStyle(ControlStyles.Selectable, false);
 			Visible = false;
 		}
 

@@ -126,8 +126,12 @@ namespace Infragistics.Win.UltraWinDock
 				m.UpdateAreas();
 			}
 			DockableControlPane cp = this as DockableControlPane;
-			if (cp != null && cp.Control != null && IsShown && cp.Control.CanFocus)
-				cp.Control.Focus();
+			if (cp == null || cp.Control == null || !IsShown)
+				return;
+			if (cp.Control.CanSelect)
+				cp.Control.Select();
+			else
+				cp.Control.SelectNextControl(null, true, true, true, false);
 		}
 	}
 

@@ -170,6 +170,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		private DockedPosition dockedPosition;
 		private UltraToolbarsManager toolbarsManager;
 
+		public UltraToolbarsDockArea()
+		{
+			SetStyle(ControlStyles.Selectable, false);
+		}
+
 		public DockedPosition DockedPosition
 		{
 			get { return dockedPosition; }
