@@ -172,7 +172,7 @@ namespace DynoScan
 							continue;
 						else if(result == FindResult.FAILED)
 						{
-							Trace.Write(port.ToString() + ": Failed detect, retry port again");
+							System.Diagnostics.Trace.Write(port.ToString() + ": Failed detect, retry port again");
 							continue;
 						}
 						else

@@ -215,7 +215,7 @@ namespace DynoScan
             }
 
             //Constrain monitor ids to one byte because the target ECU is held in the upper byte
-            ushort monId = data.dataSource.id;
+            ushort monId = (ushort)data.dataSource.id;
             if (Vehicle.VehicleMake == Vehicle.Make.TOYOTA)
             {
                 monId &= 0x00FF;
@@ -274,7 +274,7 @@ namespace DynoScan
             }
 
             //Constrain monitor ids to one byte because the target ECU is held in the upper byte
-            ushort monId = data.dataSource.id;
+            ushort monId = (ushort)data.dataSource.id;
             if (Vehicle.VehicleMake == Vehicle.Make.TOYOTA)
             {
                 monId &= 0x00FF;

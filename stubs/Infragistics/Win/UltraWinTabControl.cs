@@ -33,6 +33,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
 		public UltraTab() { }
 		public UltraTab(string key) { Key = key; }
+		public UltraTab(bool designerCreated) { }
 
 		public string Key { get; set; }
 
