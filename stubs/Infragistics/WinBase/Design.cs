@@ -45,6 +45,12 @@ namespace Infragistics.Win.Design
 	{
 		private DesignerVerbCollection verbs;
 
+		/// <summary>The component's InheritanceAttribute (NotInherited when it has none).</summary>
+		protected override InheritanceAttribute InheritanceAttribute
+		{
+			get { return (InheritanceAttribute)TypeDescriptor.GetAttributes(Component)[typeof(InheritanceAttribute)] ?? InheritanceAttribute.NotInherited; }
+		}
+
 		public override DesignerVerbCollection Verbs
 		{
 			get
