@@ -200,7 +200,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>The strip's width for its items, and the height of its tallest item.</summary>
-		private static Size PreferredSize(ToolStrip strip)
+		private static Size StripSize(ToolStrip strip)
 		{
 			int height = 0;
 			foreach (ToolStripItem item in strip.Items)
@@ -230,7 +230,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			SuspendLayout();
 			foreach (UltraToolbar t in bars)
 			{
-				Size pref = PreferredSize(t.Strip);
+				Size pref = StripSize(t.Strip);
 				int width = t.IsMainMenuBar ? Math.Max(ClientSize.Width, pref.Width) : pref.Width;
 				// A new row for a new DockedRow, or when the toolbar doesn't fit beside the ones before it.
 				if (t.DockedRow != row || (x > 0 && x + width > ClientSize.Width))
