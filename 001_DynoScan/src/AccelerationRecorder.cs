@@ -255,9 +255,11 @@ namespace DynoScan
 			Acceleration acceleration = new Acceleration();
 			acceleration.Create(data, header.TicksPerSecond);
 			double weight = Convert.ToDouble(header.Weight);
+			// As Acceleration counts it, a header without a tick rate holds milliseconds.
+			double ticks = (header.TicksPerSecond > 0) ? header.TicksPerSecond : 1000;
 			for (int i = 0; i < data.Count; i++)
 			{
-				time[i] = (double)(data[i].recvTimeSpeed - data[0].recvTimeSpeed) / header.TicksPerSecond;
+				time[i] = (data[i].recvTimeSpeed - data[0].recvTimeSpeed) / ticks;
 				hp[i] = acceleration.Horsepower(time[i], weight);
 			}
 		}
