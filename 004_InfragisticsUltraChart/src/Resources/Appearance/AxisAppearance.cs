@@ -967,9 +967,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public override string ToString()
 		{
 			string ret = "(" + SR.GetString("SR_187") + "=";
-			// With Default style, an interval of 0 shows the resource text rather than a number.
+			// With DataInterval style, an interval of 0 shows the resource text rather than a number.
 			// For example, Percentage at 12.5 shows "12.5%", and 12.55 rounds to one decimal.
-			if (this.TickmarkStyle == AxisTickStyle.Default)
+			if (this.TickmarkStyle == AxisTickStyle.DataInterval)
 			{
 				if (this.tickInterval == 0)
 					ret += SR.GetString("SR_188");
