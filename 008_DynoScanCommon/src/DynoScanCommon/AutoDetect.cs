@@ -2,7 +2,7 @@ namespace DynoScanCommon {
     
     
     /// <summary>Represents the .NET wrapper class for the C++ class AutoDetect.</summary>
-    public class AutoDetect {
+    public partial class AutoDetect {
         
         /// <summary>Represents the type of SuccessEventHandler.</summary>
         public delegate void SuccessEventHandler();

@@ -4,7 +4,7 @@ using System.Threading;
 namespace DynoScanCommon
 {
 	//-------CommonThread------------------------------------------------//
-	public class CommonThread
+	public partial class CommonThread
 	{
 		static Thread				workerThread;
 		static unsafe void*			m_hOneShotDelayEvent;

@@ -7,7 +7,7 @@ namespace DynoScanCommon
 	/// One process-wide manager: the native pointer, the reference count, the client and the event
 	/// are all static.
 	/// </summary>
-	public class LiveDataManager : ManagedBase
+	public partial class LiveDataManager : ManagedBase
 	{
 		public delegate void ParsedLiveDataEventHandler(LiveData liveData);
 		/// <summary>
@@ -117,7 +117,6 @@ namespace DynoScanCommon
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Finalize();
 		}
 
 	} // end of class LiveDataManager

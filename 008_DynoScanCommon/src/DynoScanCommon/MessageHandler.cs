@@ -2,7 +2,7 @@ namespace DynoScanCommon {
     
     
     /// <summary>Represents the .NET wrapper class for the C++ class MessageHandler.</summary>
-    public class MessageHandler : ManagedBase {
+    public partial class MessageHandler : ManagedBase {
         
         /// <summary>Represents the type of LostCommunicationEventHandler.</summary>
         public delegate void LostCommunicationEventHandler();
