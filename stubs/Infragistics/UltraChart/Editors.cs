@@ -123,75 +123,27 @@ namespace Infragistics.UltraChart.Resources.Editor
 		}
 	}
 
-	/// <summary>Edits a View3DAppearance's rotations and scale.</summary>
-	public class View3DCtrl : UserControl, IUpdateComponent
+	/// <summary>Edits a View3DAppearance's rotations and scale in a property grid (changes apply as they are made).</summary>
+	public class View3DCtrl : PropertyGrid, IUpdateComponent
 	{
-		private readonly NumericUpDown[] boxes = new NumericUpDown[4];
-		private View3DAppearance view;
-		private bool cancelled;
-
 		public View3DCtrl()
 		{
-			string[] names = { "X rotation", "Y rotation", "Z rotation", "Scale" };
-			for (int i = 0; i < boxes.Length; i++)
-			{
-				Label label = new Label();
-				label.Text = names[i];
-				label.SetBounds(4, 6 + 26 * i, 70, 20);
-				boxes[i] = new NumericUpDown();
-				boxes[i].SetBounds(78, 4 + 26 * i, 70, 20);
-				boxes[i].Minimum = i < 3 ? -360 : 0;
-				boxes[i].Maximum = i < 3 ? 360 : 100;
-				Controls.Add(label);
-				Controls.Add(boxes[i]);
-			}
-			Size = new System.Drawing.Size(156, 110);
+			ToolbarVisible = HelpVisible = false;
+			Size = new System.Drawing.Size(220, 140);
 		}
 
 		public ChartUIEditorBase Editor { get; set; }
-
-		public void SetValue(object val)
-		{
-			view = val as View3DAppearance;
-			if (view == null)
-				return;
-			boxes[0].Value = (decimal)view.XRotation;
-			boxes[1].Value = (decimal)view.YRotation;
-			boxes[2].Value = (decimal)view.ZRotation;
-			boxes[3].Value = (decimal)view.Scale;
-		}
-
-		public object GetValue()
-		{
-			if (!cancelled)
-				Apply();
-			return view;
-		}
-
-		public void Apply()
-		{
-			if (view == null)
-				return;
-			view.XRotation = (float)boxes[0].Value;
-			view.YRotation = (float)boxes[1].Value;
-			view.ZRotation = (float)boxes[2].Value;
-			view.Scale = (float)boxes[3].Value;
-		}
-
-		public void Preview() { Apply(); }
+		public void SetValue(object val) { SelectedObject = val; }
+		public object GetValue() { return SelectedObject; }
+		public void Apply() { Refresh(); }
+		public void Preview() { Refresh(); }
 
 		public void Ok()
 		{
-			Apply();
 			if (Editor != null)
 				Editor.CloseDropDown();
 		}
 
-		public void Cancel()
-		{
-			cancelled = true;
-			if (Editor != null)
-				Editor.CloseDropDown();
-		}
+		public void Cancel() { Ok(); }
 	}
 }
