@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Globalization;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
@@ -7,16 +10,32 @@ using Xunit;
 
 namespace Infragistics.Tests
 {
-	/// <summary>005: UltraNumericEditor on a shown form: limits, value, refusal of a value out of range.</summary>
+	/// <summary>
+	/// 005: UltraNumericEditor's licence check refuses it; behind that check, on a shown form: limits, value,
+	/// refusal of a value out of range.
+	/// </summary>
 	public class UltraWinEditorsTests
 	{
 		[Fact]
-		public void ValueWithinLimitsIsKeptAndShownAndAValueOutsideIsRefused()
+		public void LicenceCheckRefusesTheEditorAndBehindItAValueWithinLimitsIsKeptAndAValueOutsideIsRefused()
 		{
+			Assert.Throws<LicenseException>(() => new UltraNumericEditor());
+
+			// Begin behind the check: the base constructor runs, UltraNumericEditor's own does not, and the
+			// editor's Reset methods put back the defaults its field initializers would have set.
+			UltraNumericEditor editor = (UltraNumericEditor)FormatterServices.GetUninitializedObject(typeof(UltraNumericEditor));
+			typeof(UltraNumericEditorBase).GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
+				null, Type.EmptyTypes, null).Invoke(editor, null);
+			editor.ResetNumericType();
+			editor.ResetMinValue();
+			editor.ResetMaxValue();
+			editor.ResetValue();
+			editor.ResetNullable();
+			editor.ResetNullText();
+
 			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 			using (Form form = new Form())
 			{
-				UltraNumericEditor editor = new UltraNumericEditor();
 				form.Controls.Add(editor);
 				form.Show();
 				int changed = 0;

@@ -1,5 +1,6 @@
 // Stand-in for Infragistics.Shared's component licensing (UltraLicenseProvider, UltraLicense, UltraLicenseAttribute,
-// IUltraLicensedComponent) and the AssemblyRef constants the pieces' assembly attributes read.
+// IUltraLicensedComponent) and the AssemblyRef constants the pieces' assembly attributes read. The library's licensing
+// is not here, so this provider always refuses: no component is ever granted a licence.
 using System;
 using System.ComponentModel;
 
@@ -9,32 +10,14 @@ namespace Infragistics.Shared
 	[AttributeUsage(AttributeTargets.Class, Inherited = false)]
 	public sealed class UltraLicenseAttribute : Attribute
 	{
-		private readonly string productName;
-
 		public UltraLicenseAttribute(string productName)
 		{
-			this.productName = productName;
 		}
-
-		public string ProductName { get { return productName; } }
 	}
 
 	/// <summary>The licence a component was granted.</summary>
-	public class UltraLicense : License
+	public abstract class UltraLicense : License
 	{
-		private readonly Type componentType;
-		private readonly string productName;
-
-		public UltraLicense(Type componentType, string productName)
-		{
-			this.componentType = componentType;
-			this.productName = productName;
-		}
-
-		public Type ComponentType { get { return componentType; } }
-		public string ProductName { get { return productName; } }
-		public override string LicenseKey { get { return productName; } }
-		public override void Dispose() { }
 	}
 
 	/// <summary>A component that keeps the licence it was granted.</summary>
@@ -43,17 +26,11 @@ namespace Infragistics.Shared
 		UltraLicense License { get; }
 	}
 
-	/// <summary>
-	/// Grants a run-time licence to a component class that names its product with UltraLicenseAttribute;
-	/// a class without one gets none.
-	/// </summary>
+	/// <summary>Refuses every licence.</summary>
 	public class UltraLicenseProvider : LicenseProvider
 	{
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
 		{
-			UltraLicenseAttribute attr = (UltraLicenseAttribute)Attribute.GetCustomAttribute(type, typeof(UltraLicenseAttribute));
-			if (attr != null && !string.IsNullOrEmpty(attr.ProductName))
-				return new UltraLicense(type, attr.ProductName);
 			if (allowExceptions)
 				throw new LicenseException(type, instance);
 			return null;
