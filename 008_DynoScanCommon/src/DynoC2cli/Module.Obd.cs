@@ -112,6 +112,9 @@ public static unsafe partial class Module
 		int fields = pid == 0x03 ? 2 : pid == 0x01 || pid == 0x12 || pid == 0x1C ? 1 : 0;
 		for (int field = 0; field < fields; field++)
 		{
+			// No bit set in a fuel-system or secondary-air status: that system is absent.
+			if ((pid == 0x03 || pid == 0x12) && d[at + field] == 0)
+				continue;
 			Unmanaged.StatePid s = new Unmanaged.StatePid();
 			s.header = Header(DataSourceType.OBD_PID, mode, pid, (ushort)(field << 8 | d[at + field]), time);
 			OBD.FireParsedDataStatePid(new StatePid(&s), owner);
@@ -166,7 +169,7 @@ public static unsafe partial class Module
 		OBD.FireParsedDataMode5(m, owner);
 	}
 
-	/// <summary>Mode 06. On CAN: the monitor ID, then per test its ID, the unit and scaling ID
+	/// <summary>Mode 06. On CAN: per test the monitor ID, the test ID, the unit and scaling ID
 	/// (SAE J1979 appendix E) and value, minimum and maximum of 2 bytes each. Off CAN: test ID,
 	/// component ID (bit 7: the limit is a minimum), value and limit, unscaled.</summary>
 	static void ParseMode6(cx* owner, AdapterFrameIn frame, bool can)
@@ -192,26 +195,27 @@ public static unsafe partial class Module
 			OBD.FireParsedDataMode6(m, owner);
 			return;
 		}
-		for (int at = 2; at + 8 < d.Length && d[at] != 0; at += 9)
+		for (int at = 1; at + 8 < d.Length && d[at] == d[1] && d[at + 1] != 0; at += 9)
 		{
-			Mode6Data m = NewMode6(frame, d[1], d[at]);
+			Mode6Data m = NewMode6(frame, d[1], d[at + 1]);
 			double scale, offset;
 			int precision;
 			string units;
-			Uas(d[at + 1], out scale, out offset, out units, out precision);
+			Uas(d[at + 2], out scale, out offset, out units, out precision);
 			string format = "F" + precision;
+			double value = Word(d, at + 3) * scale + offset, min = Word(d, at + 5) * scale + offset, max = Word(d, at + 7) * scale + offset;
 			Mode6Data.Data.TestResult.Metric r = m.data.testResult.metric;
-			r.value = (Word(d, at + 2) * scale + offset).ToString(format, CultureInfo.InvariantCulture);
-			r.min = (Word(d, at + 4) * scale + offset).ToString(format, CultureInfo.InvariantCulture);
-			r.max = (Word(d, at + 6) * scale + offset).ToString(format, CultureInfo.InvariantCulture);
+			r.value = value.ToString(format, CultureInfo.InvariantCulture);
+			r.min = min.ToString(format, CultureInfo.InvariantCulture);
+			r.max = max.ToString(format, CultureInfo.InvariantCulture);
 			r.units = units;
 			Mode6Data.Data.TestResult.English e = m.data.testResult.english;
 			e.valid = units == "\u00b0C";
 			if (e.valid)
 			{
-				e.value = ((Word(d, at + 2) * scale + offset) * 1.8 + 32).ToString(format, CultureInfo.InvariantCulture);
-				e.min = ((Word(d, at + 4) * scale + offset) * 1.8 + 32).ToString(format, CultureInfo.InvariantCulture);
-				e.max = ((Word(d, at + 6) * scale + offset) * 1.8 + 32).ToString(format, CultureInfo.InvariantCulture);
+				e.value = (value * 1.8 + 32).ToString(format, CultureInfo.InvariantCulture);
+				e.min = (min * 1.8 + 32).ToString(format, CultureInfo.InvariantCulture);
+				e.max = (max * 1.8 + 32).ToString(format, CultureInfo.InvariantCulture);
 				e.units = "\u00b0F";
 			}
 			OBD.FireParsedDataMode6(m, owner);
