@@ -73,8 +73,10 @@ namespace DynoScanCommon
 	{
 		VIN = 0x02,
 		CALIBRATION_ID_COUNT = 0x03,
-		CALIBRATION_IDS = 0x04,
-		CVN_IDS = 0x06,
+		// Off CAN, MessageConcatinator collects the next info type's messages after these counts:
+		// 01 counts the VIN's messages, 03 the calibration IDs'.
+		CALIBRATION_IDS = 0x01,
+		CVN_IDS = 0x03,
 		IGNITION_COUNTER = 0x08,
 		ESN = 0x0D,
 	}
