@@ -20,6 +20,7 @@ namespace DynoScan
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
+		private bool painted = false;
 
 		public SplashForm()
 		{
@@ -104,15 +105,30 @@ namespace DynoScan
 		#endregion
 
 		/// <summary>
-		/// The splash is shown before the message loop runs, so it paints itself at once.
+		/// The splash is shown before the message loop runs, so it lets the window system show
+		/// and paint it (waiting at most a second) before start-up goes on.
 		/// </summary>
-		protected override void OnVisibleChanged(EventArgs e)
+		protected override void SetVisibleCore(bool value)
 		{
-			base.OnVisibleChanged(e);
-			if (Visible)
+			base.SetVisibleCore(value);
+			if (value)
 			{
-				Refresh();
+				painted = false;
+				DateTime end = DateTime.Now.AddSeconds(1);
+				while (!painted && DateTime.Now < end)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(10);
+				}
+				// The labels paint after the form.
+				Application.DoEvents();
 			}
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			painted = true;
 		}
 	}
 }
