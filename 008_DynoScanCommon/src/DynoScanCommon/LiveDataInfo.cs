@@ -257,7 +257,16 @@ namespace DynoScanCommon
 			}
 			english.valid = pair >= 0;
 			if (!english.valid)
+			{
+				// Units with no English form read the same in both systems.
+				english.units = metric.units;
+				english.precision = metric.precision;
+				english.floatMin = metric.floatMin;
+				english.floatMax = metric.floatMax;
+				english.strMin = metric.strMin;
+				english.strMax = metric.strMax;
 				return;
+			}
 			factor = conversionFactors[pair / 2];
 			add = pair == 0 ? 32 : 0;
 			inverse = conversionUnits[pair] == "L/100km";
