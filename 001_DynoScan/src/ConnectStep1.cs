@@ -249,6 +249,8 @@ namespace DynoScan
       /// </summary>
       private void AutodetectVehicleCompleteCallback(IAsyncResult iar)
       {
+        // Called on a pool thread; the form is changed on its own thread.
+        if (InvokeRequired) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
         System.Runtime.Remoting.Messaging.AsyncResult ar = (System.Runtime.Remoting.Messaging.AsyncResult)iar;
         AutodetectVehicleEventHandler del = (AutodetectVehicleEventHandler)ar.AsyncDelegate;
         DynoScanCommon.DetectErr retVal = del.EndInvoke(iar);

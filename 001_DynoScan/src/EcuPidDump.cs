@@ -249,10 +249,12 @@ namespace DynoScan
 		}
 
 		/// <summary>
-		/// Runs on the thread the asynchronous delegate completed on, not on the UI thread.
+		/// Called on the thread the asynchronous delegate completed on; it moves itself to the UI
+		/// thread, since it changes the form.
 		/// </summary>
 		private void AutodetectVehicleCompleteCallback(IAsyncResult iar)
 		{
+			if (InvokeRequired) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
 			AsyncResult ar = (AsyncResult)iar;
 			AutodetectVehicleEventHandler del = (AutodetectVehicleEventHandler)ar.AsyncDelegate;
 
