@@ -121,9 +121,11 @@ namespace DynoScan
 
 		private void FileChanged(string fileName)
 		{
-			_statistics = null;
 			_records = MainApp.AccelerationRecorder.ReadFile();
 			_runAppInfo = (_records == null) ? null : MainApp.AccelerationRecorder.ReadHeader();
+			// A file that was read has statistics, empty while it holds no run, so the grids show
+			// its header.
+			_statistics = (_runAppInfo == null) ? null : new AccelerationStatistics();
 			double[] time = new double[0], hp = new double[0], speed = new double[0];
 			if (_runAppInfo != null && _records.Count > 0)
 			{
@@ -134,15 +136,15 @@ namespace DynoScan
 					speed[i] = _records[i].speed;
 				}
 				int peakHp = Array.IndexOf(hp, hp.Max());
-				_statistics = new AccelerationStatistics();
 				_statistics.RunTime = time[time.Length - 1].ToString("F2");
 				_statistics.TopSpeed = speed.Max().ToString("F0");
 				_statistics.PeakHorsepower = hp[peakHp].ToString("F1");
 				_statistics.PeakHorsepowerSpeed = speed[peakHp].ToString("F0");
 			}
+			// Runs hold km/h (the metric units of PID 13); Acceleration gives horsepower.
 			_graph.SetData(DynoScanStrings.Strings.GetString("IDS_TIME"), time,
-				DynoScanStrings.Strings.GetString("IDS_SPEED"), speed,
-				DynoScanStrings.Strings.GetString("IDS_HORSEPOWER"), hp);
+				CurveGraph.Name(DynoScanStrings.Strings.GetString("IDS_VEHICLE_SPEED"), DynoScanStrings.MetricUnits.GetString("13")), speed,
+				CurveGraph.Name(DynoScanStrings.DerivedValueNames.GetString("7"), DynoScanStrings.DerivedValueEnglishUnits.GetString("7")), hp);
 			if (StatisticsChanged != null)
 			{
 				StatisticsChanged(fileName);

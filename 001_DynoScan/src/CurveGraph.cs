@@ -102,6 +102,14 @@ namespace DynoScan
 			}
 		}
 
+		/// <summary>
+		/// A curve's name with its units, e.g. "Horsepower (hp)".
+		/// </summary>
+		public static string Name(string name, string units)
+		{
+			return name + " (" + units + ")";
+		}
+
 		private static StringFormat Centered()
 		{
 			StringFormat format = new StringFormat();

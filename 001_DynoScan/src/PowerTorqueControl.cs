@@ -123,9 +123,11 @@ namespace DynoScan
 
 		private void FileChanged(string fileName)
 		{
-			_statistics = null;
 			_records = MainApp.PowerTorqueRecorder.ReadFile();
 			_runAppInfo = (_records == null) ? null : MainApp.PowerTorqueRecorder.ReadHeader();
+			// A file that was read has statistics, empty while it holds no run, so the grids show
+			// its header.
+			_statistics = (_runAppInfo == null) ? null : new PowerTorqueStatistics();
 			List<double> rpm = new List<double>(), hp = new List<double>(), torque = new List<double>();
 			if (_runAppInfo != null && _records.Count > 0)
 			{
@@ -141,16 +143,16 @@ namespace DynoScan
 				if (rpm.Count > 0)
 				{
 					int peakHp = hp.IndexOf(hp.Max()), peakTorque = torque.IndexOf(torque.Max());
-					_statistics = new PowerTorqueStatistics();
 					_statistics.PeakHorsepower = hp[peakHp].ToString("F1");
 					_statistics.PeakHorsepowerRpm = rpm[peakHp].ToString("F0");
 					_statistics.PeakTorque = torque[peakTorque].ToString("F1");
 					_statistics.PeakTorqueRpm = rpm[peakTorque].ToString("F0");
 				}
 			}
-			_graph.SetData(DynoScanStrings.Strings.GetString("IDS_RPM"), rpm.ToArray(),
-				DynoScanStrings.Strings.GetString("IDS_HORSEPOWER"), hp.ToArray(),
-				DynoScanStrings.Strings.GetString("IDS_TORQUE"), torque.ToArray());
+			// PowerTorque gives horsepower and lb-ft, the English units of derived values 7 and 8.
+			_graph.SetData(DynoScanStrings.Strings.GetString("IDS_ENGINE_RPM"), rpm.ToArray(),
+				CurveGraph.Name(DynoScanStrings.DerivedValueNames.GetString("7"), DynoScanStrings.DerivedValueEnglishUnits.GetString("7")), hp.ToArray(),
+				CurveGraph.Name(DynoScanStrings.DerivedValueNames.GetString("8"), DynoScanStrings.DerivedValueEnglishUnits.GetString("8")), torque.ToArray());
 			if (StatisticsChanged != null)
 			{
 				StatisticsChanged(fileName);
