@@ -389,6 +389,14 @@ namespace DynoScan.Tests
 				Assert.Equal(Enumerable.Range(0, 21).Select(i => 6.0 * i), control.Graph.Y(0));
 				Assert.Equal("5.00", control.AccelerationStatistics.RunTime);
 				Assert.Equal("120", control.AccelerationStatistics.TopSpeed);
+
+				// The CSV export: time, speed and the horsepower the screen draws.
+				string csv = Path.Combine(dir, "launch.csv");
+				MainApp.AccelerationRecorder.ExportCSV(csv);
+				string[] rows = File.ReadAllText(csv).Split('\r');
+				Assert.Equal("Time\tSpeed\tHP", rows[1]);
+				Assert.Equal(Enumerable.Range(0, 21).Select(i => string.Join("\t", (0.25 * i).ToString(CultureInfo.InvariantCulture),
+					6 * i, control.Graph.Y(1)[i].ToString(CultureInfo.InvariantCulture))), rows.Skip(2).Take(21));
 			}
 			finally
 			{
