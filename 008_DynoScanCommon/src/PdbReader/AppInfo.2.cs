@@ -19,6 +19,8 @@ namespace PdbReader
 		{
 			name = nameFullPath = make = year = vin = note = "";
 			setup = new DynoSetupAppInfo();
+			// A run recorded here times its samples in milliseconds.
+			TicksPerSecond = 1000;
 		}
 	}
 
