@@ -191,6 +191,10 @@ namespace DynoScan
 
         private void AddTerminalOptionToMenu()
         {
+            ButtonTool terminalTool = new ButtonTool("Terminal...");
+            terminalTool.SharedProps.Caption = "Terminal...";
+            ultraToolbarsManager1.Tools.Add(terminalTool);
+            ((PopupMenuTool)ultraToolbarsManager1.Tools["Tools"]).Tools.AddTool("Terminal...");
         }
 
 		private void ultraTabMainControl_SelectedTabChanged(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangedEventArgs e)
