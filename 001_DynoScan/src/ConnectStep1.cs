@@ -691,7 +691,7 @@ namespace DynoScan
       private void MessageHandler_CommunicationFailed(DynoScanCommon.ObdMsg pMsg)
       {
         // If there's no response to the Request Vehicle Info for PID $0902...
-        if (pMsg.msg[0] == 0x09 || pMsg.msg[1] == 0x02)
+        if (pMsg.msg[0] == 0x09 && pMsg.msg[1] == 0x02)
         {
           EndVinDetect();
           BeginEnhancedAutoDetect();

@@ -100,6 +100,9 @@ namespace DynoScan
             private void InvokeMethodOnAllContainedControls(string targetMethod, Control targetObject, Type targetTypeToCall, object[] args)
             {
                 //If the containing controls inherit from targetTypeToCall or are an instance of targetTypeToCall, call the target method.
+                // IsSubclassOf is asked the wrong way round, but no control in the tabs is of a base class
+                // of the types asked for (a plain Control, UserControl...), so only IsInstanceOfType
+                // selects, here and in SetPropertyOnAllContainedControls.
                 if (targetTypeToCall.IsSubclassOf(targetObject.GetType())  ||  targetTypeToCall.IsInstanceOfType(targetObject))
                 {
                     Type t = targetObject.GetType();

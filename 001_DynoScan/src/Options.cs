@@ -391,6 +391,7 @@ namespace DynoScan
 			this.ultraButton1.Size = new System.Drawing.Size(144, 23);
 			this.ultraButton1.TabIndex = 30;
 			this.ultraButton1.Text = "Find Scan Tool...";
+			// Hidden, so it needs no Click handler: Tools > Find OBD II Adapter finds the scan tool.
 			this.ultraButton1.Visible = false;
 			// 
 			// ultraLabel7
@@ -1399,7 +1400,8 @@ namespace DynoScan
 		{
 			MainApp.Options.SetDefault();
 			// The controls are reloaded from MainApp.Options, so they show whatever SetDefault
-			// left there before the user presses OK or Cancel.
+			// left there before the user presses OK or Cancel. The port list is filled anew.
+			comPort.Items.Clear();
 			SetControlValues();
 		}
 		///======================================================================

@@ -600,6 +600,7 @@ namespace DynoScan
 
 				// updating the pointer to the static data
 				so.FastSamplingPreference = so.FastSamplingPreference;
+				so.Metric = so.Metric;
 				so.ComLog = so.ComLog;
                 so.CAN6xCommunicationPreference = so.CAN6xCommunicationPreference;
 
