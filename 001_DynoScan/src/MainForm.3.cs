@@ -115,6 +115,8 @@ namespace DynoScan
 			}
 			if (e.Tool.Key == "Print to Image File...")
 			{
+				// The path is not used: PrintToImageFile asks for the file with its own save dialog
+				// (Constants.JpgFileFilter).
 				PrintControl p = new PrintControl();
                 p.PrintToImageFile(ultraTabMainControl, "c:\\test.jpg", ImageFormat.Jpeg);
 				return;
