@@ -25,7 +25,7 @@ namespace DynoScan.Tests
 				form.Show();
 				try
 				{
-					// A GM connection waits for the VIN (service 09, info type 02) before enhanced detection.
+					// A make-specific connection waits here for the VIN (09 02) before enhanced detection.
 					Type type = typeof(ConnectStep1);
 					FieldInfo state = type.GetField("connectState", Private);
 					object waiting = Enum.Parse(state.FieldType, "STEP_2_VIN_NUMBER");
