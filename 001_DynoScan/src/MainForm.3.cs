@@ -534,6 +534,12 @@ namespace DynoScan
                 return;
             }
 
+            if (e.Tool.Key == "Terminal...")
+            {
+                new Terminal().ShowDialog();
+                return;
+            }
+
 
 			//
             // About Hardware
