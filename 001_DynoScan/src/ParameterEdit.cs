@@ -136,7 +136,7 @@ namespace DynoScan
            Text = DynoScanStrings.Strings.GetString("IDS_EDIT_PARAMETERS");
            addParameterButton.Text = DynoScanStrings.Strings.GetString("IDS_ADD_PARAMETER");
            removeParameterButton.Text = DynoScanStrings.Strings.GetString("IDS_REMOVE_PARAMETER");
-           if(MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD)
+           if((MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD || MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.LIVE))
            {
                // The tab is found by the key "Live Data Window" set in InitializeComponent, so
                // renaming that key breaks this lookup. The caption depends on whether the recorder
@@ -392,7 +392,7 @@ namespace DynoScan
             listView1.Refresh();
             System.Windows.Forms.ListView.SelectedListViewItemCollection items = listView1.SelectedItems;
 
-            if (MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD)
+            if ((MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD || MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.LIVE))
             {
                 if(!MainApp.Connected)
                 {
@@ -407,7 +407,7 @@ namespace DynoScan
                     return;
                 }
             }
-            else if (MainApp.LiveDataRecorder.GetMode() != LiveDataRecorder.Mode.RECORD)
+            else if (MainApp.LiveDataRecorder.GetMode() != LiveDataRecorder.Mode.RECORD && MainApp.LiveDataRecorder.GetMode() != LiveDataRecorder.Mode.LIVE)
             {
                 if(MainApp.LiveDataRecorder.FileName == "")
                 {
@@ -500,9 +500,9 @@ namespace DynoScan
             
             DynoScanCommon.Parameter p = (DynoScanCommon.Parameter) item.Tag;
 
-            if(MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD)
+            if((MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD || MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.LIVE))
             {
-                // The second argument is false in record mode and true in any other mode.
+                // The second argument is false for the vehicle (live or record) and true for playback.
                 this.parameterSelectControl1.ChangeParameter(p, false);
             }
             else

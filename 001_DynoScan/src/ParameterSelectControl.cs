@@ -317,8 +317,9 @@ namespace DynoScan
 
             // Clearing here wipes items only when this runs first in the live branch; the
             // enhanced, derived, local and PID builder lists that follow append to the cleared
-            // view, so this call must stay ahead of them.
-            listViewParameter.Clear();
+            // view, so this call must stay ahead of them. The column stays: without it the
+            // details view shows no items.
+            listViewParameter.Items.Clear();
             // Each supported offset expands to 32 consecutive indices (0x00 to 0x1F); entries with
             // no name are dropped later in AddParameterToListView.
             for (ushort pidOffset = 0 ; pidOffset <= 0x87 ; pidOffset++)
@@ -598,6 +599,8 @@ namespace DynoScan
             this.listViewParameter.Sorting = System.Windows.Forms.SortOrder.Ascending;
             this.listViewParameter.TabIndex = 18;
             this.listViewParameter.View = System.Windows.Forms.View.Details;
+            this.listViewParameter.Columns.Add("", 490);
+            this.listViewParameter.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
             this.listViewParameter.SelectedIndexChanged += new System.EventHandler(this.listViewParameter_SelectedIndexChanged);
             // 
             // sampleSpeed

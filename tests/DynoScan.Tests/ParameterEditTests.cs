@@ -1,0 +1,50 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DynoScanCommon;
+using Xunit;
+
+namespace DynoScan.Tests
+{
+	/// <summary>Live Data: parameters picked from the connected vehicle in the Edit Parameters dialog.</summary>
+	public class ParameterEditTests
+	{
+		static Control Find(Control c, string name)
+		{
+			if (c.Name == name)
+				return c;
+			foreach (Control child in c.Controls)
+			{
+				Control found = Find(child, name);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void InLiveModeTheVehiclesParametersAreListedToPick()
+		{
+			CommonThread.Instance();
+			MessageHandler.CommunicationEnable = false;
+			SIO.DemoMode = true;
+			Func<bool, DetectErr> detect = AutoDetect.Instance().AutoDetectVehicleBegin;
+			Assert.Equal(DetectErr.ConnectOK, detect.EndInvoke(detect.BeginInvoke(true, null, null)));
+			AutoDetect.Instance().AutoDetectVehicleEnd();
+			MessageHandler.CommunicationEnable = false;
+			MainApp.Connected = true;
+			Assert.Equal(LiveDataRecorder.Mode.LIVE, MainApp.LiveDataRecorder.GetMode());
+
+			using (ParameterEdit edit = new ParameterEdit(new Parameter[0], 2))
+			{
+				edit.Show();
+				typeof(ParameterEdit).GetMethod("addParameterButton_Click", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(edit, new object[] { null, EventArgs.Empty });
+				ListView list = (ListView)Find(edit, "listViewParameter");
+				Assert.True(list.Columns.Count > 0);
+				Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.Text == "Engine RPM");
+			}
+		}
+	}
+}
