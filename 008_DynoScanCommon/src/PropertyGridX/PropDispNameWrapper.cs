@@ -60,9 +60,11 @@ namespace PropertyGridX
 			return GetProperties(null);
 		}
 
+		/// <summary>The wrapper itself: Mono's grid keeps the owner in place of the selected object,
+		/// so the wrapped object would lose its shown names at the grid's next refresh.</summary>
 		public object GetPropertyOwner(PropertyDescriptor pd)
 		{
-			return wrapped;
+			return this;
 		}
 
 		public AttributeCollection GetAttributes() { return TypeDescriptor.GetAttributes(wrapped); }
@@ -102,11 +104,18 @@ namespace PropertyGridX
 			public override Type ComponentType { get { return inner.ComponentType; } }
 			public override bool IsReadOnly { get { return inner.IsReadOnly; } }
 			public override Type PropertyType { get { return inner.PropertyType; } }
-			public override bool CanResetValue(object component) { return inner.CanResetValue(component); }
-			public override object GetValue(object component) { return inner.GetValue(component); }
-			public override void ResetValue(object component) { inner.ResetValue(component); }
-			public override void SetValue(object component, object value) { inner.SetValue(component, value); }
-			public override bool ShouldSerializeValue(object component) { return inner.ShouldSerializeValue(component); }
+			public override bool CanResetValue(object component) { return inner.CanResetValue(Target(component)); }
+			public override object GetValue(object component) { return inner.GetValue(Target(component)); }
+			public override void ResetValue(object component) { inner.ResetValue(Target(component)); }
+			public override void SetValue(object component, object value) { inner.SetValue(Target(component), value); }
+			public override bool ShouldSerializeValue(object component) { return inner.ShouldSerializeValue(Target(component)); }
+
+			/// <summary>The wrapped object for a wrapper handed in as the owner.</summary>
+			static object Target(object component)
+			{
+				PropDispNameWrapper wrapper = component as PropDispNameWrapper;
+				return wrapper != null ? wrapper.wrapped : component;
+			}
 		}
 	}
 
