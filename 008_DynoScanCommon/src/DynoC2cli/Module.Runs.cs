@@ -166,13 +166,18 @@ public static unsafe partial class Unmanaged
 		Module.fld(p->time, p->speed, p->count, 1e30f, 1e30f, p->speed2);
 	}
 
-	/// <summary>Horsepower spent at time (s) accelerating a vehicle of the weight (lb).</summary>
+	/// <summary>Horsepower spent at time (s) accelerating a vehicle of the weight (lb). Speeds come
+	/// in whole km/h, many samples a second, so the acceleration is the mean over the second
+	/// around the time (within the run), not the slope of the steps.</summary>
 	public static double AccelerationHorsepower(Acceleration* p, double time, double weight)
 	{
 		if (p == null || p->count < 2)
 			return 0;
 		float slope;
 		double v = Module.Splint(p->time, p->speed, p->speed2, p->count, (float)time, out slope);
-		return Module.fls(weight * 0.45359237 * v * slope);
+		float from = Math.Max(p->time[0], (float)time - 0.5f), to = Math.Min(p->time[p->count - 1], (float)time + 0.5f);
+		double a = (Module.Splint(p->time, p->speed, p->speed2, p->count, to, out slope)
+			- Module.Splint(p->time, p->speed, p->speed2, p->count, from, out slope)) / (to - from);
+		return Module.fls(weight * 0.45359237 * v * a);
 	}
 }
