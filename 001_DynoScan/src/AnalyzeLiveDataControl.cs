@@ -1300,6 +1300,12 @@ namespace DynoScan
         private void AnalyzeLiveDataControl_Load(object sender, System.EventArgs e)
         {
             InitChart();
+            // Load runs when the screen is first shown; a file opened before then was drawn and
+            // then cleared by InitChart, so it is drawn again.
+            if (MainApp.LiveDataRecorder.FileName != "")
+            {
+                UpdateGraph(MainApp.LiveDataRecorder.FileName);
+            }
         }
 
         private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)

@@ -9,7 +9,7 @@ namespace DynoScan
 	/// <summary>
 	/// Base of the screens' main panels. The child windows of a screen are stacked from top to
 	/// bottom in the order they were added, with a splitter between two windows so the user can
-	/// share the height between them; the last window fills what is left.
+	/// share the height between them; the first window fills what is left.
 	/// </summary>
 	public class MainPanelControlBase : System.Windows.Forms.UserControl
 	{
@@ -64,7 +64,7 @@ namespace DynoScan
 			if (windows.Count > 0)
 			{
 				Splitter splitter = new Splitter();
-				splitter.Dock = DockStyle.Top;
+				splitter.Dock = DockStyle.Bottom;
 				splitter.Height = 4;
 				splitter.MinSize = MinWindowHeight;
 				splitter.MinExtra = MinWindowHeight;
@@ -128,8 +128,8 @@ namespace DynoScan
 		}
 
 		/// <summary>
-		/// Docks the windows in order: each but the last at the top, followed by its splitter, and
-		/// the last one filling the rest; every window gets the same share of the height.
+		/// Docks the windows in order: each but the first at the bottom, with its splitter above
+		/// it, and the first one filling the rest; every window gets the same share of the height.
 		/// </summary>
 		private void ArrangeWindows()
 		{
@@ -145,26 +145,26 @@ namespace DynoScan
 				share = Math.Max(MinWindowHeight, (ClientSize.Height - splitterHeight) / count);
 			}
 
-			// Docking runs from the highest child index down, so the bottom window gets index 0
-			// and the top window the highest of them; other children (toolbar dock areas) stay
-			// above and are docked first, at the edges.
+			// Docking runs from the highest child index down, so the top window gets index 0 and
+			// the bottom window, docked first at the bottom edge, the highest of them; other
+			// children (toolbar dock areas) stay above and are docked first, at the edges. The
+			// windows thus stand in Controls from the top down, the order in which the saved
+			// layout lists and reopens them.
 			int childIndex = 0;
-			for (int i = count - 1; i >= 0; i--)
+			for (int i = 0; i < count; i++)
 			{
 				Control window = (Control)windows[i];
-				if (i == count - 1)
+				if (i == 0)
 				{
 					window.Dock = DockStyle.Fill;
 				}
 				else
 				{
-					window.Dock = DockStyle.Top;
+					window.Dock = DockStyle.Bottom;
 					window.Height = share;
+					Controls.SetChildIndex((Control)splitters[i - 1], childIndex++);
 				}
 				Controls.SetChildIndex(window, childIndex++);
-
-				if (i > 0)
-					Controls.SetChildIndex((Control)splitters[i - 1], childIndex++);
 			}
 
 			ResumeLayout(true);
@@ -184,7 +184,7 @@ namespace DynoScan
 
 			if (lastHeight > 0 && height != lastHeight)
 			{
-				for (int i = 0; i < windows.Count - 1; i++)
+				for (int i = 1; i < windows.Count; i++)
 				{
 					Control window = (Control)windows[i];
 					window.Height = Math.Max(MinWindowHeight, (int)((long)window.Height * height / lastHeight));

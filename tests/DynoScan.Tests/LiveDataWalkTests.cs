@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DynoScanCommon;
+using PdbReader;
+using Xunit;
+
+namespace DynoScan.Tests
+{
+	/// <summary>
+	/// Live Data and Analyze Live Data as a user walks them: a recorded file shown on the Analyze
+	/// screen, and the live-data panes saved on closing and opened again at the next start.
+	/// </summary>
+	public class LiveDataWalkTests
+	{
+		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		private static Parameter Obd(uint pid)
+		{
+			Parameter p = new Parameter();
+			p.Valid = true;
+			p.Source.type = DataSourceType.OBD;
+			p.Source.mode = 1;
+			p.Source.id = pid;
+			return p;
+		}
+
+		private static LiveData Sample(uint pid, uint time, float value)
+		{
+			LiveData d = new LiveData();
+			d.dataSource = Obd(pid).Source;
+			d.valueFloat = value;
+			d.valueStr = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			d.recvTime = time;
+			d.metric = true;
+			return d;
+		}
+
+		[Fact]
+		public void AnalyzeScreenFirstShownAfterAFileWasOpenedPlotsItsParameters()
+		{
+			FieldInfo shared = typeof(MainApp).GetField("liveDataRecorder", BindingFlags.NonPublic | BindingFlags.Static);
+			object kept = shared.GetValue(null);
+			string file = Path.Combine(Path.GetTempPath(), "LiveDataWalkTests" + Guid.NewGuid().ToString("N") + ".ld");
+			try
+			{
+				// A recorder of its own, so the program's shared one keeps its file.
+				LiveDataRecorder recorder = new LiveDataRecorder();
+				shared.SetValue(null, recorder);
+				recorder.Create(file);
+				LiveDataAppInfo header = new LiveDataAppInfo();
+				header.ParameterCollection.Add(Obd(12));
+				header.ParameterCollection.Add(Obd(5));
+				LiveDataCollection data = new LiveDataCollection();
+				for (uint i = 0; i < 10; i++)
+				{
+					data.Add(Sample(12, 1000 + 200 * i, 800 + 100 * i));
+					data.Add(Sample(5, 1100 + 200 * i, 80 + i));
+				}
+				recorder.WriteFile(header, data);
+
+				using (Form form = new Form())
+				{
+					AnalyzeLiveDataControl analyze = new AnalyzeLiveDataControl();
+					// Opened from the Live Data screen, before Analyze Live Data was ever shown.
+					recorder.FileName = file;
+					form.Controls.Add(analyze);
+					form.Show();
+					Application.DoEvents();
+
+					Iocomp.Instrumentation.Plotting.Plot plot = (Iocomp.Instrumentation.Plotting.Plot)typeof(AnalyzeLiveDataControl).GetField("plot1", Private).GetValue(analyze);
+					Assert.Equal(2, plot.Channels.Count);
+					Assert.Equal(10, ((Iocomp.Classes.PlotChannelTrace)plot.Channels[0]).Count);
+				}
+			}
+			finally
+			{
+				shared.SetValue(null, kept);
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void LiveDataPanesReopenInTheirOrderAtTheNextStart()
+		{
+			ManagedDllInit.minitialize();
+			SIO.Instance();
+			MessageHandler.Instance();
+			CommonThread.Instance();
+			MessageHandler.CommunicationEnable = false;
+
+			using (MainForm form = new MainForm())
+			{
+				LiveDataMainPanelControl panel = (LiveDataMainPanelControl)typeof(MainForm).GetField("liveDataMainPanelControl", Private).GetValue(form);
+				panel.Size = new System.Drawing.Size(600, 400);
+				// The default panes of MainForm_Load: a graph above a list.
+				panel.AddGraphWindow();
+				panel.AddListWindow();
+				try
+				{
+					// Main_Closing's SaveOptions stores the panes, LoadOptions opens them again.
+					MainApp.Options.LiveDataParameters.Clear();
+					typeof(MainForm).GetMethod("SaveUserParameters", Private).Invoke(form, new object[] { panel });
+					panel.ClearWindows();
+					typeof(MainForm).GetMethod("LoadUserParameters", Private).Invoke(form, new object[] { panel });
+
+					LiveDataControlBase[] panes = panel.Controls.OfType<LiveDataControlBase>().ToArray();
+					Control graph = panes.OfType<GraphLiveDataControl>().Single();
+					Control list = panes.OfType<ListLiveDataControl>().Single();
+					Assert.True(graph.Top < list.Top);
+				}
+				finally
+				{
+					MainApp.Options.LiveDataParameters.Clear();
+				}
+			}
+		}
+	}
+}
