@@ -72,13 +72,15 @@ namespace DynoScanCommon
 	public enum Mode9InfoType : byte
 	{
 		VIN = 0x02,
-		CALIBRATION_ID_COUNT = 0x03,
+		// MessageConcatinator shows this one as 8 hex digits of a number: the CVN.
+		CALIBRATION_ID_COUNT = 0x06,
 		// Off CAN, MessageConcatinator collects the next info type's messages after these counts:
 		// 01 counts the VIN's messages, 03 the calibration IDs'.
 		CALIBRATION_IDS = 0x01,
 		CVN_IDS = 0x03,
 		IGNITION_COUNTER = 0x08,
-		ESN = 0x0D,
+		// The text it collects after CVN_IDS and shows like the VIN: the calibration ID.
+		ESN = 0x04,
 	}
 
 	/// <summary>Services whose replies are bitmaps: mode 01 (monitor status, O2 sensor
