@@ -543,6 +543,9 @@ namespace DynoScan
             }
             System.Windows.Forms.ListViewItem item = items[0];
             DynoScanCommon.Parameter p = (DynoScanCommon.Parameter) item.Tag;
+            // Deselected while still in the list, so listView1_SelectedIndexChanged stores the
+            // select control's value into this item, not into the one that takes its index.
+            item.Selected = false;
             listView1.Items.Remove(item);
             
             if (listView1.Items.Count > 0)

@@ -83,6 +83,45 @@ namespace DynoScan.Tests
 		}
 
 		[Fact]
+		public void RemovingAParameterInEditParametersKeepsTheOthers()
+		{
+			FieldInfo shared = typeof(MainApp).GetField("liveDataRecorder", BindingFlags.NonPublic | BindingFlags.Static);
+			object kept = shared.GetValue(null);
+			string file = Path.Combine(Path.GetTempPath(), "LiveDataWalkTests" + Guid.NewGuid().ToString("N") + ".ld");
+			try
+			{
+				// Edited against a played file, so the dialog needs no vehicle.
+				LiveDataRecorder recorder = new LiveDataRecorder();
+				shared.SetValue(null, recorder);
+				recorder.Create(file);
+				LiveDataAppInfo header = new LiveDataAppInfo();
+				header.ParameterCollection.Add(Obd(12));
+				header.ParameterCollection.Add(Obd(5));
+				recorder.WriteFile(header, new LiveDataCollection());
+				recorder.FileName = file;
+				recorder.Stop();
+
+				using (ParameterEdit edit = new ParameterEdit(new[] { Obd(12), Obd(5) }, 512))
+				{
+					edit.Show();
+					ListView list = (ListView)typeof(ParameterEdit).GetField("listView1", Private).GetValue(edit);
+					foreach (ListViewItem item in list.Items)
+						item.Selected = false;
+					// The user picks Engine RPM and removes it.
+					list.Items[0].Selected = true;
+					typeof(ParameterEdit).GetMethod("removeParameterButton_Click", Private).Invoke(edit, new object[] { null, EventArgs.Empty });
+					Assert.Equal(new uint[] { 5 }, edit.Parameters.Select(p => p.Source.id).ToArray());
+				}
+			}
+			finally
+			{
+				shared.SetValue(null, kept);
+				MessageHandler.SamplingEnable = true;
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
 		public void LiveDataPanesReopenInTheirOrderAtTheNextStart()
 		{
 			ManagedDllInit.minitialize();
