@@ -638,8 +638,9 @@ namespace DynoScan
 				header_writer.Formatting = Formatting.Indented;
 				header_writer.WriteStartDocument();
 				// Written raw so the live_data root stays open. The closing tag is expected to
-				// come from the data part copied from the old file.
-				header_writer.WriteRaw("\r\n<live_data>\r\n");
+				// come from the data part copied from the old file. The writer starts the header
+				// on a new line itself; an empty line there would end Merge Files' copy of it.
+				header_writer.WriteRaw("\r\n<live_data>");
 				WriteHeader(_recordedLiveDataAppInfo, header_writer);
 				header_writer.WriteEndDocument();
 				header_writer.Flush();

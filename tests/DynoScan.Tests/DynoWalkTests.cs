@@ -80,5 +80,58 @@ namespace DynoScan.Tests
 				Assert.InRange(hp[i], 0.8 * expected - 3, 1.2 * expected + 3);
 			}
 		}
+
+		private string LiveDataFile(string name, params int[] rpm)
+		{
+			LiveDataAppInfo header = new LiveDataAppInfo();
+			header.Make = "Toyota";
+			Parameter p = new Parameter();
+			p.Valid = true;
+			p.Source.type = DataSourceType.OBD;
+			p.Source.mode = 1;
+			p.Source.id = 12;
+			header.ParameterCollection.Add(p);
+			LiveDataCollection data = new LiveDataCollection();
+			for (int i = 0; i < rpm.Length; i++)
+			{
+				LiveData d = new LiveData();
+				d.dataSource = p.Source;
+				d.valueStr = rpm[i].ToString();
+				d.valueFloat = rpm[i];
+				d.recvTime = (uint)(1000 + 100 * i);
+				d.metric = true;
+				data.Add(d);
+			}
+			string file = Path.Combine(dir, name);
+			LiveDataRecorder recorder = new LiveDataRecorder();
+			recorder.Create(file);
+			recorder.WriteFile(header, data);
+			return file;
+		}
+
+		/// <summary>
+		/// A live data file whose header was edited in the File Properties pane is still merged
+		/// with the next one, not replaced by it.
+		/// </summary>
+		[Fact]
+		public void EditedLiveDataFileIsMerged()
+		{
+			string first = LiveDataFile("first.ld", 800, 900);
+			string second = LiveDataFile("second.ld", 2500, 3000);
+			LiveDataRecorder recorder = new LiveDataRecorder();
+			recorder.FileName = first;
+			LiveDataAppInfo header = recorder.ReadHeader();
+			header.Year = "2003";
+			recorder.WriteHeader(header);
+
+			string merged = Path.Combine(dir, "merged.ld");
+			File.Copy(first, merged);
+			typeof(ImportExport).GetMethod("AppendFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+				.Invoke(null, new object[] { second, merged });
+
+			recorder.FileName = merged;
+			Assert.Equal("2003", recorder.ReadHeader().Year);
+			Assert.Equal(new[] { 800f, 900f, 2500f, 3000f }, recorder.LiveDataCollection.Cast<LiveData>().Select(d => d.valueFloat));
+		}
 	}
 }
