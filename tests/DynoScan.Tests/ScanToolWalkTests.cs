@@ -39,5 +39,29 @@ namespace DynoScan.Tests
 				concatinator.Parse(Info(0x04, false, i, 0, new[] { "1261", "2345", "AA", "" }[i - 1]));
 			Assert.Equal(new[] { "Calibration ID=12612345AA", "Calibration Verification Number=1A2B3C4D", "Calibration ID=12612345AA " }, shown);
 		}
+			/// <summary>After the codes are cleared (MIL off, no codes) the number of codes of PID 01 is
+		/// its own row, not the monitor of bit 0 that VehicleMonitorTestStatusControl finds by data
+		/// source.</summary>
+		[Fact]
+		public void NoStoredCodesStayApartFromTheFirstMonitorBit()
+		{
+			OBD obd = new OBD();
+			List<DataSource> bits = new List<DataSource>();
+			StatePid count = null;
+			obd.ParsedDataBitmapPid += delegate(BitmapPid b) { bits.Add(b.dataSource); };
+			obd.ParsedDataStatePid += delegate(StatePid s) { count = s; };
+			AdapterFrameIn frame = new AdapterFrameIn();
+			frame.frame = new byte[] { 0x41, 0x01, 0x00, 0x07, 0xE5, 0x00 };
+			frame.addr = 0xE8;
+			frame.interfaceType = InterfaceType.CAN_SI_500KB;
+			obd.ParseData(frame);
+
+			Assert.Equal(32, bits.Count);
+			Assert.DoesNotContain(count.dataSource, bits);
+			StatePidInfo info = new StatePidInfo();
+			Assert.True(info.Create(count.dataSource));
+			Assert.Equal("Number of DTCs", info.name);
+			Assert.Equal("0", info.meaning);
+		}
 	}
 }

@@ -8,8 +8,8 @@ using DynoScanCommon;
 /// on (SAE J1979), and the parser hands what it finds to the wrapper's events through its client:
 /// mode 01/02 PIDs as LiveData (scaled through LiveDataInfo, metric), their data bytes as RawPid,
 /// the bits of PIDs 01, 13 and 1D as BitmapPid (bit 0 the least significant of the last byte), the
-/// states of PIDs 01, 03, 12 and 1C as StatePid (field in the high byte of the sub-id, value in
-/// the low one), trouble codes of modes 03 and 07 and the freeze frame's code as DtcPid, and the
+/// states of PIDs 01, 03, 12 and 1C as StatePid (field + 1 in the high byte of the sub-id, so it
+/// never equals a bit's, value in the low one), trouble codes of modes 03 and 07 and the freeze frame's code as DtcPid, and the
 /// results of modes 05, 06, 08 and 09. A CAN reply is the whole message (its item count after
 /// the ID); off CAN, items longer than a message come one message at a time, numbered, as the
 /// program's MessageConcatinator joins them. A negative reply to mode 08 or 09 is reported as
@@ -116,7 +116,7 @@ public static unsafe partial class Module
 			if ((pid == 0x03 || pid == 0x12) && d[at + field] == 0)
 				continue;
 			Unmanaged.StatePid s = new Unmanaged.StatePid();
-			s.header = Header(DataSourceType.OBD_PID, mode, pid, (ushort)(field << 8 | d[at + field]), time);
+			s.header = Header(DataSourceType.OBD_PID, mode, pid, (ushort)((field + 1) << 8 | d[at + field]), time);
 			OBD.FireParsedDataStatePid(new StatePid(&s), owner);
 		}
 

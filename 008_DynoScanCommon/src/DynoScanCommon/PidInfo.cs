@@ -68,8 +68,8 @@ namespace DynoScanCommon
 	}
 
 	/// <summary>
-	/// A multi-bit state of a mode 01 PID; the data source carries the field in the high byte of
-	/// subId and its value in the low byte: PID 01 field 0, the number of stored DTCs; PID 03
+	/// A multi-bit state of a mode 01 PID; the data source carries the field + 1 in the high byte
+	/// of subId and its value in the low byte: PID 01 field 0, the number of stored DTCs; PID 03
 	/// fields 0 and 1, fuel systems 1 and 2; PID 12, the commanded secondary air; PID 1C, the OBD
 	/// standard the vehicle meets (names from the PID tables, states from the string table).
 	/// </summary>
@@ -86,7 +86,7 @@ namespace DynoScanCommon
 			this.dataSource = dataSource;
 			if (dataSource.mode != 1 && dataSource.mode != 2)
 				return false;
-			int field = dataSource.subId >> 8;
+			int field = (dataSource.subId >> 8) - 1;
 			int value = dataSource.subId & 0xFF;
 			string meaningKey = null;
 			if (dataSource.id == 0x01 && field == 0)
