@@ -249,8 +249,9 @@ namespace DynoScan
       /// </summary>
       private void AutodetectVehicleCompleteCallback(IAsyncResult iar)
       {
-        // Called on a pool thread; the form is changed on its own thread.
-        if (InvokeRequired) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
+        // Called on a pool thread; the form is changed on its own thread (a form already closed
+        // by Success has no thread to go to).
+        if (InvokeRequired && IsHandleCreated) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
         System.Runtime.Remoting.Messaging.AsyncResult ar = (System.Runtime.Remoting.Messaging.AsyncResult)iar;
         AutodetectVehicleEventHandler del = (AutodetectVehicleEventHandler)ar.AsyncDelegate;
         DynoScanCommon.DetectErr retVal = del.EndInvoke(iar);

@@ -254,7 +254,7 @@ namespace DynoScan
 		/// </summary>
 		private void AutodetectVehicleCompleteCallback(IAsyncResult iar)
 		{
-			if (InvokeRequired) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
+			if (InvokeRequired && IsHandleCreated) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
 			AsyncResult ar = (AsyncResult)iar;
 			AutodetectVehicleEventHandler del = (AutodetectVehicleEventHandler)ar.AsyncDelegate;
 
