@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using DynoScanCommon;
 using Xunit;
 
@@ -62,6 +66,46 @@ namespace DynoScan.Tests
 			Assert.True(info.Create(count.dataSource));
 			Assert.Equal("Number of DTCs", info.name);
 			Assert.Equal("0", info.meaning);
+		}
+			static void ConnectDemo()
+		{
+			CommonThread.Instance();
+			MessageHandler.CommunicationEnable = false;
+			SIO.DemoMode = true;
+			Func<bool, DetectErr> detect = AutoDetect.Instance().AutoDetectVehicleBegin;
+			Assert.Equal(DetectErr.ConnectOK, detect.EndInvoke(detect.BeginInvoke(true, null, null)));
+			AutoDetect.Instance().AutoDetectVehicleEnd();
+		}
+
+		/// <summary>PID Builder's own example (00 00 07 DF 02 01 0C, Engine RPM from bit 48, 16 bits,
+		/// x 0.25) decodes the demo's reply: bit 48 is the first data byte after 41 0C.</summary>
+		[Fact]
+		public void PidBuilderDecodesItsEngineRpmExample()
+		{
+			ConnectDemo();
+			PidTest form = new PidTest();
+			form.Show();
+			try
+			{
+				MessageHandler.SamplingEnable = true;
+				MessageHandler.CommunicationEnable = true;
+				typeof(PidTest).GetMethod("sendButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+				Control raw = form.Controls.Find("recvMsg", true)[0], decoded = form.Controls.Find("recvDecodedMsg", true)[0];
+				for (int waited = 0; (raw.Text == "" || decoded.Text == "") && waited < 5000; waited += 20)
+				{
+					Application.DoEvents();
+					Thread.Sleep(20);
+				}
+				string[] b = raw.Text.Split('-');
+				Assert.Equal("41-0C", b[4] + "-" + b[5]);
+				Assert.Equal("Engine RPM " + (Convert.ToInt32(b[6] + b[7], 16) * 0.25).ToString("F0") + " RPM", decoded.Text);
+			}
+			finally
+			{
+				MessageHandler.CommunicationEnable = false;
+				form.Close();
+				MessageHandler.Instance().DeleteAllMessages();
+			}
 		}
 	}
 }

@@ -294,15 +294,16 @@ namespace DynoScanCommon
 			else if (length >= 6 && msg[0] == 0 && msg[1] == 0 && msg[2] == 0x07 && (msg[3] == 0xDF || msg[3] == 0xE0))
 			{
 				// A raw CAN message: identifier 7DF or 7E0 in 4 bytes, the length, the service bytes.
+				// The reply is the identifier and the service bytes, so the first data byte of a
+				// PID is bit 48, as PidTest's Engine RPM example reads it.
 				byte[] service = new byte[Math.Min(msg[4], length - 5)];
 				Array.Copy(msg, 5, service, 0, service.Length);
 				foreach (byte[] answer in demo.Answer(service, service.Length))
 				{
-					byte[] data = new byte[answer.Length + 5];
+					byte[] data = new byte[answer.Length + 4];
 					data[2] = 0x07;
 					data[3] = DemoVehicle.Ecu;
-					data[4] = (byte)answer.Length;
-					answer.CopyTo(data, 5);
+					answer.CopyTo(data, 4);
 					replies.Add(new Reply(DemoVehicle.Ecu, data));
 				}
 			}
