@@ -371,7 +371,9 @@ namespace DynoScan
             // Disable sampling while editing live parameters
             DynoScanCommon.MessageHandler.SamplingEnable = false;
 
-            // Set all items selected indicated
+            // Set all items selected indicated. The constructor's selections are dropped first:
+            // made before the list had a window, they all stay selected under Mono.
+            listView1.SelectedItems.Clear();
             foreach (System.Windows.Forms.ListViewItem item in listView1.Items)
             {
                 // With MultiSelect off, each assignment moves the single selection, so every item

@@ -83,7 +83,7 @@ namespace DynoScan.Tests
 		}
 
 		[Fact]
-		public void RemovingAParameterInEditParametersKeepsTheOthers()
+		public void EditParametersListsThePanesParametersAndRemovesOne()
 		{
 			FieldInfo shared = typeof(MainApp).GetField("liveDataRecorder", BindingFlags.NonPublic | BindingFlags.Static);
 			object kept = shared.GetValue(null);
@@ -105,10 +105,10 @@ namespace DynoScan.Tests
 				{
 					edit.Show();
 					ListView list = (ListView)typeof(ParameterEdit).GetField("listView1", Private).GetValue(edit);
-					foreach (ListViewItem item in list.Items)
-						item.Selected = false;
-					// The user picks Engine RPM and removes it.
-					list.Items[0].Selected = true;
+					// The pane's parameters are listed by name, the first one picked.
+					Assert.Equal(new[] { "Engine RPM", "Engine Coolant Temperature" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+					Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>().ToArray());
+					// Removing it leaves the other as it was.
 					typeof(ParameterEdit).GetMethod("removeParameterButton_Click", Private).Invoke(edit, new object[] { null, EventArgs.Empty });
 					Assert.Equal(new uint[] { 5 }, edit.Parameters.Select(p => p.Source.id).ToArray());
 				}
