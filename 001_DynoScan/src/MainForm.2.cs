@@ -566,6 +566,9 @@ namespace DynoScan
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Error);
                         Application.Exit();
+                        // The form is closed now; a maximized state left on it would make Mono's
+                        // Application.Run reach for the disposed form's handle after Load.
+                        WindowState = FormWindowState.Normal;
                         break;
                     }
                     continue;
