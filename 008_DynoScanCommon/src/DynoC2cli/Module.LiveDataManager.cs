@@ -21,8 +21,8 @@ public static unsafe partial class Module
 {
 	const int DERIVED_COUNT = 11;
 	static readonly bool[] derivedOn = new bool[DERIVED_COUNT];
-	static float map = float.NaN, rpm = float.NaN, iat = float.NaN, maf = float.NaN, speed = float.NaN, baro = 101.3f;
-	static uint speedTime, flowTime;
+	static float map = float.NaN, rpm = float.NaN, iat = float.NaN, maf = float.NaN, speed = float.NaN, baro = 101.3f, accelSpeed = float.NaN;
+	static uint speedTime, flowTime, accelTime;
 	static double fuelUsed, kmSinceReset, tripKm;
 
 	internal static Unmanaged.LiveDataManager* LiveDataManagerNew()
@@ -218,7 +218,19 @@ public static unsafe partial class Module
 					double km = (speed + value) / 2 * seconds / 3600;
 					kmSinceReset += km;
 					tripKm += km * (1 + MessageHandler.DistanceCorrection / 100);
-					Emit(10, (value - speed) / 3.6 / seconds / 9.81, time);
+				}
+				// Speeds come in whole km/h many times a second: the acceleration is the mean over
+				// a second, not the slope of one step.
+				if (float.IsNaN(accelSpeed) || time - accelTime >= 5000)
+				{
+					accelSpeed = value;
+					accelTime = time;
+				}
+				else if (time - accelTime >= 1000)
+				{
+					Emit(10, (value - accelSpeed) / 3.6 / ((time - accelTime) / 1000.0) / 9.81, time);
+					accelSpeed = value;
+					accelTime = time;
 				}
 				speed = value;
 				speedTime = time;
