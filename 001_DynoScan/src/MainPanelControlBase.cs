@@ -74,6 +74,11 @@ namespace DynoScan
 			}
 			windows.Add(window);
 
+			// A new window shows the grid font chosen in Options, as the open ones do.
+			LiveDataControlBase dataControl = window as LiveDataControlBase;
+			if (dataControl != null)
+				dataControl.SetFontData(MainApp.Options.FontData, MainApp.Options.FontColor);
+
 			ArrangeWindows();
 		}
 

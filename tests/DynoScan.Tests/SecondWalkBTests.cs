@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Reflection;
 using DynoScanCommon;
 using Xunit;
@@ -45,6 +46,28 @@ namespace DynoScan.Tests
 			Assert.NotEmpty(values);
 			foreach (float g in values)
 				Assert.InRange(g, -0.27f, -0.16f);
+		}
+
+		/// <summary>A pane added after the fonts were chosen in Options shows them too.</summary>
+		[Fact]
+		public void ANewListPaneTakesTheOptionsFont()
+		{
+			Color old = MainApp.Options.FontColor;
+			MainApp.Options.FontColor = Color.Red;
+			try
+			{
+				using (LiveDataMainPanelControl panel = new LiveDataMainPanelControl())
+				{
+					LiveDataControlBase pane = panel.AddListWindow();
+					Infragistics.Win.UltraWinGrid.UltraGrid grid = (Infragistics.Win.UltraWinGrid.UltraGrid)typeof(ListLiveDataControl)
+						.GetField("ultraGrid1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pane);
+					Assert.Equal(Color.Red, grid.DisplayLayout.Appearance.ForeColor);
+				}
+			}
+			finally
+			{
+				MainApp.Options.FontColor = old;
+			}
 		}
 	}
 }
