@@ -33,6 +33,19 @@ namespace DynoScan
         private Infragistics.Win.Misc.UltraButton cancelButton;        
         #endregion
 
+        /// <summary>
+        /// The recorder's vehicle side, live data or its recording (the old MODE_RECORD), as
+        /// against playback of a file.
+        /// </summary>
+        private static bool VehicleMode
+        {
+            get
+            {
+                LiveDataRecorder.Mode mode = MainApp.LiveDataRecorder.GetMode();
+                return mode == LiveDataRecorder.Mode.RECORD || mode == LiveDataRecorder.Mode.LIVE;
+            }
+        }
+
         public ParameterEdit(DynoScanCommon.Parameter[] _parameters, int _maxSettings)
 		{
             InitializeComponent();
@@ -136,7 +149,7 @@ namespace DynoScan
            Text = DynoScanStrings.Strings.GetString("IDS_EDIT_PARAMETERS");
            addParameterButton.Text = DynoScanStrings.Strings.GetString("IDS_ADD_PARAMETER");
            removeParameterButton.Text = DynoScanStrings.Strings.GetString("IDS_REMOVE_PARAMETER");
-           if((MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD || MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.LIVE))
+           if(VehicleMode)
            {
                // The tab is found by the key "Live Data Window" set in InitializeComponent, so
                // renaming that key breaks this lookup. The caption depends on whether the recorder
@@ -394,7 +407,7 @@ namespace DynoScan
             listView1.Refresh();
             System.Windows.Forms.ListView.SelectedListViewItemCollection items = listView1.SelectedItems;
 
-            if ((MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD || MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.LIVE))
+            if (VehicleMode)
             {
                 if(!MainApp.Connected)
                 {
@@ -409,7 +422,7 @@ namespace DynoScan
                     return;
                 }
             }
-            else if (MainApp.LiveDataRecorder.GetMode() != LiveDataRecorder.Mode.RECORD && MainApp.LiveDataRecorder.GetMode() != LiveDataRecorder.Mode.LIVE)
+            else if (!VehicleMode)
             {
                 if(MainApp.LiveDataRecorder.FileName == "")
                 {
@@ -502,7 +515,7 @@ namespace DynoScan
             
             DynoScanCommon.Parameter p = (DynoScanCommon.Parameter) item.Tag;
 
-            if((MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.RECORD || MainApp.LiveDataRecorder.GetMode() == LiveDataRecorder.Mode.LIVE))
+            if(VehicleMode)
             {
                 // The second argument is false for the vehicle (live or record) and true for playback.
                 this.parameterSelectControl1.ChangeParameter(p, false);
