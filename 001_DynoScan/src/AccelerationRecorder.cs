@@ -37,36 +37,12 @@ namespace DynoScan
 			XmlTextWriter writer = null;
 			try
 			{
-				CultureInfo ci = new CultureInfo("");
 				writer = new XmlTextWriter(FileName, null);
 				writer.Formatting = Formatting.Indented;
 				writer.WriteStartDocument();
 				writer.WriteStartElement("acceleration");
 
-				writer.WriteStartElement("header");
-				writer.WriteElementString("file_type", "acceleration");
-				writer.WriteElementString("file_version", "1");
-				writer.WriteElementString("sw_ver", "10.0.1");
-				writer.WriteElementString("platform", "windows");
-				writer.WriteStartElement("run_app_info");
-				writer.WriteElementString("make", header.Make);
-				writer.WriteElementString("year", header.Year);
-				writer.WriteElementString("vin", header.VIN);
-				writer.WriteElementString("note", header.Note);
-				writer.WriteElementString("ticks_per_second", header.TicksPerSecond.ToString());
-				writer.WriteStartElement("dyno_setup_app_info");
-				writer.WriteElementString("weight", Convert.ToDouble(header.Weight).ToString("F0", ci));
-				writer.WriteElementString("temp", Convert.ToDouble(header.Temp).ToString("F0", ci));
-				writer.WriteElementString("elevation", Convert.ToDouble(header.Elevation).ToString("F0", ci));
-				writer.WriteElementString("humidity", Convert.ToDouble(header.Humidity).ToString("F0", ci));
-				writer.WriteElementString("pressure", Convert.ToDouble(header.Pressure).ToString("F2", ci));
-				writer.WriteElementString("cd", Convert.ToDouble(header.Cd).ToString("F2", ci));
-				writer.WriteElementString("frontal_area", Convert.ToDouble(header.FrontalArea).ToString("F1", ci));
-				writer.WriteElementString("gear_ratio", Convert.ToDouble(header.GearRatio).ToString("F2", ci));
-				writer.WriteElementString("tire_dia", Convert.ToDouble(header.TireDia).ToString("F2", ci));
-				writer.WriteEndElement(); // dyno_setup_app_info
-				writer.WriteEndElement(); // run_app_info
-				writer.WriteEndElement(); // header
+				PowerTorqueRecorder.WriteHeader(header, writer, "acceleration");
 
 				foreach (AccelerationDb.AccelerationRec rec in data)
 				{
@@ -154,68 +130,14 @@ namespace DynoScan
 		}
 
 		/// <summary>
-		/// Reads the run header; numbers come back as strings of the current culture. Returns null
-		/// after any error (shown).
+		/// Reads the run header, the one PowerTorqueRecorder writes and reads; numbers come back as
+		/// strings of the current culture. Returns null after any error (shown).
 		/// </summary>
 		public RunAppInfo ReadHeader()
 		{
-			RunAppInfo header = null;
-			XmlTextReader reader = null;
-			try
-			{
-				header = new RunAppInfo();
-				header.NameFullPath = FileName;
-				header.Name = Path.GetFileName(FileName);
-				reader = new XmlTextReader(FileName);
-				reader.XmlResolver = null;
-				while (reader.Read())
-				{
-					if (reader.NodeType != XmlNodeType.Element)
-					{
-						continue;
-					}
-					switch (reader.Name)
-					{
-						case "make": header.Make = reader.ReadString(); break;
-						case "year": header.Year = reader.ReadString(); break;
-						case "vin": header.VIN = reader.ReadString(); break;
-						case "note": header.Note = reader.ReadString(); break;
-						case "ticks_per_second": header.TicksPerSecond = XmlConvert.ToUInt16(reader.ReadString()); break;
-						case "weight": header.Weight = ReadNumber(reader); break;
-						case "temp": header.Temp = ReadNumber(reader); break;
-						case "elevation": header.Elevation = ReadNumber(reader); break;
-						case "humidity": header.Humidity = ReadNumber(reader); break;
-						case "pressure": header.Pressure = ReadNumber(reader); break;
-						case "cd": header.Cd = ReadNumber(reader); break;
-						case "frontal_area": header.FrontalArea = ReadNumber(reader); break;
-						case "gear_ratio": header.GearRatio = ReadNumber(reader); break;
-						case "tire_dia": header.TireDia = ReadNumber(reader); break;
-					}
-				}
-			}
-			catch (XmlException)
-			{
-				MessageBox.Show("Cannot open file. The file format is not recognized or the file was stored in an older format that is no longer readable by the software.", "Read File Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				header = null;
-			}
-			catch (Exception ex)
-			{
-				MessageBox.Show(ex.Message, "Read File Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				header = null;
-			}
-			finally
-			{
-				if (reader != null)
-				{
-					reader.Close();
-				}
-			}
-			return header;
-		}
-
-		private static string ReadNumber(XmlTextReader reader)
-		{
-			return XmlConvert.ToDouble(reader.ReadString()).ToString(CultureInfo.CurrentCulture);
+			PowerTorqueRecorder recorder = new PowerTorqueRecorder();
+			recorder.FileName = FileName;
+			return recorder.ReadHeader();
 		}
 
 		/// <summary>

@@ -60,7 +60,7 @@ namespace DynoScan
             
                 writer.WriteStartElement("power_torque");
 
-                WriteHeader(header, writer);
+                WriteHeader(header, writer, "power_torque");
                 
                 // Each sample becomes one "p" element, written in collection order. ReadFile adds
                 // them back in document order, so the order survives a round trip.
@@ -106,16 +106,18 @@ namespace DynoScan
         /// <param name="header">Header containing various setup 
         /// parameters.</param>
         /// <param name="writer">A reference to a XmlTextWriter object.</param>        
-        private void WriteHeader(RunAppInfo header, XmlTextWriter writer)
+        /// <param name="fileType">The file_type the reader checks (AccelerationRecorder writes
+        /// the same header).</param>
+        internal static void WriteHeader(RunAppInfo header, XmlTextWriter writer, string fileType)
         {
             CultureInfo ci = new CultureInfo("");
 
             writer.WriteStartElement("header");
             
                             
-            // ReadFile checks file_type against "power_torque", so this literal must stay in step
-            // with that check.
-            writer.WriteElementString("file_type", "power_torque");
+            // ReadFile checks file_type against the type given, so the callers' literals must stay
+            // in step with that check.
+            writer.WriteElementString("file_type", fileType);
             writer.WriteElementString("file_version", "1");
             writer.WriteElementString("sw_ver", "10.0.1");
             writer.WriteElementString("platform", "windows");
@@ -278,6 +280,8 @@ namespace DynoScan
                 header.Name = Path.GetFileName(FileName);
    
                 reader = new XmlTextReader(FileName);
+                // External entities are not fetched (AccelerationRecorder reads its header here).
+                reader.XmlResolver = null;
             
                 // Elements are matched by name anywhere in the document, so a repeated name keeps
                 // its last value. Names that are absent leave the RunAppInfo defaults.
