@@ -394,8 +394,7 @@ namespace Infragistics.Win.UltraWinDock
 		public void SaveAsBinary(Stream stream)
 		{
 			List<DockablePaneBase> panes = AllPanes();
-			MemoryStream block = new MemoryStream();
-			using (BinaryWriter w = new BinaryWriter(block))
+			LayoutBlock.Write(stream, LayoutMagic, w =>
 			{
 				w.Write(panes.Count);
 				foreach (DockablePaneBase p in panes)
@@ -408,28 +407,16 @@ namespace Infragistics.Win.UltraWinDock
 					w.Write(p.Size.Height);
 					w.Write(gp == null ? -1 : gp.SelectedTabIndex);
 				}
-			}
-			byte[] data = block.ToArray();
-			BinaryWriter header = new BinaryWriter(stream);
-			header.Write(LayoutMagic);
-			header.Write(data.Length);
-			header.Write(data);
-			header.Flush();
+			});
 		}
 
 		/// <summary>Reads exactly one block written by SaveAsBinary and applies it to the panes of the same ids.</summary>
 		public void LoadFromBinary(Stream stream)
 		{
-			byte[] head = UltraToolbarsManager.ReadExactly(stream, 8);
-			if (BitConverter.ToInt32(head, 0) != LayoutMagic)
-				throw new InvalidDataException("The stream holds no dock layout.");
-			int length = BitConverter.ToInt32(head, 4);
-			if (length < 0)
-				throw new InvalidDataException("The dock layout is damaged.");
 			Dictionary<Guid, DockablePaneBase> byId = new Dictionary<Guid, DockablePaneBase>();
 			foreach (DockablePaneBase p in AllPanes())
 				byId[p.Id] = p;
-			using (BinaryReader r = new BinaryReader(new MemoryStream(UltraToolbarsManager.ReadExactly(stream, length))))
+			using (BinaryReader r = LayoutBlock.Read(stream, LayoutMagic, "dock layout"))
 			{
 				int count = r.ReadInt32();
 				for (int i = 0; i < count; i++)

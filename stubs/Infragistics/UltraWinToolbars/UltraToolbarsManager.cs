@@ -257,6 +257,52 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>
+	/// A saved layout of the toolbars or dock manager: a magic number, the length, then the data, so that another writer
+	/// may follow in the same stream.
+	/// </summary>
+	internal static class LayoutBlock
+	{
+		internal static void Write(Stream stream, int magic, Action<BinaryWriter> write)
+		{
+			MemoryStream block = new MemoryStream();
+			using (BinaryWriter w = new BinaryWriter(block))
+				write(w);
+			byte[] data = block.ToArray();
+			BinaryWriter header = new BinaryWriter(stream);
+			header.Write(magic);
+			header.Write(data.Length);
+			header.Write(data);
+			header.Flush();
+		}
+
+		/// <summary>Reads exactly one block; what names the layout in the errors.</summary>
+		internal static BinaryReader Read(Stream stream, int magic, string what)
+		{
+			byte[] head = ReadExactly(stream, 8);
+			if (BitConverter.ToInt32(head, 0) != magic)
+				throw new InvalidDataException("The stream holds no " + what + ".");
+			int length = BitConverter.ToInt32(head, 4);
+			if (length < 0)
+				throw new InvalidDataException("The " + what + " is damaged.");
+			return new BinaryReader(new MemoryStream(ReadExactly(stream, length)));
+		}
+
+		private static byte[] ReadExactly(Stream stream, int count)
+		{
+			byte[] buffer = new byte[count];
+			int done = 0;
+			while (done < count)
+			{
+				int n = stream.Read(buffer, done, count - done);
+				if (n <= 0)
+					throw new EndOfStreamException("The layout ends early.");
+				done += n;
+			}
+			return buffer;
+		}
+	}
+
+	/// <summary>
 	/// Holds the tools (Tools, the roots) and toolbars, builds their strips in the dock areas, shows popups as menus and
 	/// raises ToolClick when a tool is clicked.
 	/// </summary>
@@ -370,8 +416,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		public void SaveAsBinary(Stream stream, bool saveUserCustomizations)
 		{
-			MemoryStream block = new MemoryStream();
-			using (BinaryWriter w = new BinaryWriter(block))
+			LayoutBlock.Write(stream, LayoutMagic, w =>
 			{
 				w.Write(saveUserCustomizations);
 				w.Write(Toolbars.Count);
@@ -382,25 +427,13 @@ namespace Infragistics.Win.UltraWinToolbars
 					w.Write(t.DockedRow);
 					w.Write(t.DockedColumn);
 				}
-			}
-			byte[] data = block.ToArray();
-			BinaryWriter header = new BinaryWriter(stream);
-			header.Write(LayoutMagic);
-			header.Write(data.Length);
-			header.Write(data);
-			header.Flush();
+			});
 		}
 
 		/// <summary>Reads exactly one block written by SaveAsBinary and applies it to the toolbars of the same keys.</summary>
 		public void LoadFromBinary(Stream stream)
 		{
-			byte[] head = ReadExactly(stream, 8);
-			if (BitConverter.ToInt32(head, 0) != LayoutMagic)
-				throw new InvalidDataException("The stream holds no toolbars layout.");
-			int length = BitConverter.ToInt32(head, 4);
-			if (length < 0)
-				throw new InvalidDataException("The toolbars layout is damaged.");
-			using (BinaryReader r = new BinaryReader(new MemoryStream(ReadExactly(stream, length))))
+			using (BinaryReader r = LayoutBlock.Read(stream, LayoutMagic, "toolbars layout"))
 			{
 				r.ReadBoolean();
 				int count = r.ReadInt32();
@@ -420,20 +453,6 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 			}
 			LayoutToolbars();
-		}
-
-		internal static byte[] ReadExactly(Stream stream, int count)
-		{
-			byte[] buffer = new byte[count];
-			int done = 0;
-			while (done < count)
-			{
-				int n = stream.Read(buffer, done, count - done);
-				if (n <= 0)
-					throw new EndOfStreamException("The layout ends early.");
-				done += n;
-			}
-			return buffer;
 		}
 
 		internal void RaiseToolClick(ToolBase tool, bool fromCode)
