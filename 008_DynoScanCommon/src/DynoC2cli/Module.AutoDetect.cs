@@ -96,6 +96,16 @@ public static unsafe partial class Module
 		return DetectErr.AD_SUCCESS;
 	}
 
+	/// <summary>The request for an ID of a mode: frame 0 (mode 02), sensor 1 (mode 05), the data
+	/// bytes of a test (mode 08).</summary>
+	internal static byte[] IdRequest(byte mode, byte id)
+	{
+		return mode == 0x02 ? new byte[] { mode, id, 0 }
+			: mode == 0x05 ? new byte[] { mode, id, 0x01 }
+			: mode == 0x08 ? new byte[] { mode, id, 0, 0, 0, 0, 0 }
+			: new byte[] { mode, id };
+	}
+
 	/// <summary>Reads the supported-ID bitmaps of a mode, range by range (00, 20, 40 ...) while an
 	/// ECU marks the next range, into the list under each answering ECU. The bitmap follows the
 	/// range byte, after the frame number (mode 02), the sensor (mode 05) or, off CAN, the
@@ -105,10 +115,7 @@ public static unsafe partial class Module
 		int at = mode == 0x02 || mode == 0x05 || (!can && (mode == 0x06 || mode == 0x09)) ? 3 : 2;
 		for (int range = 0; range <= 0xE0 && !detectEnded; range += 0x20)
 		{
-			byte[] request = mode == 0x02 ? new byte[] { mode, (byte)range, 0 }
-				: mode == 0x05 ? new byte[] { mode, (byte)range, 0x01 }
-				: mode == 0x08 ? new byte[] { mode, (byte)range, 0, 0, 0, 0, 0 }
-				: new byte[] { mode, (byte)range };
+			byte[] request = IdRequest(mode, (byte)range);
 			SIO.Reply[] replies = SIO.Instance().Transact(request, request.Length, false);
 			bool more = false;
 			if (replies != null)

@@ -20,10 +20,7 @@ namespace DynoScanCommon
 				{
 					if (id % 0x20 != 0 && !supported.IsPidSupported(mode, (ushort)id))
 						continue;
-					byte[] request = mode == 0x02 ? new byte[] { mode, (byte)id, 0 }
-						: mode == 0x05 ? new byte[] { mode, (byte)id, 0x01 }
-						: mode == 0x08 ? new byte[] { mode, (byte)id, 0, 0, 0, 0, 0 }
-						: new byte[] { mode, (byte)id };
+					byte[] request = Module.IdRequest(mode, (byte)id);
 					SIO.Reply[] replies = sio.Transact(request, request.Length, false);
 					if (replies == null)
 						return;
