@@ -197,6 +197,8 @@ namespace DynoScanCommon
 			return null;
 		}
 
+		static readonly double[] kmhPer1000 = { 9, 16, 26, 36, 45 };
+
 		struct State
 		{
 			public double speed, rpm, throttle, coolant, map, maf;
@@ -218,7 +220,6 @@ namespace DynoScanCommon
 			{ s.speed = 90 * (52 - p) / 12; s.throttle = 0; }
 			else
 			{ s.speed = 0; s.throttle = 0; }
-			double[] kmhPer1000 = { 9, 16, 26, 36, 45 };
 			int gear = s.speed < 16 ? 0 : s.speed < 32 ? 1 : s.speed < 52 ? 2 : s.speed < 75 ? 3 : 4;
 			s.rpm = Math.Max(750 + 15 * Math.Sin(2 * t), s.speed / kmhPer1000[gear] * 1000 + 900 * s.throttle);
 			s.coolant = 90 - 50 * Math.Exp(-t / 150);
@@ -234,9 +235,10 @@ namespace DynoScanCommon
 			double cycle = 0, km = 0;
 			for (int x = 0; x < 60; x++)
 			{
-				cycle += Model(x).speed / 3600;
+				double step = Model(x).speed / 3600;
+				cycle += step;
 				if (x < t % 60)
-					km += Model(x).speed / 3600;
+					km += step;
 			}
 			return Math.Floor(t / 60) * cycle + km;
 		}
