@@ -14,28 +14,14 @@ public static unsafe partial class Module
 	{
 		if (pidBuilder == null)
 			pidBuilder = (CPList*)@new(16);
-		CPList.Node* node = (CPList.Node*)@new((uint)sizeof(CPList.Node));
-		node->item = info;
-		CPList.Node** link = &pidBuilder->head;
-		while (*link != null)
-			link = &(*link)->next;
-		*link = node;
-		pidBuilder->count++;
+		Append(pidBuilder, info);
 	}
 
 	/// <summary>Deletes every PID-builder entry.</summary>
 	public static void fvy()
 	{
-		if (pidBuilder == null)
-			return;
-		while (pidBuilder->head != null)
-		{
-			CPList.Node* n = pidBuilder->head;
-			pidBuilder->head = n->next;
-			delete(n->item);
-			delete(n);
-		}
-		pidBuilder->count = 0;
+		if (pidBuilder != null)
+			Clear(pidBuilder);
 	}
 
 	internal static CPList* PidBuilderList()
@@ -57,9 +43,6 @@ public static unsafe partial class Unmanaged
 	public static LiveDataInfo* GetRawPidBuilderLiveDataInfo(int index)
 	{
 		CPList* list = Module.PidBuilderList();
-		CPList.Node* n = list == null || index < 0 ? null : list->head;
-		for (int i = 0; n != null && i < index; i++)
-			n = n->next;
-		return n == null ? null : (LiveDataInfo*)n->item;
+		return list == null || index < 0 ? null : (LiveDataInfo*)Module.ItemAt(list, index);
 	}
 }

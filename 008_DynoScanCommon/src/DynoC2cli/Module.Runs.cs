@@ -11,9 +11,7 @@ public static unsafe partial class Module
 	/// <summary>Constructs an empty power-torque curve.</summary>
 	public static Unmanaged.PowerTorque* fmf(Unmanaged.PowerTorque* p)
 	{
-		byte* z = (byte*)p;
-		for (int i = 0; i < sizeof(Unmanaged.PowerTorque); i++)
-			z[i] = 0;
+		Zero((byte*)p, (uint)sizeof(Unmanaged.PowerTorque));
 		p->correction = 1;
 		return p;
 	}

@@ -50,9 +50,7 @@ public static unsafe partial class Module
 	/// <summary>Constructs an empty bitfield for mode 01, ECU 0.</summary>
 	public static Unmanaged.SupportedPidBitfields* fjk(Unmanaged.SupportedPidBitfields* b)
 	{
-		byte* z = (byte*)b;
-		for (int i = 0; i < 42; i++)
-			z[i] = 0;
+		Zero((byte*)b, 42);
 		b->mode = 0x01;
 		return b;
 	}
@@ -60,10 +58,7 @@ public static unsafe partial class Module
 	/// <summary>The entry at index, or null.</summary>
 	public static Unmanaged.SupportedPidBitfields* fms(Unmanaged.SupportedPids* p, int index)
 	{
-		CPList.Node* n = p->list.head;
-		for (int i = 0; n != null && i < index; i++)
-			n = n->next;
-		return n == null ? null : (Unmanaged.SupportedPidBitfields*)n->item;
+		return (Unmanaged.SupportedPidBitfields*)ItemAt(&p->list, index);
 	}
 
 	/// <summary>How many distinct PIDs of the mode any ECU supports.</summary>
@@ -115,7 +110,7 @@ public static unsafe partial class Module
 		Unmanaged.SupportedPidBitfields* b = Find(p, data->mode, data->ecuAddr, false);
 		if (b == null)
 		{
-			Append(p, data);
+			Append(&p->list, data);
 			return;
 		}
 		for (int i = 0; i < 8; i++)
@@ -151,15 +146,7 @@ public static unsafe partial class Module
 	/// <summary>Deletes every entry.</summary>
 	public static void fmw(Unmanaged.SupportedPids* p)
 	{
-		while (p->list.head != null)
-		{
-			CPList.Node* n = p->list.head;
-			p->list.head = n->next;
-			delete(n->item);
-			delete(n);
-		}
-		p->list.count = 0;
-		p->list.position = 0;
+		Clear(&p->list);
 	}
 
 	/// <summary>The item at the iterator, which then moves on (back to the first after the last);
@@ -170,11 +157,7 @@ public static unsafe partial class Module
 			return null;
 		if (list->position >= list->count)
 			list->position = 0;
-		CPList.Node* n = list->head;
-		for (int i = 0; i < list->position; i++)
-			n = n->next;
-		list->position++;
-		return n->item;
+		return ItemAt(list, list->position++);
 	}
 
 	/// <summary>True when no ECU supports any PID of the mode.</summary>
@@ -228,18 +211,42 @@ public static unsafe partial class Module
 		Unmanaged.SupportedPidBitfields* added = fjk((Unmanaged.SupportedPidBitfields*)@new(42));
 		added->mode = mode;
 		added->ecuAddr = ecu;
-		Append(p, added);
+		Append(&p->list, added);
 		return added;
 	}
 
-	static void Append(Unmanaged.SupportedPids* p, Unmanaged.SupportedPidBitfields* item)
+	/// <summary>The item at index (the head's for a negative index), or null past the end.</summary>
+	internal static void* ItemAt(CPList* list, int index)
+	{
+		CPList.Node* n = list->head;
+		for (int i = 0; n != null && i < index; i++)
+			n = n->next;
+		return n == null ? null : n->item;
+	}
+
+	/// <summary>Appends an item; the list takes ownership of it.</summary>
+	internal static void Append(CPList* list, void* item)
 	{
 		CPList.Node* node = (CPList.Node*)@new((uint)sizeof(CPList.Node));
 		node->item = item;
-		CPList.Node** link = &p->list.head;
+		CPList.Node** link = &list->head;
 		while (*link != null)
 			link = &(*link)->next;
 		*link = node;
-		p->list.count++;
+		list->count++;
+	}
+
+	/// <summary>Deletes every item and node.</summary>
+	internal static void Clear(CPList* list)
+	{
+		while (list->head != null)
+		{
+			CPList.Node* n = list->head;
+			list->head = n->next;
+			delete(n->item);
+			delete(n);
+		}
+		list->count = 0;
+		list->position = 0;
 	}
 }
