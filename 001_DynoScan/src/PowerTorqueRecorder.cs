@@ -280,8 +280,6 @@ namespace DynoScan
                 header.Name = Path.GetFileName(FileName);
    
                 reader = new XmlTextReader(FileName);
-                // External entities are not fetched (AccelerationRecorder reads its header here).
-                reader.XmlResolver = null;
             
                 // Elements are matched by name anywhere in the document, so a repeated name keeps
                 // its last value. Names that are absent leave the RunAppInfo defaults.
