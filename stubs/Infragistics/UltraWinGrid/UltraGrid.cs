@@ -404,14 +404,8 @@ namespace Infragistics.Win.UltraWinGrid
 				return list;
 			}
 			List<UltraGridColumn> columns = band.SortedColumns.ToList();
-			return list.Select((row, index) => new KeyValuePair<UltraGridRow, int>(row, index))
-				.OrderBy(pair => pair, Comparer<KeyValuePair<UltraGridRow, int>>.Create((a, b) =>
-				{
-					int c = CompareRows(columns, a.Key, b.Key);
-					return c != 0 ? c : a.Value.CompareTo(b.Value);
-				}))
-				.Select(pair => pair.Key)
-				.ToList();
+			// OrderBy is a stable sort.
+			return list.OrderBy(row => row, Comparer<UltraGridRow>.Create((a, b) => CompareRows(columns, a, b))).ToList();
 		}
 
 		private static int CompareRows(List<UltraGridColumn> columns, UltraGridRow x, UltraGridRow y)
@@ -743,13 +737,19 @@ namespace Infragistics.Win.UltraWinGrid
 				e.Cancel = true;
 				return;
 			}
-			activeCell = cell;
-			CancelEventArgs args = new CancelEventArgs();
-			OnBeforeEnterEditMode(args);
-			if (args.Cancel || layout.Override.AllowUpdate == DefaultableBoolean.False)
+			if (!MayEdit(cell))
 			{
 				e.Cancel = true;
 			}
+		}
+
+		/// <summary>Makes the cell active and raises BeforeEnterEditMode; false when it is cancelled or updates are not allowed.</summary>
+		private bool MayEdit(UltraGridCell cell)
+		{
+			activeCell = cell;
+			CancelEventArgs args = new CancelEventArgs();
+			OnBeforeEnterEditMode(args);
+			return !args.Cancel && layout.Override.AllowUpdate != DefaultableBoolean.False;
 		}
 
 		private void View_CurrentCellDirtyStateChanged(object sender, EventArgs e)
@@ -781,10 +781,7 @@ namespace Infragistics.Win.UltraWinGrid
 				return;
 			}
 			object shown = ValueOf(cell);
-			activeCell = cell;
-			CancelEventArgs args = new CancelEventArgs();
-			OnBeforeEnterEditMode(args);
-			if (args.Cancel || layout.Override.AllowUpdate == DefaultableBoolean.False)
+			if (!MayEdit(cell))
 			{
 				return;
 			}
