@@ -81,7 +81,9 @@ public static unsafe partial class Module
 		byte pid = d[1];
 		int at = mode == 0x02 ? 3 : 2;
 		uint time = frame.recvTime;
-		for (ushort sub = 0; sub < 4; sub++)
+		// The values are decoded only for a wrapper that takes them (the panels' live data comes
+		// from the sampler).
+		for (ushort sub = 0; sub < 4 && OBD.WantsLiveData(owner); sub++)
 		{
 			DataSource ds = new DataSource(DataSourceType.OBD_PID, mode, pid, sub);
 			LiveDataInfo info = new LiveDataInfo();

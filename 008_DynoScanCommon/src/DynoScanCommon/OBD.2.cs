@@ -18,6 +18,13 @@ namespace DynoScanCommon
 			m_pC->client = m_client;
 		}
 
+		/// <summary>True when the wrapper a parser reports to has a ParsedDataLiveData subscriber
+		/// (FireParsedDataLiveData drops the values otherwise).</summary>
+		internal static unsafe bool WantsLiveData(cx* owner)
+		{
+			return ((OBD)GCHandle.FromIntPtr(new IntPtr(owner->handle)).Target).ParsedDataLiveData_Event != null;
+		}
+
 		~OBD()
 		{
 			Dispose(false);
