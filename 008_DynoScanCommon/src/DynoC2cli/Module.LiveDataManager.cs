@@ -166,7 +166,7 @@ public static unsafe partial class Module
 			info = new LiveDataInfo();
 			data = new LiveData();
 			if (ds.id != uint.MaxValue && LiveDataInfo.GetRawPidBuilderLiveDataInfo((int)ds.id, info) && info.Decode(frame.frame, 0, data))
-				Publish(data, ds, frame.recvTime);
+				Publish(data, ds, frame.recvTime, info);
 			return;
 		}
 		byte sid = frame.frame[0];
@@ -185,7 +185,7 @@ public static unsafe partial class Module
 			if (input && pid == 0x0D)
 				Set(data, data.valueFloat * (1 + MessageHandler.VehicleSpeedCorrection / 100), info.metric.precision);
 			float value = data.valueFloat;
-			Publish(data, ds, frame.recvTime);
+			Publish(data, ds, frame.recvTime, info);
 			if (input)
 				Derive(pid, value, frame.recvTime);
 		}
@@ -269,7 +269,7 @@ public static unsafe partial class Module
 		LiveData data = new LiveData();
 		info.Create(ds);
 		Set(data, (float)value, info.metric.precision);
-		Publish(data, ds, time);
+		Publish(data, ds, time, info);
 	}
 
 	static void Set(LiveData data, float value, int precision)
@@ -279,12 +279,12 @@ public static unsafe partial class Module
 		data.metric = true;
 	}
 
-	static void Publish(LiveData data, DataSource ds, uint time)
+	static void Publish(LiveData data, DataSource ds, uint time, LiveDataInfo info)
 	{
 		data.dataSource = ds;
 		data.recvTime = time;
 		if (!MessageHandler.MetricEnglish)
-			data.ToEnglish();
+			data.ToEnglish(info);
 		LiveDataManager.FireParsedLiveData(data);
 	}
 }

@@ -48,10 +48,18 @@ namespace DynoScanCommon
 			if (!metric)
 				return;
 			LiveDataInfo info = new LiveDataInfo();
-			if (!info.Create(dataSource) || !info.english.valid)
-				return;
-			Set(info.ToEnglish(valueFloat), info.english.precision);
-			metric = false;
+			if (info.Create(dataSource))
+				ToEnglish(info);
+		}
+
+		/// <summary>ToEnglish with the data source's LiveDataInfo already made.</summary>
+		internal void ToEnglish(LiveDataInfo info)
+		{
+			if (metric && info.english.valid)
+			{
+				Set(info.ToEnglish(valueFloat), info.english.precision);
+				metric = false;
+			}
 		}
 
 		public void ToMetric()
