@@ -250,8 +250,8 @@ namespace DynoScan
       private void AutodetectVehicleCompleteCallback(IAsyncResult iar)
       {
         // Called on a pool thread; the form is changed on its own thread (a form already closed
-        // by Success has no thread to go to).
-        if (InvokeRequired && IsHandleCreated) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
+        // by Success, before or during the BeginInvoke, has no thread to go to).
+        if (InvokeRequired && IsHandleCreated) try { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; } catch (InvalidOperationException) { }
         System.Runtime.Remoting.Messaging.AsyncResult ar = (System.Runtime.Remoting.Messaging.AsyncResult)iar;
         AutodetectVehicleEventHandler del = (AutodetectVehicleEventHandler)ar.AsyncDelegate;
         DynoScanCommon.DetectErr retVal = del.EndInvoke(iar);

@@ -179,7 +179,7 @@ namespace DynoScan
 		private void AutodetectVehicleCompleteCallback(System.IAsyncResult iar)
 		{
 			// Called on a pool thread; the form is changed on its own thread.
-			if (InvokeRequired && IsHandleCreated) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
+			if (InvokeRequired && IsHandleCreated) try { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; } catch (InvalidOperationException) { }
             System.Runtime.Remoting.Messaging.AsyncResult objDelegate = (System.Runtime.Remoting.Messaging.AsyncResult)iar;
 			AutodetectVehicleEventHandler autodetectDelegate = (AutodetectVehicleEventHandler)objDelegate.AsyncDelegate;
 			DynoScanCommon.DetectErr errorCode = autodetectDelegate.EndInvoke(iar);

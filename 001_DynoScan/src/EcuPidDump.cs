@@ -254,7 +254,7 @@ namespace DynoScan
 		/// </summary>
 		private void AutodetectVehicleCompleteCallback(IAsyncResult iar)
 		{
-			if (InvokeRequired && IsHandleCreated) { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; }
+			if (InvokeRequired && IsHandleCreated) try { BeginInvoke(new AsyncCallback(AutodetectVehicleCompleteCallback), iar); return; } catch (InvalidOperationException) { }
 			AsyncResult ar = (AsyncResult)iar;
 			AutodetectVehicleEventHandler del = (AutodetectVehicleEventHandler)ar.AsyncDelegate;
 

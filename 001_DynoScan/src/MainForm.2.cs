@@ -558,8 +558,10 @@ namespace DynoScan
                 }
                 catch (LicenseException)
                 {
-                    ProductKey key = new DynoScan.ProductKey(GetType());
-                    if (key.ShowDialog() == DialogResult.Cancel)
+                    DialogResult answer;
+                    using (ProductKey key = new DynoScan.ProductKey(GetType()))
+                        answer = key.ShowDialog();
+                    if (answer == DialogResult.Cancel)
                     {
                         MessageBox.Show(DynoScanStrings.Strings.GetString("IDS_PRODUCT_KEY_ERROR_EXIT_MESSAGE"),
                                         DynoScanStrings.Strings.GetString("IDS_PRODUCT_KEY_ERROR"),

@@ -201,8 +201,8 @@ namespace DynoScan
 
 		private void addKey_Click(object sender, System.EventArgs e)
 		{
-			ProductKey productKey = new ProductKey();
-			productKey.ShowDialog(this);
+			using (ProductKey productKey = new ProductKey())
+				productKey.ShowDialog(this);
 			ListKeys();
 		}
 	}

@@ -17,6 +17,8 @@ namespace DynoScanCommon
 	{
 		public const InterfaceType Protocol = InterfaceType.CAN_SI_500KB;
 		public const byte Ecu = 0xE8;
+		/// <summary>The engine ECU's address on its make's enhanced link (the VIN's make, GM).</summary>
+		public const byte EnhancedEcu = 0x10;
 		const string Vin = "1G1ZT53826F109149";
 		const string CalId = "12612345AA      ";
 
@@ -115,6 +117,9 @@ namespace DynoScanCommon
 					if (id % 0x20 == 0)
 						return Supported(0x49, id, null, mode9Types);
 					return VehicleInformation(id);
+				case 0x3E:
+					// Tester present: the positive response.
+					return new byte[] { 0x7E };
 			}
 			// Any other service: not supported.
 			return new byte[] { 0x7F, q[0], 0x11 };

@@ -283,8 +283,10 @@ namespace DynoScanCommon
 		{
 			Thread.Sleep(DEMO_BUS_TIME);
 			ArrayList replies = new ArrayList();
-			// The demo has one engine ECU on one bus and no make-specific systems.
-			if (demo == null || instance.currentInterface != DemoVehicle.Protocol || Vehicle.VehicleCommType == Vehicle.CommType.ENHANCED)
+			// The demo has one engine ECU on one bus; on the make's enhanced link it is that ECU's
+			// address alone that answers, and no other make-specific system.
+			if (demo == null || instance.currentInterface != DemoVehicle.Protocol
+				|| (Vehicle.VehicleCommType == Vehicle.CommType.ENHANCED && Vehicle.VehicleTargetEcu != DemoVehicle.EnhancedEcu))
 				return new Reply[0];
 			if (!raw)
 			{

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DynoScanCommon;
+using Infragistics.Win.UltraWinEditors;
+using Xunit;
+
+namespace DynoScan.Tests
+{
+	/// <summary>Connect as a make: step 1 and step 2 shown as MainForm's Connect shows them, the user's
+	/// clicks and message-box answers made by a timer.</summary>
+	public class ConnectTests
+	{
+		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+		static T Field<T>(Form form, string name)
+		{
+			return (T)form.GetType().GetField(name, Private).GetValue(form);
+		}
+
+		/// <summary>Shows the dialog; once it is up, act is called with it (once), and each message box
+		/// is answered OK, its caption kept in boxes.</summary>
+		static DialogResult Show(Form dialog, Action act, List<string> boxes)
+		{
+			bool acted = false;
+			using (Timer user = new Timer { Interval = 100 })
+			{
+				user.Tick += delegate
+				{
+					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+					{
+						boxes.Add(box.Text);
+						box.AcceptButton.PerformClick();
+					}
+					if (!acted && dialog.Visible)
+					{
+						acted = true;
+						act();
+					}
+				};
+				user.Start();
+				return dialog.ShowDialog();
+			}
+		}
+
+		[Fact]
+		public void ConnectAsGmListsTheDemoEngineAndRefusesTheMissingMakeKey()
+		{
+			CommonThread.Instance();
+			MessageHandler.CommunicationEnable = false;
+			// As the start's General Information screen leaves it.
+			MessageHandler.SamplingEnable = true;
+			List<string> boxes = new List<string>();
+			using (ConnectStep1 step1 = new ConnectStep1())
+			{
+				Assert.Equal(DialogResult.OK, Show(step1, delegate
+				{
+					Field<UltraComboEditor>(step1, "connectType").SelectedIndex = 1;
+					Field<UltraCheckEditor>(step1, "connectToVehicleDemo").Checked = true;
+					Field<Button>(step1, "connectToVehicle").PerformClick();
+				}, boxes));
+				Assert.Empty(boxes);
+				Assert.Equal(Vehicle.Make.GM, Vehicle.VehicleMake);
+
+				using (ConnectStep2 step2 = new ConnectStep2(step1.GetConnectResultCollection()))
+				{
+					UltraComboEditor targets = Field<UltraComboEditor>(step2, "targetEcu");
+					Button connect = Field<Button>(step2, "connectToVehicle");
+					bool connectEnabled = true;
+					Assert.Equal(DialogResult.Cancel, Show(step2, delegate
+					{
+						connectEnabled = connect.Enabled;
+						Field<Button>(step2, "cancel").PerformClick();
+					}, boxes));
+					Assert.Equal(new[] { "Engine EFI" }, targets.Items.Cast<object>().Select(i => i.ToString()));
+					Assert.False(connectEnabled);
+					Assert.Equal(new[] { DynoScanStrings.Strings.GetString("IDS_NO_ENHANCED_PRODUCT_KEY") }, boxes);
+					// Cancel with the connection refused leaves no make.
+					Assert.Equal(Vehicle.Make.NO_MAKE, Vehicle.VehicleMake);
+				}
+			}
+		}
+	}
+}
