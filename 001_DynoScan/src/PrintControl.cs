@@ -65,8 +65,9 @@ namespace DynoScan
 
                 // First call the refresh so that we get
                 // the full image rendered without any
-                // cropping.
+                // cropping (the closed dialog's window leaves the screen first).
 
+                Application.DoEvents();
                 controlToPrint.Refresh();
 
                 using (Graphics g = controlToPrint.CreateGraphics())
@@ -247,9 +248,9 @@ namespace DynoScan
             // Without a capture, the page is left blank.
             if (memImage == null) return;
 
-            // The capture is stretched to fill the printable area, so its aspect ratio is not
-            // kept.
-            e.Graphics.DrawImage(memImage, e.Graphics.VisibleClipBounds);
+            // The capture is stretched to fill the printable area within the margins, so its
+            // aspect ratio is not kept.
+            e.Graphics.DrawImage(memImage, e.MarginBounds);
             
             // The image is used for one page only, so printing again needs a new capture.
             memImage.Dispose();
