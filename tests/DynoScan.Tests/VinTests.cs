@@ -37,8 +37,13 @@ namespace DynoScan.Tests
 				MessageHandler.Instance().RequestVehicleInformation(0x02);
 				MessageHandler.SamplingEnable = true;
 				MessageHandler.CommunicationEnable = true;
+				// The replies reach the UI thread through an open form (Print leaves Mono's status
+				// dialog open), so this thread pumps messages while it waits.
 				for (int waited = 0; vin == null && waited < 5000; waited += 20)
+				{
+					System.Windows.Forms.Application.DoEvents();
 					Thread.Sleep(20);
+				}
 				Assert.Equal("1G1ZT53826F109149", vin);
 			}
 			finally
