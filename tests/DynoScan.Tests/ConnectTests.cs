@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DynoScanCommon;
 using Infragistics.Win.UltraWinEditors;
@@ -13,13 +12,6 @@ namespace DynoScan.Tests
 	/// clicks and message-box answers made by a timer.</summary>
 	public class ConnectTests
 	{
-		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-		static T Field<T>(Form form, string name)
-		{
-			return (T)form.GetType().GetField(name, Private).GetValue(form);
-		}
-
 		/// <summary>Shows the dialog; once it is up, act is called with it (once), and each message box
 		/// is answered OK, its caption kept in boxes.</summary>
 		static DialogResult Show(Form dialog, Action act, List<string> boxes)
@@ -57,22 +49,22 @@ namespace DynoScan.Tests
 			{
 				Assert.Equal(DialogResult.OK, Show(step1, delegate
 				{
-					Field<UltraComboEditor>(step1, "connectType").SelectedIndex = 1;
-					Field<UltraCheckEditor>(step1, "connectToVehicleDemo").Checked = true;
-					Field<Button>(step1, "connectToVehicle").PerformClick();
+					((UltraComboEditor)MainFormTests.Field(step1, "connectType")).SelectedIndex = 1;
+					((UltraCheckEditor)MainFormTests.Field(step1, "connectToVehicleDemo")).Checked = true;
+					((Button)MainFormTests.Field(step1, "connectToVehicle")).PerformClick();
 				}, boxes));
 				Assert.Empty(boxes);
 				Assert.Equal(Vehicle.Make.GM, Vehicle.VehicleMake);
 
 				using (ConnectStep2 step2 = new ConnectStep2(step1.GetConnectResultCollection()))
 				{
-					UltraComboEditor targets = Field<UltraComboEditor>(step2, "targetEcu");
-					Button connect = Field<Button>(step2, "connectToVehicle");
+					UltraComboEditor targets = (UltraComboEditor)MainFormTests.Field(step2, "targetEcu");
+					Button connect = (Button)MainFormTests.Field(step2, "connectToVehicle");
 					bool connectEnabled = true;
 					Assert.Equal(DialogResult.Cancel, Show(step2, delegate
 					{
 						connectEnabled = connect.Enabled;
-						Field<Button>(step2, "cancel").PerformClick();
+						((Button)MainFormTests.Field(step2, "cancel")).PerformClick();
 					}, boxes));
 					Assert.Equal(new[] { "Engine EFI" }, targets.Items.Cast<object>().Select(i => i.ToString()));
 					Assert.False(connectEnabled);

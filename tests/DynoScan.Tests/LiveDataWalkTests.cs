@@ -17,20 +17,10 @@ namespace DynoScan.Tests
 	{
 		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-		private static Parameter Obd(uint pid)
-		{
-			Parameter p = new Parameter();
-			p.Valid = true;
-			p.Source.type = DataSourceType.OBD;
-			p.Source.mode = 1;
-			p.Source.id = pid;
-			return p;
-		}
-
 		private static LiveData Sample(uint pid, uint time, float value)
 		{
 			LiveData d = new LiveData();
-			d.dataSource = Obd(pid).Source;
+			d.dataSource = RecordersTests.Obd(pid).Source;
 			d.valueFloat = value;
 			d.valueStr = value.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			d.recvTime = time;
@@ -38,29 +28,44 @@ namespace DynoScan.Tests
 			return d;
 		}
 
-		[Fact]
-		public void AnalyzeScreenFirstShownAfterAFileWasOpenedPlotsItsParameters()
+		/// <summary>
+		/// Runs test with a recorder of its own in the program's place, so the shared one keeps its
+		/// file, and a live-data file of RPM and coolant temperature holding these samples.
+		/// </summary>
+		private static void WithOwnRecorder(LiveDataCollection data, Action<LiveDataRecorder, string> test)
 		{
 			FieldInfo shared = typeof(MainApp).GetField("liveDataRecorder", BindingFlags.NonPublic | BindingFlags.Static);
 			object kept = shared.GetValue(null);
 			string file = Path.Combine(Path.GetTempPath(), "LiveDataWalkTests" + Guid.NewGuid().ToString("N") + ".ld");
 			try
 			{
-				// A recorder of its own, so the program's shared one keeps its file.
 				LiveDataRecorder recorder = new LiveDataRecorder();
 				shared.SetValue(null, recorder);
 				recorder.Create(file);
 				LiveDataAppInfo header = new LiveDataAppInfo();
-				header.ParameterCollection.Add(Obd(12));
-				header.ParameterCollection.Add(Obd(5));
-				LiveDataCollection data = new LiveDataCollection();
-				for (uint i = 0; i < 10; i++)
-				{
-					data.Add(Sample(12, 1000 + 200 * i, 800 + 100 * i));
-					data.Add(Sample(5, 1100 + 200 * i, 80 + i));
-				}
+				header.ParameterCollection.Add(RecordersTests.Obd(12));
+				header.ParameterCollection.Add(RecordersTests.Obd(5));
 				recorder.WriteFile(header, data);
+				test(recorder, file);
+			}
+			finally
+			{
+				shared.SetValue(null, kept);
+				File.Delete(file);
+			}
+		}
 
+		[Fact]
+		public void AnalyzeScreenFirstShownAfterAFileWasOpenedPlotsItsParameters()
+		{
+			LiveDataCollection data = new LiveDataCollection();
+			for (uint i = 0; i < 10; i++)
+			{
+				data.Add(Sample(12, 1000 + 200 * i, 800 + 100 * i));
+				data.Add(Sample(5, 1100 + 200 * i, 80 + i));
+			}
+			WithOwnRecorder(data, delegate(LiveDataRecorder recorder, string file)
+			{
 				using (Form form = new Form())
 				{
 					AnalyzeLiveDataControl analyze = new AnalyzeLiveDataControl();
@@ -74,63 +79,42 @@ namespace DynoScan.Tests
 					Assert.Equal(2, plot.Channels.Count);
 					Assert.Equal(10, ((Iocomp.Classes.PlotChannelTrace)plot.Channels[0]).Count);
 				}
-			}
-			finally
-			{
-				shared.SetValue(null, kept);
-				File.Delete(file);
-			}
+			});
 		}
 
 		[Fact]
 		public void EditParametersListsThePanesParametersAndRemovesOne()
 		{
-			FieldInfo shared = typeof(MainApp).GetField("liveDataRecorder", BindingFlags.NonPublic | BindingFlags.Static);
-			object kept = shared.GetValue(null);
-			string file = Path.Combine(Path.GetTempPath(), "LiveDataWalkTests" + Guid.NewGuid().ToString("N") + ".ld");
-			try
+			// Edited against a played file, so the dialog needs no vehicle.
+			WithOwnRecorder(new LiveDataCollection(), delegate(LiveDataRecorder recorder, string file)
 			{
-				// Edited against a played file, so the dialog needs no vehicle.
-				LiveDataRecorder recorder = new LiveDataRecorder();
-				shared.SetValue(null, recorder);
-				recorder.Create(file);
-				LiveDataAppInfo header = new LiveDataAppInfo();
-				header.ParameterCollection.Add(Obd(12));
-				header.ParameterCollection.Add(Obd(5));
-				recorder.WriteFile(header, new LiveDataCollection());
 				recorder.FileName = file;
 				recorder.Stop();
-
-				using (ParameterEdit edit = new ParameterEdit(new[] { Obd(12), Obd(5) }, 512))
+				try
 				{
-					edit.Show();
-					ListView list = (ListView)typeof(ParameterEdit).GetField("listView1", Private).GetValue(edit);
-					// The pane's parameters are listed by name, the first one picked.
-					Assert.Equal(new[] { "Engine RPM", "Engine Coolant Temperature" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
-					Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>().ToArray());
-					// Removing it leaves the other as it was.
-					typeof(ParameterEdit).GetMethod("removeParameterButton_Click", Private).Invoke(edit, new object[] { null, EventArgs.Empty });
-					Assert.Equal(new uint[] { 5 }, edit.Parameters.Select(p => p.Source.id).ToArray());
+					using (ParameterEdit edit = new ParameterEdit(new[] { RecordersTests.Obd(12), RecordersTests.Obd(5) }, 512))
+					{
+						edit.Show();
+						ListView list = (ListView)typeof(ParameterEdit).GetField("listView1", Private).GetValue(edit);
+						// The pane's parameters are listed by name, the first one picked.
+						Assert.Equal(new[] { "Engine RPM", "Engine Coolant Temperature" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+						Assert.Equal(new[] { 0 }, list.SelectedIndices.Cast<int>().ToArray());
+						// Removing it leaves the other as it was.
+						typeof(ParameterEdit).GetMethod("removeParameterButton_Click", Private).Invoke(edit, new object[] { null, EventArgs.Empty });
+						Assert.Equal(new uint[] { 5 }, edit.Parameters.Select(p => p.Source.id).ToArray());
+					}
 				}
-			}
-			finally
-			{
-				shared.SetValue(null, kept);
-				MessageHandler.SamplingEnable = true;
-				File.Delete(file);
-			}
+				finally
+				{
+					MessageHandler.SamplingEnable = true;
+				}
+			});
 		}
 
 		[Fact]
 		public void LiveDataPanesReopenInTheirOrderAtTheNextStart()
 		{
-			ManagedDllInit.minitialize();
-			SIO.Instance();
-			MessageHandler.Instance();
-			CommonThread.Instance();
-			MessageHandler.CommunicationEnable = false;
-
-			using (MainForm form = new MainForm())
+			using (MainForm form = MainFormTests.NewMainForm())
 			{
 				LiveDataMainPanelControl panel = (LiveDataMainPanelControl)typeof(MainForm).GetField("liveDataMainPanelControl", Private).GetValue(form);
 				panel.Size = new System.Drawing.Size(600, 400);

@@ -12,21 +12,26 @@ namespace DynoScan.Tests
 	/// </summary>
 	public class MainFormTests
 	{
-		static object Field(object o, string name)
+		internal static object Field(object o, string name)
 		{
 			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 		}
 
-		[Fact]
-		public void EachNavigationItemShowsItsScreen()
+		/// <summary>The engine started and the main form created as MainApp.Main does.</summary>
+		internal static MainForm NewMainForm()
 		{
 			ManagedDllInit.minitialize();
 			SIO.Instance();
 			MessageHandler.Instance();
 			CommonThread.Instance();
 			MessageHandler.CommunicationEnable = false;
+			return new MainForm();
+		}
 
-			using (MainForm form = new MainForm())
+		[Fact]
+		public void EachNavigationItemShowsItsScreen()
+		{
+			using (MainForm form = NewMainForm())
 			{
 				UltraExplorerBar bar = (UltraExplorerBar)Field(form, "navigationExplorerBar");
 				UltraTabControl tabs = (UltraTabControl)Field(form, "ultraTabMainControl");

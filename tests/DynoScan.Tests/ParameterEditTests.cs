@@ -26,12 +26,7 @@ namespace DynoScan.Tests
 		[Fact]
 		public void InLiveModeTheVehiclesParametersAreListedToPick()
 		{
-			CommonThread.Instance();
-			MessageHandler.CommunicationEnable = false;
-			SIO.DemoMode = true;
-			Func<bool, DetectErr> detect = AutoDetect.Instance().AutoDetectVehicleBegin;
-			Assert.Equal(DetectErr.ConnectOK, detect.EndInvoke(detect.BeginInvoke(true, null, null)));
-			AutoDetect.Instance().AutoDetectVehicleEnd();
+			ScanToolWalkTests.ConnectDemo();
 			MessageHandler.CommunicationEnable = false;
 			MainApp.Connected = true;
 			Assert.Equal(LiveDataRecorder.Mode.LIVE, MainApp.LiveDataRecorder.GetMode());

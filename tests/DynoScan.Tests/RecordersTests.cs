@@ -41,7 +41,7 @@ namespace DynoScan.Tests
 			return d;
 		}
 
-		private static Parameter Obd(uint pid)
+		internal static Parameter Obd(uint pid)
 		{
 			Parameter p = new Parameter();
 			p.Valid = true;

@@ -67,7 +67,8 @@ namespace DynoScan.Tests
 			Assert.Equal("Number of DTCs", info.name);
 			Assert.Equal("0", info.meaning);
 		}
-			static void ConnectDemo()
+		/// <summary>Connects to the demo vehicle as a generic Connect does.</summary>
+		internal static void ConnectDemo()
 		{
 			CommonThread.Instance();
 			MessageHandler.CommunicationEnable = false;

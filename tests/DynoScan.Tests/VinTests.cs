@@ -1,4 +1,3 @@
-using System;
 using System.Threading;
 using DynoScanCommon;
 using Xunit;
@@ -11,12 +10,7 @@ namespace DynoScan.Tests
 		[Fact]
 		public void TheVinArrivesThroughMessageConcatinator()
 		{
-			CommonThread.Instance();
-			MessageHandler.CommunicationEnable = false;
-			SIO.DemoMode = true;
-			Func<bool, DetectErr> detect = AutoDetect.Instance().AutoDetectVehicleBegin;
-			Assert.Equal(DetectErr.ConnectOK, detect.EndInvoke(detect.BeginInvoke(true, null, null)));
-			AutoDetect.Instance().AutoDetectVehicleEnd();
+			ScanToolWalkTests.ConnectDemo();
 
 			OBD obd = new OBD();
 			MessageConcatinator concatinator = new MessageConcatinator();
