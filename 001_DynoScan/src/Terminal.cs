@@ -353,17 +353,23 @@ namespace DynoScan
 				sendTextEditor.Text = sendTextEditor.Text.TrimEnd(c);
 				string cmd = sendTextEditor.Text;
 				// Only the last line of the box is taken as the command; an empty last line sends
-				// nothing.
-				if (cmd.LastIndexOf("\r\n") > 0)
+				// nothing. A line ends in "\n" (Mono's box ends lines with "\n" alone).
+				if (cmd.LastIndexOf("\n") > 0)
 				{
-					cmd = cmd.Substring(cmd.LastIndexOf("\r\n")+2);
+					cmd = cmd.Substring(cmd.LastIndexOf("\n")+1);
 				}
 				if(cmd == "" || cmd == null)
 				{
 					return;
 				}
-				byte[] d1 = new byte[]{(byte)0x01, 0xC};
-				DynoScanCommon.SIO.Instance().Send(d1, 2);
+				// Hex pairs separated by spaces, as the reply box writes them, e.g. "01 0D".
+				string[] hex = cmd.Split(new char[]{' '}, StringSplitOptions.RemoveEmptyEntries);
+				byte[] d1 = new byte[hex.Length];
+				for(int i = 0; i < hex.Length; i++)
+				{
+					d1[i] = Convert.ToByte(hex[i], 16);
+				}
+				DynoScanCommon.SIO.Instance().Send(d1, d1.Length);
 			}
 		}
 

@@ -78,6 +78,29 @@ namespace DynoScan.Tests
 			AutoDetect.Instance().AutoDetectVehicleEnd();
 		}
 
+		/// <summary>Terminal: Enter sends the last line typed in the send box, and that command's reply
+		/// comes back.</summary>
+		[Fact]
+		public void TerminalEnterSendsTheTypedCommand()
+		{
+			ConnectDemo();
+			using (Terminal terminal = new Terminal())
+			{
+				terminal.Show();
+				Control send = terminal.Controls.Find("sendTextEditor", true)[0], recv = terminal.Controls.Find("recvTextEditor", true)[0];
+				send.Text = "01 0C" + Environment.NewLine + "03";
+				typeof(Terminal).GetMethod("sendTextEditor_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(terminal, new object[] { send, new KeyPressEventArgs('\r') });
+				for (int waited = 0; recv.Text == "" && waited < 5000; waited += 20)
+				{
+					Application.DoEvents();
+					Thread.Sleep(20);
+				}
+				Assert.StartsWith("43 ", recv.Text);
+				terminal.Close();
+			}
+		}
+
 		/// <summary>PID Builder's own example (00 00 07 DF 02 01 0C, Engine RPM from bit 48, 16 bits,
 		/// x 0.25) decodes the demo's reply: bit 48 is the first data byte after 41 0C.</summary>
 		[Fact]
