@@ -220,11 +220,10 @@ namespace DynoScan
 		/// </summary>
 		private void LostCommunication()
 		{
-			DynoScanCommon.MessageHandler.FireUpdateRequestMessages();
 			EndAutoDetect();
-			DynoScanCommon.MessageHandler.CommunicationEnable = true;
-			LiveDataControlBase.FireClearAllParameters();
-			base.DialogResult = DialogResult.OK;
+			DynoScanCommon.MessageHandler.CommunicationEnable = false;
+			MessageBox.Show(DynoScanStrings.Strings.GetString("IDS_LOST_COMMUNICATION_MESSAGE"), DynoScanStrings.Strings.GetString("IDS_LOST_COMMUNICATION"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			base.DialogResult = DialogResult.Abort;
 		} // end LostCommunication()
 
 		/// <summary>

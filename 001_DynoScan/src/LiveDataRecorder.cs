@@ -168,10 +168,10 @@ namespace DynoScan
 									{
 										// A backward jump of more than 10000 ms is taken as a
 										// recorder clock restart or wrap: later samples are
-										// shifted to start just past the last time. Example: start
-										// 5000, last 90000, sample 200 gives adder 85001, so the
-										// time becomes 85201.
-										timeAdder = lastTime - startTime + 1;
+										// shifted to start just past the last time. Example: last
+										// 90000, sample 200 gives adder 89801, so the time becomes
+										// 90001.
+										timeAdder = lastTime - time + 1;
 										t = time + timeAdder;
 									}
 								}
@@ -205,7 +205,7 @@ namespace DynoScan
 									{
 										if (lastTime-time > 10000)
 										{
-											timeAdder = lastTime - startTime + 1;
+											timeAdder = lastTime - t + 1;
 											time = t + timeAdder;
 										}
 									}
@@ -251,7 +251,7 @@ namespace DynoScan
 										// tolerance.
 										if (t < lastTime)
 										{
-											timeAdder = lastTime - startTime + 1;
+											timeAdder = lastTime - time + 1;
 											t = time + timeAdder;
 										}
 										lastTime = t;
@@ -1472,6 +1472,7 @@ namespace DynoScan
 						lastKnownData.Add(pd);
 					}
 					prevData.Clear();
+					d.ToEnglish();
 					prevData.Add(d);
 				}
 			}

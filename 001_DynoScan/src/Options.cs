@@ -1309,7 +1309,7 @@ namespace DynoScan
 			/// ---Window Tiling
 			windowTilingEnable.Checked = MainApp.Options.WindowTiling;
 			/// ---Tile Percentage
-			tilePercentageBar.Value = (int)(MainApp.Options.TilePercentage*100);
+			tilePercentageBar.Value = (int)Math.Round(MainApp.Options.TilePercentage*100);
 			// The read-only editor is filled from the bar rather than from the option, so the text
 			// that GetControlValues later divides by 100 matches the clamped bar value.
 			tilePercentageEditor.Value = tilePercentageBar.Value.ToString();

@@ -76,7 +76,7 @@ namespace DynoScan
                     // add selects the new item, so the last one added ends up selected.
                     if (p.Valid)
                     {
-                        AddListViewItem(p);
+                        AddListViewItem((DynoScanCommon.Parameter)p.Clone());
                     }  
                 }
             }            

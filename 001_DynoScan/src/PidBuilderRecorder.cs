@@ -18,8 +18,8 @@ namespace DynoScan
 			XmlTextWriter xmlWriter=null;
 			try
 			{
-				// Culture is created but not passed to the writer; numbers are written with the
-				// current culture's ToString.
+				// Scale and offset are written with the invariant culture, which ReadFile's
+				// XmlConvert reads.
 				CultureInfo culture = new CultureInfo("");
 				xmlWriter = new XmlTextWriter(fileName,null);
 				xmlWriter.Formatting = Formatting.Indented;
@@ -42,8 +42,8 @@ namespace DynoScan
 			    xmlWriter.WriteElementString("send_msg_length",liveDataInfo.metric.obdSendMsgLen.ToString());
 			    xmlWriter.WriteElementString("data_type","numeric");
 			    xmlWriter.WriteElementString("precision",liveDataInfo.metric.precision.ToString());
-			    xmlWriter.WriteElementString("scale",liveDataInfo.metric.scale.ToString());
-			    xmlWriter.WriteElementString("offset",liveDataInfo.metric.offset.ToString());
+			    xmlWriter.WriteElementString("scale",liveDataInfo.metric.scale.ToString(culture));
+			    xmlWriter.WriteElementString("offset",liveDataInfo.metric.offset.ToString(culture));
 			    xmlWriter.WriteElementString("max",liveDataInfo.metric.strMax);
 			    xmlWriter.WriteElementString("min",liveDataInfo.metric.strMin);
 			    xmlWriter.WriteElementString("bit_length",liveDataInfo.metric.bitLength.ToString());

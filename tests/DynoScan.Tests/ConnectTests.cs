@@ -37,8 +37,8 @@ namespace DynoScan.Tests
 			}
 		}
 
-		[Fact]
-		public void ConnectAsGmListsTheDemoEngineAndRefusesTheMissingMakeKey()
+		/// <summary>Step 1 of Connect as GM with the demo vehicle; its results.</summary>
+		static ConnectResultCollection ConnectAsGm()
 		{
 			CommonThread.Instance();
 			MessageHandler.CommunicationEnable = false;
@@ -55,24 +55,53 @@ namespace DynoScan.Tests
 				}, boxes));
 				Assert.Empty(boxes);
 				Assert.Equal(Vehicle.Make.GM, Vehicle.VehicleMake);
-
-				using (ConnectStep2 step2 = new ConnectStep2(step1.GetConnectResultCollection()))
-				{
-					UltraComboEditor targets = (UltraComboEditor)MainFormTests.Field(step2, "targetEcu");
-					Button connect = (Button)MainFormTests.Field(step2, "connectToVehicle");
-					bool connectEnabled = true;
-					Assert.Equal(DialogResult.Cancel, Show(step2, delegate
-					{
-						connectEnabled = connect.Enabled;
-						((Button)MainFormTests.Field(step2, "cancel")).PerformClick();
-					}, boxes));
-					Assert.Equal(new[] { "Engine EFI" }, targets.Items.Cast<object>().Select(i => i.ToString()));
-					Assert.False(connectEnabled);
-					Assert.Equal(new[] { DynoScanStrings.Strings.GetString("IDS_NO_ENHANCED_PRODUCT_KEY") }, boxes);
-					// Cancel with the connection refused leaves no make.
-					Assert.Equal(Vehicle.Make.NO_MAKE, Vehicle.VehicleMake);
-				}
+				return step1.GetConnectResultCollection();
 			}
+		}
+
+		[Fact]
+		public void ConnectAsGmListsTheDemoEngineAndRefusesTheMissingMakeKey()
+		{
+			List<string> boxes = new List<string>();
+			using (ConnectStep2 step2 = new ConnectStep2(ConnectAsGm()))
+			{
+				UltraComboEditor targets = (UltraComboEditor)MainFormTests.Field(step2, "targetEcu");
+				Button connect = (Button)MainFormTests.Field(step2, "connectToVehicle");
+				bool connectEnabled = true;
+				Assert.Equal(DialogResult.Cancel, Show(step2, delegate
+				{
+					connectEnabled = connect.Enabled;
+					((Button)MainFormTests.Field(step2, "cancel")).PerformClick();
+				}, boxes));
+				Assert.Equal(new[] { "Engine EFI" }, targets.Items.Cast<object>().Select(i => i.ToString()));
+				Assert.False(connectEnabled);
+				Assert.Equal(new[] { DynoScanStrings.Strings.GetString("IDS_NO_ENHANCED_PRODUCT_KEY") }, boxes);
+				// Cancel with the connection refused leaves no make.
+				Assert.Equal(Vehicle.Make.NO_MAKE, Vehicle.VehicleMake);
+			}
+		}
+
+		/// <summary>Begun behind the make-key check: communication lost during Connect to System says
+		/// so and ends step 2 with Abort, as step 1 does.</summary>
+		[Fact]
+		public void LinkLostDuringConnectToSystemAbortsStep2()
+		{
+			List<string> boxes = new List<string>();
+			using (ConnectStep2 step2 = new ConnectStep2(ConnectAsGm()))
+			{
+				Assert.Equal(DialogResult.Abort, Show(step2, delegate
+				{
+					typeof(ConnectStep2).GetMethod("connectToVehicle_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(step2, new object[] { null, EventArgs.Empty });
+					// Raised off the dialog's thread, as the engine's worker raises it.
+					new System.Threading.Thread(AutoDetect.FireLostCommunication).Start();
+				}, boxes));
+				Assert.Equal(DynoScanStrings.Strings.GetString("IDS_LOST_COMMUNICATION"), boxes.Last());
+				// The detection started before the loss ends on the dialog's thread.
+				for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(10))
+					Application.DoEvents();
+			}
+			MessageHandler.CommunicationEnable = false;
 		}
 	}
 }

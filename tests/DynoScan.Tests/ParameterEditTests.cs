@@ -41,5 +41,29 @@ namespace DynoScan.Tests
 				Assert.Contains(list.Items.Cast<ListViewItem>(), i => i.Text == "Engine RPM");
 			}
 		}
+
+		/// <summary>A list pane's Edit Parameters, a parameter switched to Metric, another selected,
+		/// Cancel: the pane's parameters are as they were.</summary>
+		[Fact]
+		public void CancelLeavesThePanesParametersAsTheyWere()
+		{
+			ScanToolWalkTests.ConnectDemo();
+			MessageHandler.CommunicationEnable = false;
+			MainApp.Connected = true;
+			Parameter coolant = RecordersTests.Obd(5);
+			Parameter[] pane = { coolant, RecordersTests.Obd(12) };
+
+			using (ParameterEdit edit = new ParameterEdit(pane, 512))
+			{
+				edit.Show();
+				ListView items = (ListView)Find(edit, "listView1");
+				items.Items[0].Selected = true;
+				((Infragistics.Win.UltraWinEditors.UltraComboEditor)Find(edit, "unitsOfMeasure")).SelectedIndex = 1;
+				items.Items[1].Selected = true;
+				edit.Close();
+			}
+			Assert.False(coolant.Metric);
+			Assert.True(coolant.Valid);
+		}
 	}
 }

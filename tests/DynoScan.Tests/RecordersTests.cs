@@ -149,6 +149,92 @@ namespace DynoScan.Tests
 			Assert.Equal(new[] { "0.2,,,2000", "0.4,,,2500" }, lines.Skip(2).Select(l => l.Substring(0, l.LastIndexOf(','))));
 		}
 
+		/// <summary>A recorder opened on a live-data file of RPM and speed holding these samples.</summary>
+		private LiveDataRecorder Recorded(params LiveData[] samples)
+		{
+			string file = Path.Combine(dir, "samples.ld");
+			LiveDataAppInfo header = new LiveDataAppInfo();
+			header.ParameterCollection.Add(Obd(12));
+			header.ParameterCollection.Add(Obd(13));
+			LiveDataRecorder recorder = new LiveDataRecorder();
+			recorder.Create(file);
+			LiveDataCollection data = new LiveDataCollection();
+			foreach (LiveData d in samples)
+				data.Add(d);
+			recorder.WriteFile(header, data);
+			recorder = new LiveDataRecorder();
+			recorder.FileName = file;
+			return recorder;
+		}
+
+		/// <summary>A recording reaches its first GPS fix at that fix's own time: the export's row
+		/// there carries the position, and playback finds it.</summary>
+		[Fact]
+		public void FirstGpsFixIsFoundAtItsOwnTime()
+		{
+			LiveData fix = Sample(DataSourceType.GPS, 0, 5000, "0"), next = Sample(DataSourceType.GPS, 0, 6000, "0");
+			fix.valueStr = "$GPRMC,123519,A,4807.038,N,01131.000,E,022.4,084.4,230394,003.1,W*6A";
+			next.valueStr = "$GPRMC,123520,A,4808.000,N,01132.000,E,022.4,084.4,230394,003.1,W";
+			LiveDataRecorder recorder = Recorded(Sample(DataSourceType.OBD, 12, 4900, "2000"), Sample(DataSourceType.OBD, 12, 5000, "2100"),
+				fix, next, Sample(DataSourceType.OBD, 12, 6000, "2200"));
+			string multi = Path.Combine(dir, "multi.csv");
+			recorder.ExportMultiPointRowCSV(multi);
+			string[] row = File.ReadAllText(multi).Split(new[] { "\r\n" }, StringSplitOptions.None)[2].Split('\t');
+			Assert.Equal("0.1", row[0]);
+			Assert.StartsWith("48.117", row[1]);
+			Assert.True(MainApp.GoogleEarth.SetPosition(5.0, false));
+		}
+
+		/// <summary>A sample that jumps back by more than 10 s (a recording merged onto a later one)
+		/// lands just past the last time.</summary>
+		[Fact]
+		public void SampleJumpingBackLandsJustPastTheLastTime()
+		{
+			LiveDataRecorder recorder = Recorded(Sample(DataSourceType.OBD, 12, 5000, "2000"), Sample(DataSourceType.OBD, 12, 90000, "2100"),
+				Sample(DataSourceType.OBD, 12, 200, "2200"));
+			Assert.Equal(new uint[] { 5000, 90000, 90001 }, recorder.LiveDataCollection.Cast<LiveData>().Select(d => d.recvTime));
+		}
+
+		/// <summary>TrackVision takes English units in every row, also the row-starting parameter's.</summary>
+		[Fact]
+		public void TrackVisionWritesMetricSpeedInMphInEveryRow()
+		{
+			LiveDataRecorder recorder = Recorded(Sample(DataSourceType.OBD, 13, 1000, "100"), Sample(DataSourceType.OBD, 13, 1100, "100"),
+				Sample(DataSourceType.OBD, 13, 1200, "100"), Sample(DataSourceType.OBD, 13, 1300, "100"));
+			string track = Path.Combine(dir, "track.csv");
+			recorder.ExportTrackVisionCSV(track);
+			string[] speeds = File.ReadAllText(track).Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Skip(2)
+				.Select(l => l.Split(',')[4]).ToArray();
+			Assert.Equal(3, speeds.Length);
+			Assert.All(speeds, s => Assert.Equal(62.1, double.Parse(s, CultureInfo.InvariantCulture), 0));
+		}
+
+		/// <summary>A saved PID's scale and offset read back on a machine whose decimal mark is a comma.</summary>
+		[Fact]
+		public void PidSavedUnderACommaCultureReadsBack()
+		{
+			CultureInfo kept = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+			try
+			{
+				LiveDataInfo pid = new LiveDataInfo();
+				pid.Create(Obd(12).Source);
+				pid.metric.scale = 0.25f;
+				pid.metric.offset = -0.5f;
+				pid.metric.strMax = "16000";
+				pid.metric.strMin = "0";
+				string file = Path.Combine(dir, "rpm.pid");
+				new PidBuilderRecorder().WriteFile(file, pid);
+				Assert.Contains("<scale>0.25</scale>", File.ReadAllText(file));
+				LiveDataInfo read = new PidBuilderRecorder().ReadFile(file);
+				Assert.Equal(new[] { 0.25f, -0.5f }, new[] { read.metric.scale, read.metric.offset });
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = kept;
+			}
+		}
+
 		private static void Be(Stream s, long value, int bytes)
 		{
 			for (int i = bytes - 1; i >= 0; i--)

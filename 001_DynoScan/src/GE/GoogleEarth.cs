@@ -488,21 +488,22 @@ namespace GE
 					startIndex = _gpsPositions.Count - 1;
 				}
 
-				// Scans down to the last reading earlier than time, or up to the first reading at
-				// or after it. Either way, the earliest reading at or after time is used, which
-				// needs readings in ascending time.
+				// Scans down to the reading whose predecessor is earlier than time (or to the
+				// first reading), or up to the first reading at or after it. Either way, the
+				// earliest reading at or after time is used, which needs readings in ascending
+				// time.
 				if (_gpsPositions[startIndex].time >= time)
 				{
 					for (int i = startIndex; i >= 0; i--)
 					{
-						if (_gpsPositions[i].time < time)
+						if (i == 0 || _gpsPositions[i - 1].time < time)
 						{
 							// Saved so the follow-vehicle check compares the camera against this
 							// reading.
-							_gpsPositionLast = _gpsPositions[i + 1];
-							return SetPosition(_gpsPositions[i + 1].latitude,
-								_gpsPositions[i + 1].longitude,
-								_gpsPositions[i + 1].heading);
+							_gpsPositionLast = _gpsPositions[i];
+							return SetPosition(_gpsPositions[i].latitude,
+								_gpsPositions[i].longitude,
+								_gpsPositions[i].heading);
 						}
 					}
 				}
@@ -576,9 +577,9 @@ namespace GE
 				{
 					for (int i = startIndex; i >= 0; i--)
 					{
-						if (_gpsPositions[i].time < time)
+						if (i == 0 || _gpsPositions[i - 1].time < time)
 						{
-							return _gpsPositions[i + 1];
+							return _gpsPositions[i];
 						}
 					}
 				}

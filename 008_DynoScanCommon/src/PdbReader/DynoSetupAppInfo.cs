@@ -154,7 +154,7 @@ namespace PdbReader
 
 			string			cd;
 			[CategoryAttribute("IDS_VEHICLE"),
-				DescriptionAttribute("IDS_DRAG_COEF"),
+				DescriptionAttribute("IDS_DRAG_COEF_DESCRIPTION"),
 				DisplayName("IDS_DRAG_COEF")]
 			public string Cd
 			{
