@@ -129,12 +129,10 @@ namespace DynoScan
 				{
 					return null;
 				}
-				// timeAdder, startTime and lastTime are shared by the "l", "a" and "g" branches,
+				// timeAdder and lastTime are shared by the "l", "a" and "g" branches,
 				// so all three kinds of sample lie on one continuous timeline.
 				uint timeAdder = 0;
-				uint startTime = 0;
 				uint lastTime = 0;
-				bool bFirstSample = false;
 				while (reader.Read())
 				{
 					if (reader.NodeType == XmlNodeType.Element)
@@ -154,11 +152,6 @@ namespace DynoScan
 							if (reader.Name == "l")
 							{
 								uint time = XmlConvert.ToUInt32(reader.GetAttribute("r"));
-								if (!bFirstSample)
-								{
-									startTime = time;
-									bFirstSample = true;
-								}
 								uint t = time + timeAdder;
 								// Small backward steps of up to 10000 ms are kept as they are, so
 								// slightly out-of-order samples do not trigger a shift.
@@ -195,11 +188,6 @@ namespace DynoScan
 									// 0, 1 and 2 for x, y and z, all at the same time and always
 									// metric.
 									uint t = XmlConvert.ToUInt32(reader.GetAttribute("r"));
-									if (!bFirstSample)
-									{
-										startTime = t;
-										bFirstSample = true;
-									}
 									uint time = t + timeAdder;
 									if (time < lastTime)
 									{
@@ -240,11 +228,6 @@ namespace DynoScan
 									if (reader.Name == "g")
 									{
 										uint time = XmlConvert.ToUInt32(reader.GetAttribute("r"));
-										if (!bFirstSample)
-										{
-											startTime = time;
-											bFirstSample = true;
-										}
 										uint t = time + timeAdder;
 										// Unlike the "l" and "a" branches, any backward step in a
 										// GPS sample shifts the time base, with no 10000 ms

@@ -23,12 +23,18 @@ namespace DynoScan.Tests
 			return null;
 		}
 
-		[Fact]
-		public void InLiveModeTheVehiclesParametersAreListedToPick()
+		/// <summary>Connected to the demo vehicle, its communication held, as the dialog opens live.</summary>
+		static void ConnectedToDemo()
 		{
 			ScanToolWalkTests.ConnectDemo();
 			MessageHandler.CommunicationEnable = false;
 			MainApp.Connected = true;
+		}
+
+		[Fact]
+		public void InLiveModeTheVehiclesParametersAreListedToPick()
+		{
+			ConnectedToDemo();
 			Assert.Equal(LiveDataRecorder.Mode.LIVE, MainApp.LiveDataRecorder.GetMode());
 
 			using (ParameterEdit edit = new ParameterEdit(new Parameter[0], 2))
@@ -47,9 +53,7 @@ namespace DynoScan.Tests
 		[Fact]
 		public void CancelLeavesThePanesParametersAsTheyWere()
 		{
-			ScanToolWalkTests.ConnectDemo();
-			MessageHandler.CommunicationEnable = false;
-			MainApp.Connected = true;
+			ConnectedToDemo();
 			Parameter coolant = RecordersTests.Obd(5);
 			Parameter[] pane = { coolant, RecordersTests.Obd(12) };
 

@@ -78,6 +78,16 @@ namespace DynoScan.Tests
 			AutoDetect.Instance().AutoDetectVehicleEnd();
 		}
 
+		/// <summary>Pumps the UI thread's messages until done or 5 s have passed.</summary>
+		internal static void PumpUntil(Func<bool> done)
+		{
+			for (int waited = 0; !done() && waited < 5000; waited += 20)
+			{
+				Application.DoEvents();
+				Thread.Sleep(20);
+			}
+		}
+
 		/// <summary>Terminal: Enter sends the last line typed in the send box, and that command's reply
 		/// comes back.</summary>
 		[Fact]
@@ -91,11 +101,7 @@ namespace DynoScan.Tests
 				send.Text = "01 0C" + Environment.NewLine + "03";
 				typeof(Terminal).GetMethod("sendTextEditor_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(terminal, new object[] { send, new KeyPressEventArgs('\r') });
-				for (int waited = 0; recv.Text == "" && waited < 5000; waited += 20)
-				{
-					Application.DoEvents();
-					Thread.Sleep(20);
-				}
+				PumpUntil(() => recv.Text != "");
 				Assert.StartsWith("43 ", recv.Text);
 				terminal.Close();
 			}
@@ -115,11 +121,7 @@ namespace DynoScan.Tests
 				MessageHandler.CommunicationEnable = true;
 				typeof(PidTest).GetMethod("sendButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
 				Control raw = form.Controls.Find("recvMsg", true)[0], decoded = form.Controls.Find("recvDecodedMsg", true)[0];
-				for (int waited = 0; (raw.Text == "" || decoded.Text == "") && waited < 5000; waited += 20)
-				{
-					Application.DoEvents();
-					Thread.Sleep(20);
-				}
+				PumpUntil(() => raw.Text != "" && decoded.Text != "");
 				string[] b = raw.Text.Split('-');
 				Assert.Equal("41-0C", b[4] + "-" + b[5]);
 				Assert.Equal("Engine RPM " + (Convert.ToInt32(b[6] + b[7], 16) * 0.25).ToString("F0") + " RPM", decoded.Text);

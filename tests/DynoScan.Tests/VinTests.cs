@@ -1,4 +1,3 @@
-using System.Threading;
 using DynoScanCommon;
 using Xunit;
 
@@ -33,11 +32,7 @@ namespace DynoScan.Tests
 				MessageHandler.CommunicationEnable = true;
 				// The replies reach the UI thread through an open form (Print leaves Mono's status
 				// dialog open), so this thread pumps messages while it waits.
-				for (int waited = 0; vin == null && waited < 5000; waited += 20)
-				{
-					System.Windows.Forms.Application.DoEvents();
-					Thread.Sleep(20);
-				}
+				ScanToolWalkTests.PumpUntil(() => vin != null);
 				Assert.Equal("1G1ZT53826F109149", vin);
 			}
 			finally
