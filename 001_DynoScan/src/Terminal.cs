@@ -351,10 +351,13 @@ namespace DynoScan
 				string s = "\r\n";
 				char[] c = s.ToCharArray();
 				sendTextEditor.Text = sendTextEditor.Text.TrimEnd(c);
+				// Caret to the end: the Return's line break and the next command follow the last line.
+				sendTextEditor.SelectionStart = sendTextEditor.Text.Length;
 				string cmd = sendTextEditor.Text;
-				// Only the last line of the box is taken as the command; an empty last line sends
-				// nothing. A line ends in "\n" (Mono's box ends lines with "\n" alone).
-				if (cmd.LastIndexOf("\n") > 0)
+				// Only the last line of the box is taken as the command (a line break at the box's
+				// start starts it too); an empty last line sends nothing. A line ends in "\n"
+				// (Mono's box ends lines with "\n" alone).
+				if (cmd.LastIndexOf("\n") >= 0)
 				{
 					cmd = cmd.Substring(cmd.LastIndexOf("\n")+1);
 				}

@@ -88,21 +88,23 @@ namespace DynoScan.Tests
 			}
 		}
 
-		/// <summary>Terminal: Enter sends the last line typed in the send box, and that command's reply
-		/// comes back.</summary>
-		[Fact]
-		public void TerminalEnterSendsTheTypedCommand()
+		/// <summary>Terminal: Enter sends the last line typed in the send box, also when the box starts
+		/// with a line break, and that command's reply comes back.</summary>
+		[Theory]
+		[InlineData("01 0C\n03", "43 ")]
+		[InlineData("\n01 0D", "41 0D ")]
+		public void TerminalEnterSendsTheTypedCommand(string typed, string reply)
 		{
 			ConnectDemo();
 			using (Terminal terminal = new Terminal())
 			{
 				terminal.Show();
 				Control send = terminal.Controls.Find("sendTextEditor", true)[0], recv = terminal.Controls.Find("recvTextEditor", true)[0];
-				send.Text = "01 0C" + Environment.NewLine + "03";
+				send.Text = typed;
 				typeof(Terminal).GetMethod("sendTextEditor_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
 					.Invoke(terminal, new object[] { send, new KeyPressEventArgs('\r') });
 				PumpUntil(() => recv.Text != "");
-				Assert.StartsWith("43 ", recv.Text);
+				Assert.StartsWith(reply, recv.Text);
 				terminal.Close();
 			}
 		}
