@@ -67,11 +67,13 @@ namespace DynoScan.Tests
 			Assert.Equal("Number of DTCs", info.name);
 			Assert.Equal("0", info.meaning);
 		}
-		/// <summary>Connects to the demo vehicle as a generic Connect does.</summary>
+		/// <summary>Connects to the demo vehicle as a generic Connect does, from an empty queue (a request
+		/// left by an earlier test's screen would go out once communication is on again).</summary>
 		internal static void ConnectDemo()
 		{
 			CommonThread.Instance();
 			MessageHandler.CommunicationEnable = false;
+			MessageHandler.Instance().DeleteAllMessages();
 			SIO.DemoMode = true;
 			Func<bool, DetectErr> detect = AutoDetect.Instance().AutoDetectVehicleBegin;
 			Assert.Equal(DetectErr.ConnectOK, detect.EndInvoke(detect.BeginInvoke(true, null, null)));
