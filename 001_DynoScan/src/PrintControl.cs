@@ -65,8 +65,11 @@ namespace DynoScan
 
                 // First call the refresh so that we get
                 // the full image rendered without any
-                // cropping (the closed dialog's window leaves the screen first).
+                // cropping (the closed dialog's window leaves the screen first: the
+                // window system's answers to its closing come back within a moment).
 
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(100);
                 Application.DoEvents();
                 controlToPrint.Refresh();
 
