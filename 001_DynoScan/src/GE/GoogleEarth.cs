@@ -469,56 +469,14 @@ namespace GE
 				// Save the time we did this
 				_lastPositionTime = DateTime.Now.Ticks;
 
-				// Determine where to start in the collection
-				double totalPositionsTime = _gpsPositions[_gpsPositions.Count - 1].time
-					- _gpsPositions[0].time;
-				// Linear guess at the index, assuming evenly spaced readings. For example, times
-				// 100 to 200 with 50 readings and a time of 150 give (50 / 100) * 50 = 25. The
-				// scan then starts from that index.
-				int startIndex = (int)(((time - _gpsPositions[0].time)/ totalPositionsTime)
-					* _gpsPositions.Count);
-
-				// Validate
-				if (startIndex < 0)
+				// The earliest reading at or after time, found as GetPosition finds it.
+				GpsPosition position = GetPosition(time);
+				if (position != null)
 				{
-					startIndex = 0;
-				}
-				else if (startIndex > _gpsPositions.Count - 1)
-				{
-					startIndex = _gpsPositions.Count - 1;
-				}
-
-				// Scans down to the reading whose predecessor is earlier than time (or to the
-				// first reading), or up to the first reading at or after it. Either way, the
-				// earliest reading at or after time is used, which needs readings in ascending
-				// time.
-				if (_gpsPositions[startIndex].time >= time)
-				{
-					for (int i = startIndex; i >= 0; i--)
-					{
-						if (i == 0 || _gpsPositions[i - 1].time < time)
-						{
-							// Saved so the follow-vehicle check compares the camera against this
-							// reading.
-							_gpsPositionLast = _gpsPositions[i];
-							return SetPosition(_gpsPositions[i].latitude,
-								_gpsPositions[i].longitude,
-								_gpsPositions[i].heading);
-						}
-					}
-				}
-				else
-				{
-					for (int i = startIndex; i < _gpsPositions.Count; i++)
-					{
-						if (_gpsPositions[i].time >= time)
-						{
-							_gpsPositionLast = _gpsPositions[i];
-							return SetPosition(_gpsPositions[i].latitude,
-								_gpsPositions[i].longitude,
-								_gpsPositions[i].heading);
-						}
-					}
+					// Saved so the follow-vehicle check compares the camera against this
+					// reading.
+					_gpsPositionLast = position;
+					return SetPosition(position.latitude, position.longitude, position.heading);
 				}
 			}
 			catch (System.Runtime.InteropServices.COMException)
@@ -546,8 +504,8 @@ namespace GE
 		/// <returns>The position object or null</returns>
 		public GpsPosition GetPosition(double time)
 		{
-			// Uses the same index guess and scan as SetPosition(time). Returns null when there are
-			// no readings or when the forward scan finds none at or after time.
+			// SetPosition(time) sends the reading found here. Returns null when there are no readings
+			// or when the forward scan finds none at or after time.
 			try
 			{
 				// Make sure we are initialized, and have positions
@@ -559,6 +517,9 @@ namespace GE
 				// Determine where to start in the collection
 				double totalPositionsTime = _gpsPositions[_gpsPositions.Count-1].time -
 					_gpsPositions[0].time;
+				// Linear guess at the index, assuming evenly spaced readings. For example, times
+				// 100 to 200 with 50 readings and a time of 150 give (50 / 100) * 50 = 25. The
+				// scan then starts from that index.
 				int startIndex = (int)(((time - _gpsPositions[0].time) / totalPositionsTime)
 					* _gpsPositions.Count);
 
@@ -573,6 +534,10 @@ namespace GE
 				}
 
 				// Start from this index and find the position
+				// Scans down to the reading whose predecessor is earlier than time (or to the
+				// first reading), or up to the first reading at or after it. Either way, the
+				// earliest reading at or after time is used, which needs readings in ascending
+				// time.
 				if (_gpsPositions[startIndex].time >= time)
 				{
 					for (int i = startIndex; i >= 0; i--)
