@@ -42,6 +42,9 @@ namespace DynoScan {
 			if (disposing && components != null) {
 				components.Dispose();
 			}
+			if (disposing) {
+				BiDirectionalControlControl.TestChanged -= new BiDirectionalControlControl.TestChangedEventHandler(TestChangedEventHandler);
+			}
 			base.Dispose( disposing );
 
 		}
