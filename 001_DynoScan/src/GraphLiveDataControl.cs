@@ -140,6 +140,8 @@ namespace DynoScan
         /// </param>
 		protected override void Dispose( bool disposing )
 		{
+			LiveDataControlBase.ResetDisplayedData -= new LiveDataControlBase.ResetDisplayedDataEventHandler(ResetDisplayedDataEvent);
+			LiveDataControlBase.ClearAllParameters -= new LiveDataControlBase.ClearAllParametersEventHandler(GraphLiveDataControl_ClearAllParameters);
 			// The graph is closed before the components are released, and on both dispose paths.
 			this.lineGraphControl1.Close ();
 			if ( disposing && components != null )
