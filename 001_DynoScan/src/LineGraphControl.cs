@@ -204,6 +204,7 @@ namespace DynoScan
 				InitCtrl();
 
 				// reinitialize the graph scale
+				this.SetYScrollBarValues( ultraScrollBarY0, 0 );
 				this.SetYScrollBarValues( ultraScrollBarY1, 1 );
 
 				// Reestablish update mask
