@@ -49,14 +49,17 @@ namespace DynoScan
 
             // get the OBD stuff here
             DynoScanCommon.MessageHandler.RcvdMsg += new DynoScanCommon.MessageHandler.RcvdMsgEventHandler(MessageHandler_RcvdMsg);
+
+            // the shared decoder lives as long as the process
+            AppDomain.CurrentDomain.ProcessExit += new EventHandler(CurrentDomain_ProcessExit);
         }
         #endregion
         #region Destructors
         /// <summary>
-        /// The decoder is static, so finalizing any single instance disposes the decoder that every
-        /// other panel still uses.
+        /// The decoder is static and shared by every panel, so it is disposed at process exit
+        /// rather than when any single instance is finalized.
         /// </summary>
-        ~LiveDataControlBase()
+        private static void CurrentDomain_ProcessExit(object sender, EventArgs e)
         {
             LiveDataControlBase.obd.Dispose();
         }
