@@ -71,7 +71,10 @@ namespace DynoScan
             set
             {
                 MainApp.GoogleEarth.GpsPositionCollection.Clear();
-                _playbackData = this.ReadFile(value);
+                if (this.ReadFile(value) == null)
+                {
+                    _playbackData.Clear();
+                }
                 base.FileName = value;
                 _dataSources.Clear();
                 PdbReader.LiveDataAppInfo header = this.ReadHeader();
@@ -843,8 +846,11 @@ namespace DynoScan
 			// loaded.
 			if (_playbackData == null || _playbackData.Count == 0)
 			{
-                _playbackData = this.ReadFile(this.FileName);
-                if (_playbackData == null || _playbackData.Count == 0)
+                if (this.ReadFile(this.FileName) == null)
+                {
+                    _playbackData.Clear();
+                }
+                if (_playbackData.Count == 0)
 				{
                     MessageBox.Show("No recorded data within the Live Data file. Record data first before selecting Play.", "No Recorded Data", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     if (ModeChanged != null)

@@ -110,6 +110,13 @@ namespace DynoScan.Tests
 			recorder.WriteHeader(header);
 			Assert.Equal("second session", recorder.ReadHeader().Note);
 			Assert.Equal(written.Count, recorder.ReadFile(file).Count);
+
+			// An empty file opened holds no samples, and a new file can be made after it.
+			string empty = Path.Combine(dir, "empty.ld");
+			File.WriteAllText(empty, "");
+			recorder.FileName = empty;
+			Assert.Empty(recorder.LiveDataCollection);
+			recorder.Create(Path.Combine(dir, "new.ld"));
 		}
 
 		[Fact]
