@@ -169,7 +169,11 @@ namespace DynoScan
 				if (fontSize.Value != null)
 				{
 					string size = fontSize.Value.ToString();
-					fd.SizeInPoints = (float)Convert.ToDouble(size);
+					double sizeVal;
+					if (double.TryParse(size, out sizeVal))
+					{
+						fd.SizeInPoints = (float)sizeVal;
+					}
 				}
 
 				return fd;

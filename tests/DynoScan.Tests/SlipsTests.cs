@@ -126,5 +126,15 @@ namespace DynoScan.Tests
 				Assert.Equal(ports, form.comPort.Items.Cast<object>().Select(i => i.ToString()).ToArray());
 			}
 		}
+
+		[Fact]
+		public void FontSizeThatIsNoNumberLeavesTheSizeUnset()
+		{
+			using (Options form = new Options())
+			{
+				form.fontSize.Value = "large";
+				Assert.Equal(0f, form.FontData.SizeInPoints);
+			}
+		}
 	}
 }
