@@ -58,8 +58,8 @@ namespace DynoScan
 		}
 
     /// <summary>
-    /// The finalizer releases the OBD object; Dispose(bool) never does, so that release waits for
-    /// garbage collection.
+    /// The finalizer releases the OBD object only when the control was never disposed; Dispose(bool)
+    /// releases it otherwise.
     /// </summary>
     ~ParameterSelectControl()
     {
@@ -74,6 +74,10 @@ namespace DynoScan
 			if( disposing && components != null )
 			{
 				components.Dispose();
+			}
+			if( disposing )
+			{
+				obd.Dispose();
 			}
 			base.Dispose( disposing );
 		}
