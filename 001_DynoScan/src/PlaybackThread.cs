@@ -195,6 +195,7 @@ namespace DynoScan
 						// out early and raises nothing.
 						if (_currentMsg == _playbackData.Count)
 						{
+							_stop = true;
 							if (PlaybackComplete != null)
 							{
 								FormSafeCallback.Invoke(PlaybackComplete);
