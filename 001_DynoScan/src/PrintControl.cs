@@ -77,7 +77,7 @@ namespace DynoScan
                 {
                     // Initialize the bitmap w/ the dimensions 
                     // of the GUI.
-                    Size s = controlToPrint.Size;
+                    Size s = controlToPrint.ClientSize;
 
                     // Dispose of previously saved memory image.
                     if (memImage != null)
