@@ -536,7 +536,10 @@ namespace DynoScan
 
             if (e.Tool.Key == "Terminal...")
             {
-                new Terminal().ShowDialog();
+                using (Terminal terminal = new Terminal())
+                {
+                    terminal.ShowDialog();
+                }
                 return;
             }
 

@@ -67,6 +67,8 @@ namespace DynoScan
 		{
 			if( disposing )
 			{
+				timer1.Dispose();
+				timer2.Dispose();
 				if (components != null) 
 				{
 					components.Dispose();
@@ -365,12 +367,21 @@ namespace DynoScan
 				{
 					return;
 				}
-				// Hex pairs separated by spaces, as the reply box writes them, e.g. "01 0D".
+				// Hex pairs separated by spaces, as the reply box writes them, e.g. "01 0D"; a pair that
+				// is not hex, or is above FF, is reported and nothing is sent.
 				string[] hex = cmd.Split(new char[]{' '}, StringSplitOptions.RemoveEmptyEntries);
 				byte[] d1 = new byte[hex.Length];
+				try
+				{
 				for(int i = 0; i < hex.Length; i++)
 				{
 					d1[i] = Convert.ToByte(hex[i], 16);
+				}
+				}
+				catch (Exception)
+				{
+					MessageBox.Show(this, "Each byte must be a hex value from 0 to FF.");
+					return;
 				}
 				DynoScanCommon.SIO.Instance().Send(d1, d1.Length);
 			}
@@ -387,7 +398,9 @@ namespace DynoScan
 			int cnt = 0;
 
 			// Each box is parsed as hex into its own fixed slot, so "1" gives 0x01; text that is
-			// not hex, or is above FF, throws.
+			// not hex, or is above FF, is reported and nothing is sent.
+			try
+			{
 			if (mode.Text.Length > 0)
 			{
 				cnt++;
@@ -408,6 +421,12 @@ namespace DynoScan
 				cnt++;
 				b[3] = Convert.ToByte(byte3.Text, 16);
 			}
+			}
+			catch (Exception)
+			{
+				MessageBox.Show(this, "Each byte must be a hex value from 0 to FF.");
+				return;
+			}
 			DynoScanCommon.SIO.Instance().Send(b, cnt);
 		}
 
@@ -426,8 +445,8 @@ namespace DynoScan
 			byte[] d2 = {0x1, 0x0, 0x0, 0x0};
 
 			d2[1] = (byte)_lsbCount;
+			d2[2] = (byte)_msbCount;
 			DynoScanCommon.SIO.Instance().Send(d2, 4);
-			d2[2]++;
 			DateTime start;
 			long stop;
 			start = DateTime.Now;
@@ -451,6 +470,11 @@ namespace DynoScan
 			{
 				_lsbCount = 0;
 				_msbCount++;
+				if (_msbCount > 0xFF)
+				{
+					timer2.Enabled = false;
+					timer1.Enabled = true;
+				}
 			}
 			else
 			{
