@@ -582,6 +582,7 @@ namespace DynoScan
         public static UserOptions Load()
         {
             UserOptions so = null;
+            Stream s = null;
 
             try
             {
@@ -590,7 +591,7 @@ namespace DynoScan
                     return null; // no file, will make one later
                 }
 
-                Stream s = File.OpenRead(MainApp.ApplicationDataDir() + UserOptionsFile);
+                s = File.OpenRead(MainApp.ApplicationDataDir() + UserOptionsFile);
 
 				if (s.Length != 0)
 				{
@@ -622,6 +623,7 @@ namespace DynoScan
             }
             catch (System.Exception)
             {
+                if (s != null) s.Close();
                 return null;
             }
 
