@@ -109,7 +109,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					}
 					// When a new column would pass the right edge, only the "more" marker is
 					// drawn, and the remaining entries are dropped by returning here.
-					if ((x+maxWidth) > graphRect.Right) 
+					if ((x+maxWidth) > graphRect.Width) 
 					{
 						Font theFont = new Font(FontFamily.GenericSansSerif, 7.0f);
 						SizeF ss1 = Platform.GetStringSizePixels(morestr, theFont);
@@ -433,7 +433,7 @@ namespace Infragistics.UltraChart.Core.Layers
 					{
 						x += maxWidth + boxSize + xmargin;
 					}
-					if ((x+maxWidth) > graphRect.Right) 
+					if ((x+maxWidth) > graphRect.Width) 
 					{
 						Font theFont = new Font(FontFamily.GenericSansSerif, 7.0f);
 						SizeF ss1 = Platform.GetStringSizePixels(morestr, theFont);
