@@ -87,7 +87,7 @@ namespace Infragistics.UltraChart.Resources
 
 		/// <summary>
 		/// The match is exact and case-sensitive, and the first element with that id wins; a null
-		/// slot in the array throws here, unlike in Keys.
+		/// slot in the array is skipped here, as in Keys.
 		/// </summary>
 		public SkinElement this[string Id]
 		{
@@ -100,7 +100,7 @@ namespace Infragistics.UltraChart.Resources
 					for (int i = 0; i < mElements.Length; i++)
 					{
 						// This returns null when no id matches.
-						if (mElements[i].Id.Equals(Id))
+						if (mElements[i] != null && mElements[i].Id.Equals(Id))
 						{
 							element = mElements[i];
 							break;
