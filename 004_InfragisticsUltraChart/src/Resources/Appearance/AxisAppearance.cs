@@ -958,7 +958,14 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				|| ShouldSerializeTickmarkPercentage()
 				|| ShouldSerializeTickmarkStyle()
 				|| ShouldSerializeVisible()
-				|| ShouldSerializeLabels();
+				|| ShouldSerializeLabels()
+				|| ShouldSerializeRangeType()
+				|| ShouldSerializeRangeMin()
+				|| ShouldSerializeRangeMax()
+				|| ShouldSerializeNumericAxisType()
+				|| ShouldSerializeLogBase()
+				|| ShouldSerializeStripLines()
+				|| ShouldSerializeTimeAxisStyle();
 		}
 
 		/// <summary>
