@@ -242,7 +242,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			// Chooses, per chart type, which handler builds the item label format. Entries are
 			// delegate instances created once in the static constructor and shared by every
 			// instance.
-			formattersForChart = new ChartHandler[27]
+			formattersForChart = new ChartHandler[28]
 			{ 
 				new ChartHandler(handleChart2D),
 				new ChartHandler(handleChart2D),
@@ -269,6 +269,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				new ChartHandler(handleChart2D),
 				new ChartHandler(handleChart2D),
 				new ChartHandler(handleChart2D),
+				new ChartHandler(handleCandleChart),
 				new ChartHandler(handleCandleChart),
 				new ChartHandler(handleCandleChart)
 			};
