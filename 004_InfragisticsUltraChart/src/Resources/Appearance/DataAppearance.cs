@@ -198,13 +198,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
                 if (cm != null && cm.List is IBindingList)
                     ((IBindingList)cm.List).ListChanged -= new ListChangedEventHandler(BindingListChanged);
 
-				// A DataSet is resolved through its DataMember. The DataTable test just below has
-				// an else that resets bindingManager to null, so this DataSet result is
-				// overwritten.
+				// A DataSet is resolved through its DataMember. Sources that are neither a DataSet
+				// nor a DataTable reset bindingManager to null.
 				if (DataSource != null && DataSource is DataSet && ((UserControl)component).BindingContext != null)
 					bindingManager = ((Control)((UserControl)component)).BindingContext[DataSource, DataMember];
-
-				if (DataSource != null && DataSource is DataTable && ((UserControl)component).BindingContext != null)
+				else if (DataSource != null && DataSource is DataTable && ((UserControl)component).BindingContext != null)
 					bindingManager = ((Control)((UserControl)component)).BindingContext[DataSource];
 				else
 					bindingManager = null;
@@ -518,8 +516,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			if (!include)
 			{
 				// The table is looked up lazily if InitializeAppearance has not cached it yet.
-				if (dataTable == null)
-					dataTable = GetTable(DataSource);
+				if (!EnsureTable()) return;
 
 				// Columns are matched by reference, and the index found is passed to the integer
 				// overload.
@@ -535,8 +532,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			else
 			{
 				bool foundCol = false;
-				// This branch uses the cached table without looking it up, so it depends on an
-				// earlier exclude or InitializeAppearance.
+				// The table is looked up lazily here as well.
+				if (!EnsureTable()) return;
 				for (i = 0; i < dataTable.Columns.Count; i++)
 				{
 					if (dataTable.Columns[i] == dataColumn)
@@ -568,8 +565,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 
 			if (!include)
 			{
-				if (dataTable == null)
-					dataTable = GetTable(DataSource);
+				if (!EnsureTable()) return;
 
 				for (i = 0; i < dataTable.Columns.Count; i++)
 				{
@@ -584,6 +580,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			else
 			{
 				bool foundCol = false;
+				if (!EnsureTable()) return;
 				for (i = 0; i < dataTable.Columns.Count; i++)
 				{
 					if (dataTable.Columns[i].ColumnName.Equals(dataColumnName))
@@ -827,6 +824,20 @@ namespace Infragistics.UltraChart.Resources.Appearance
 					ret = ds.Tables[0];
 			}
 			return ret;
+		}
+
+		private bool EnsureTable()
+		{
+			if (dataTable == null)
+			{
+				dataTable = GetTable(DataSource);
+				if (dataTable != null)
+				{
+					dataTable.ColumnChanged += columnChangeEvent;
+					dataTable.RowChanged += rowChangeEvent;
+				}
+			}
+			return dataTable != null;
 		}
 
 		/// <summary>
