@@ -128,6 +128,13 @@ namespace Infragistics.UltraChart.Resources.Appearance
 							// The custom Drill call runs before the data source and chart type are
 							// switched, so it still sees the parent chart.
 							drill.DrillDown.Drill(id.Row,  id.Column, drill.ChartType,  drill.DataSource);
+
+							IDrillDown2 cancelable = drill.DrillDown as IDrillDown2;
+							if (cancelable != null && cancelable.Cancel)
+							{
+								this.Ancestors.Pop();
+								return;
+							}
 						}
 
 						// The data source is set before the chart type, and both come from the
@@ -141,17 +148,12 @@ namespace Infragistics.UltraChart.Resources.Appearance
 						this.component.SetProperty("ChartType", drill.ChartType);
 
 						// Plain IDrillDown handlers, or no handler, end here once the switch is
-						// done. Only IDrillDown2 gets the Cancel check and the PostDrill step.
+						// done. Only IDrillDown2 gets the PostDrill step; its Cancel was read right
+						// after Drill, before the data source and chart type were switched.
 						if ( drill.DrillDown == null || false == (drill.DrillDown is IDrillDown2) )
 							break;
 
 						IDrillDown2 dd = (IDrillDown2)drill.DrillDown;
-
-						// Cancel is read after the data source and chart type have already been
-						// switched. A cancelled drill still leaves the new state and the pushed
-						// context in place.
-						if ( dd.Cancel )
-							break;
 
 						dd.PostDrill( id.Row,  id.Column, drill.ChartType,  drill.DataSource );
 						return;
