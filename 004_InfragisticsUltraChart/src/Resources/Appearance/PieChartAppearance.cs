@@ -111,9 +111,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetLabels()
 		{
-			// The replacement is created without the parent link or property name that the
-			// constructor and setter supply, and no redraw is triggered.
-			labelAppearance = new PieLabelAppearance();
+			// The replacement is created with the parent link and property name that the
+			// constructor and setter supply, and a redraw is triggered.
+			labelAppearance = new PieLabelAppearance(this, "Labels");
+			UpdateAll(false, true);
 		}
 
 		/// <summary>
