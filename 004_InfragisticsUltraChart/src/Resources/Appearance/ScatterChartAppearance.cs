@@ -113,8 +113,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetNullHandling()
 		{
-			// NullHandling is not part of the combined ShouldSerialize below, so a changed value
-			// does not on its own mark this appearance for saving.
+			// NullHandling is part of the combined ShouldSerialize below, so a changed value
+			// on its own marks this appearance for saving.
 			nullHandling = DefaultConstants.D_NullHandler;
 		}
 		#endregion NullHandling
@@ -533,11 +533,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public bool ShouldSerialize()
 		{	
 			// Combines the per-property checks together with the line appearance's own check.
-			// NullHandling is not among them.
+			// NullHandling is among them.
 			return  ShouldSerializeCharacter() || ShouldSerializeCharacterFont() || ShouldSerializeColumnX() ||
 					ShouldSerializeColumnY() || ShouldSerializeConnectWithLines() || ShouldSerializeGroupByColumn() ||
 					ShouldSerializeIcon() || ShouldSerializeIconSize() || ShouldSerializeUseGroupByColumn() || 
-					this.splineAppearance.ShouldSerialize() || ShouldSerializeChartText();
+					this.splineAppearance.ShouldSerialize() || ShouldSerializeChartText() || ShouldSerializeNullHandling();
 		}
 		#endregion ShouldSerialize
 
