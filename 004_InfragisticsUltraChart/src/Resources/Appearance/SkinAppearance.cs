@@ -187,9 +187,9 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsableAttribute(EditorBrowsableState.Never)]
 		public void ResetPaintElement()
 		{
-			// Only the array is reset; the collection keeps its elements until PaintElement is
-			// assigned again.
+			// The array and the collection are both reset.
 			_PaintElement = new PaintElement[0];
+			_PEs.Clear( );
 		}
 		#endregion PaintElement
 
