@@ -69,10 +69,18 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		private GradientStyle fillGradientStyle;
 		private PaintElementType elementType;
 		private ImageFitStyle imageFitStyle;
+		[NonSerialized] private DefaultPaintElement defaults;
 
 		public PaintElement() { ResetAll(); }
 
 		public PaintElement(ChartAppearance parent, string property) : base(parent, property) { ResetAll(); }
+
+		/// <summary>Its defaults are those of defaults instead of the generic ones.</summary>
+		internal PaintElement(ChartAppearance parent, string property, DefaultPaintElement defaults) : base(parent, property)
+		{
+			this.defaults = defaults;
+			ResetAll();
+		}
 
 		/// <summary>A gradient fill from fill to fillStopColor.</summary>
 		public PaintElement(Color fill, Color fillStopColor, GradientStyle gradientStyle) : this()
@@ -108,6 +116,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public bool ShouldSerialize()
 		{
 			PaintElement d = new PaintElement();
+			d.defaults = defaults;
+			d.ResetAll();
 			return fill != d.fill || fillStopColor != d.fillStopColor || stroke != d.stroke || fillOpacity != d.fillOpacity ||
 				fillStopOpacity != d.fillStopOpacity || strokeOpacity != d.strokeOpacity || strokeWidth != d.strokeWidth ||
 				shadow != d.shadow || imageWrapMode != d.imageWrapMode || hatch != d.hatch ||
@@ -127,6 +137,21 @@ namespace Infragistics.UltraChart.Resources.Appearance
 			fillGradientStyle = GradientStyle.None;
 			elementType = PaintElementType.SolidFill;
 			imageFitStyle = ImageFitStyle.StretchedFit;
+			if (defaults == null)
+				return;
+			fill = defaults.Fill;
+			fillStopColor = defaults.FillStopColor;
+			stroke = defaults.Stroke;
+			fillOpacity = defaults.FillOpacity;
+			fillStopOpacity = defaults.FillStopOpacity;
+			strokeOpacity = defaults.StrokeOpacity;
+			strokeWidth = defaults.StrokeWidth;
+			shadow = defaults.Shadow;
+			imageWrapMode = defaults.ImageWrapMode;
+			hatch = defaults.Hatch;
+			fillGradientStyle = defaults.FillGradientStyle;
+			elementType = defaults.ElementType;
+			imageFitStyle = defaults.ImageFitStyle;
 		}
 	}
 

@@ -31,14 +31,14 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		}
 		private void initPaintElement()
 		{
-			pe = new PaintElement(this, "PE");
+			pe = new PaintElement(this, "PE", defaultPE);
 		}
 		#endregion Constructor
 
 		#region Private Variable
 		/// <summary>
-		/// Shared by every instance as the default fill description for strip lines. It is not
-		/// assigned to pe here.
+		/// Shared by every instance as the default fill description for strip lines. It is
+		/// passed to pe when pe is created.
 		/// </summary>
 		private static DefaultPaintElement defaultPE = 
 			new DefaultPaintElement(255, 255
