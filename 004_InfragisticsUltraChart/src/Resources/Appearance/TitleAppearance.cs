@@ -120,6 +120,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				label.Orientation = DefaultConstants.D_RightTitleOrientation;
 			else if (location == TitleLocation.Left)
 				label.Orientation = DefaultConstants.D_LeftTitleOrientation;
+			else if (location == TitleLocation.Top)
+				label.Orientation = DefaultConstants.D_TopTitleOrientation;
+			else if (location == TitleLocation.Bottom)
+				label.Orientation = DefaultConstants.D_BottomTitleOrientation;
 		}		
 				
 		/// <summary>
@@ -596,10 +600,11 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public bool ShouldSerialize()
 		{
-			// Font color is not part of this check, so a title that differs only in FontColor is
-			// not reported as changed.
+			// Font color is part of this check, so a title that differs only in FontColor is
+			// reported as changed.
 			return (ShouldSerializeExtent() ||
 				ShouldSerializeFont() ||
+				ShouldSerializeFontColor() ||
 				ShouldSerializeFontSizeBestFit() ||
 				ShouldSerializeHorizontalAlign() ||
 				ShouldSerializeLocation() ||
