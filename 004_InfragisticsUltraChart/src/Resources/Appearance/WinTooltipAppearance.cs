@@ -38,8 +38,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 				this.display = Infragistics.UltraChart.Shared.Styles.TooltipDisplay.MouseMove;
 
 			// The paint element exists only when the component constructor runs. The
-			// BorderThickness setter checks for null for this reason, while ShouldSerializePE and
-			// ResetPE use mPE directly.
+			// BorderThickness setter checks for null for this reason, as do ShouldSerializePE and
+			// ResetPE.
 			this.mPE = new PaintElement( this, "PE" );
 		}
 
@@ -843,7 +843,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		public bool ShouldSerialize()
 		{
 			// The checks are ORed with short-circuiting. Note that ShouldSerializePE dereferences
-			// the paint element when it is reached.
+			// the paint element, when one exists, once it is reached.
 			return ShouldSerializeAlphaLevel() || 
 				ShouldSerializeBackColor() || 
 				ShouldSerializeBorderColor() || 
@@ -905,7 +905,7 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			// This defers entirely to the paint element's own check, so changes made through PE
 			// count as modifications of this appearance.
-			return this.mPE.ShouldSerialize();
+			return this.mPE != null && this.mPE.ShouldSerialize();
 		}
 
 		#endregion ShouldSerializePE Method
@@ -920,7 +920,8 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		{
 			// The existing paint element is reset in place rather than replaced, so references
 			// obtained from PE stay valid.
-			this.mPE.ResetAll();
+			if ( this.mPE != null )
+				this.mPE.ResetAll();
 			this.UpdateAll( false, true );
 		}
 
