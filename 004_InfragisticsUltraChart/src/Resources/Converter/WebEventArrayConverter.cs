@@ -51,9 +51,9 @@ namespace Infragistics.UltraChart.Resources.Converter
 				if (((String)value).ToLower().IndexOf("over") > 0)
 					events[iCount++] = ChartImageMapEvents.MouseOver;
 				if (((String)value).ToLower().IndexOf("click") > 0)
-					events[iCount++] = ChartImageMapEvents.MouseOver;
+					events[iCount++] = ChartImageMapEvents.MouseClicked;
 				if (((String)value).ToLower().IndexOf("out") > 0)
-					events[iCount++] = ChartImageMapEvents.MouseOver;
+					events[iCount++] = ChartImageMapEvents.MouseOut;
 
 				return events;						
 			}
