@@ -1505,6 +1505,20 @@ namespace Infragistics.UltraChart.Resources
 					if(str != null)
 					{
 						FontInfo f = new System.Web.UI.WebControls.Style().Font; 
+						// FontInfo.ToString writes the name, then ", " and the size when one is set; a
+						// size with no name is written alone (e.g. "10pt").
+						int comma = str.LastIndexOf(',');
+						string name = (comma > -1 ? str.Substring(0, comma) : str).Trim();
+						if(comma > -1)
+						{
+							f.Size = FontUnit.Parse(str.Substring(comma + 1).Trim(), CultureInfo.InvariantCulture);
+						}
+						else
+						{
+							try { f.Size = FontUnit.Parse(name, CultureInfo.InvariantCulture); name = String.Empty; }
+							catch(FormatException) { }
+						}
+						f.Name = name;
 						if(f != null)
 						{
 							webTooltip.Font = f;
