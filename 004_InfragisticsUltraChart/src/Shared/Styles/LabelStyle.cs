@@ -57,13 +57,13 @@ namespace Infragistics.UltraChart.Shared.Styles
 		}
 
 		/// <summary>
-		/// The wrap argument is never stored, so WrapText keeps its default; rotation angle, flip
-		/// and offset also keep their defaults.
+		/// Rotation angle, flip and offset keep their defaults.
 		/// </summary>
 		public LabelStyle( System.Drawing.Font font, Color color, bool wrap, bool clip, bool bestFit, StringAlignment h, StringAlignment v, TextOrientation orient )
 		{
 			this.fontStyle = font;
 			this.fontColor = color;
+			this.wrapText = wrap;
 			this.clipText = clip;
 			this.fontSizeBestFit = bestFit;
 			this.horizontalAlign = h;
@@ -80,8 +80,7 @@ namespace Infragistics.UltraChart.Shared.Styles
 		{
 			// Font is a reference type, so the copy shares the same Font object with this style.
 			LabelStyle tmp = new LabelStyle( fontStyle, fontColor, wrapText, clipText, fontSizeBestFit, horizontalAlign, verticalAlign, orientation);
-			// The constructor does not take these values, so they are copied after it runs. Wrap
-			// is passed in but not kept by the constructor, so the copy's WrapText is the default.
+			// The constructor does not take these values, so they are copied after it runs.
 			tmp.rotationAngle = this.rotationAngle;
 			tmp.flip = this.flip;
 			tmp.dx = this.dx;
