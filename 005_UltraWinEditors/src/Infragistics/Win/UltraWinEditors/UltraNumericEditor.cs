@@ -574,8 +574,8 @@ namespace Infragistics.Win.UltraWinEditors
 			if (this.editorValue == null || this.editorValue == DBNull.Value)
 				return true;
 
-			// The value is rounded to an int before the comparison with the default of 0. Under
-			// Double, 0.4 rounds to 0 and is therefore not persisted.
+			// Under Integer the value is rounded to an int before the comparison with the default
+			// of 0. Under Double it is compared as a double, so 0.4 is persisted.
 			int val = System.Convert.ToInt32(this.editorValue, this.FormatProvider);
 
 			if (this.NumericType == Win.UltraWinEditors.NumericType.Integer)
@@ -583,8 +583,8 @@ namespace Infragistics.Win.UltraWinEditors
 			
 			if (this.NumericType == Win.UltraWinEditors.NumericType.Double)
 			{
-				int defaultVal = System.Convert.ToInt32(0, this.FormatProvider);
-				return (val != defaultVal);
+				double dblVal = System.Convert.ToDouble(this.editorValue, this.FormatProvider);
+				return (dblVal != 0.0);
 			}
 
 			return true;
@@ -599,8 +599,7 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <returns>True is the property value has changed from its default</returns>
 		protected bool ShouldSerializeMinValue() 
 		{
-			// MinValue is compared after rounding to an int, using the same rule as
-			// ShouldSerializeValue.
+			// MinValue is compared after rounding to an int, under Integer and Double alike.
 			int val = System.Convert.ToInt32(this.controlMinValue, this.FormatProvider);
 
 			if (this.NumericType == Win.UltraWinEditors.NumericType.Integer)
@@ -624,8 +623,7 @@ namespace Infragistics.Win.UltraWinEditors
 		/// <returns>True is the property value has changed from its default</returns>
 		protected bool ShouldSerializeMaxValue() 
 		{
-			// MaxValue is compared after rounding to an int, using the same rule as
-			// ShouldSerializeValue.
+			// MaxValue is compared after rounding to an int, under Integer and Double alike.
 			int val = System.Convert.ToInt32(this.controlMaxValue, this.FormatProvider);
 
 			if (this.NumericType == Win.UltraWinEditors.NumericType.Integer)
