@@ -37,7 +37,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 
 		internal override bool CanInsertCharAt(int pos, char c)
 		{
-			if (pos < 0 || pos > DisplayChars.Count)
+			if (pos < 0 || pos >= DisplayChars.Count)
 				return false;
 
 			DisplayCharBase di = DisplayChars[pos];

@@ -350,11 +350,14 @@ namespace Infragistics.Win
 			if (number != null && !(value is string))
 			{
 				decimal v = Convert.ToDecimal(value, fp ?? CultureInfo.CurrentCulture);
+				FractionPart fraction = (FractionPart)GetSection(sections, typeof(FractionPart));
+				// Rounded to the fraction's digits first, so 12.999 with two digits carries to 13.00.
+				if (fraction != null)
+					v = Math.Round(v, fraction.DisplayChars.Count);
 				decimal whole = decimal.Truncate(Math.Abs(v));
 				number.SetText(whole.ToString(CultureInfo.InvariantCulture));
 				if (v < 0 && !number.SetNumberSign(true))
 					throw new OverflowException();
-				FractionPart fraction = (FractionPart)GetSection(sections, typeof(FractionPart));
 				if (fraction != null)
 					fraction.SetFractionValue((double)(Math.Abs(v) - whole));
 				return;
