@@ -891,7 +891,7 @@ ref AppearancePropFlags propFlags)
 
 		private void SafeMeasureCharacterRanges( ArrayList rects, System.Drawing.Graphics gr, System.Drawing.Font font, StringBuilder sb, ArrayList characterRanges, ref int offset )
 		{
-			System.Drawing.StringFormat fmt = System.Drawing.StringFormat.GenericDefault;
+			System.Drawing.StringFormat fmt = (System.Drawing.StringFormat)System.Drawing.StringFormat.GenericDefault.Clone();
 			// use no clip flag next time if this is the issue... since we're using this for 
 			// measurements than clipping shouldn't be an issue and we can break up our 
 			// measurable character ranges
