@@ -830,7 +830,8 @@ namespace Infragistics.Win.UltraWinMaskedEdit
         internal override bool CanInsertCharAt(int pos, char c)
         {
             // for inserting, pos can be one past the end of the list indicating you
-            // are appending chars to the end of the list
+            // are appending chars to the end of the list; it has no display char, so it is
+            // refused below, as InsertCharAt refuses it
 
 
             if (pos < 0 || pos > this.DisplayChars.Count)
@@ -842,7 +843,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
                 return false;
 
             // verify the char matches of the one in the display char already.
-            if (!dChar.MatchChar(c))
+            if (dChar == null || !dChar.MatchChar(c))
                 return false;
 
             // A full section refuses every insert, so digits never get pushed out of the left
