@@ -31,8 +31,10 @@ namespace DynoScanCommon
 				ptr = new IntPtr( yy2 );
 				// Copies x.Length values back, so y2 must be at least as long as x.
 				System.Runtime.InteropServices.Marshal.Copy( ptr, y2, 0, x.Length );
-				// Only xx is released here; yy and yy2 stay allocated.
+				// All three native buffers are released here.
 				Module.gej(xx);
+				Module.gej(yy);
+				Module.gej(yy2);
 			}
 		}
 		public double MPG(float maf, float speed, ushort fuelType, float airFuelRatio)
