@@ -50,7 +50,8 @@ namespace DynoScan
 
 		~ListLiveDataControl()
 		{
-			// The finalizer releases the OBD instance, because Dispose never does.
+			// The finalizer releases the OBD instance of a control never disposed; Dispose(bool)
+			// releases it otherwise.
 			m_obd.Dispose();
 		}
 
@@ -84,9 +85,15 @@ namespace DynoScan
 			// Live data is turned off before the components are released, so no more readings are
 			// written into a grid that is being disposed.
 			LiveDataEnabled = false;
+			ResetDisplayedData -= new ResetDisplayedDataEventHandler(ResetDisplayedDataEvent);
+			ClearAllParameters -= new ClearAllParametersEventHandler(ListLiveDataControl_ClearAllParameters);
 			if( disposing && (components != null) )
 			{
 				components.Dispose();
+			}
+			if( disposing )
+			{
+				m_obd.Dispose();
 			}
 			base.Dispose( disposing );
 		}
