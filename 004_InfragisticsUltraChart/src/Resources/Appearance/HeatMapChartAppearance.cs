@@ -159,8 +159,10 @@ namespace Infragistics.UltraChart.Resources.Appearance
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public bool ShouldSerialize()
 		{
-			// True when the render quality is not the default or when chart text entries exist.
+			// True when the render quality or the null handling is not the default or when chart
+			// text entries exist.
 			return this.ShouldSerializeRenderQuality() ||
+				this.ShouldSerializeNullHandling() ||
 				this.ShouldSerializeChartText();
 		}
 
