@@ -9,7 +9,7 @@ namespace DynoScanCommon.Tests
 	/// The vehicle-communication engine as the program joins it (MainApp, the connect dialogs, the
 	/// panels), against the demo vehicle. With no form open, FormSafeCallback runs the handlers on
 	/// the thread that raises them (the communication thread), so the handlers here only collect.
-	/// The VIN's path on through the program's MessageConcatinator is 001's to test.
+	/// The VIN's path on through the program's MessageConcatinator is DynoScan's to test.
 	/// </summary>
 	public class EngineTests : IDisposable
 	{

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Infragistics.Tests
 {
-	/// <summary>003: DiscreteColorLegendLayer fills a scene graph with a box and a label per legend entry.</summary>
+	/// <summary>InfragisticsUltraChartCoreLayers: DiscreteColorLegendLayer fills a scene graph with a box and a label per legend entry.</summary>
 	public class CoreLayersTests
 	{
 		private static List<string> Legend(TestChart chart, DataTable table, out List<Box> boxes)

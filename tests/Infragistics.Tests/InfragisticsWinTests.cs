@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Infragistics.Tests
 {
-	/// <summary>007: the masked-edit engine through ParsedMask, CustomColor, UltraComponentBase's PropertyChanged.</summary>
+	/// <summary>InfragisticsWin: the masked-edit engine through ParsedMask, CustomColor, UltraComponentBase's PropertyChanged.</summary>
 	public class InfragisticsWinTests
 	{
 		public InfragisticsWinTests()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Infragistics.Tests
 {
-	/// <summary>004: appearances built, persisted with XmlPersist and read back.</summary>
+	/// <summary>InfragisticsUltraChart: appearances built, persisted with XmlPersist and read back.</summary>
 	public class UltraChartTests
 	{
 		[Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Infragistics.Tests
 {
-	/// <summary>006: UltraTreeDesigner's load/save verb on an UltraTree in a design surface.</summary>
+	/// <summary>InfragisticsWinUltraWinTreeDesign: UltraTreeDesigner's load/save verb on an UltraTree in a design surface.</summary>
 	public class UltraTreeDesignerTests
 	{
 		[Fact]

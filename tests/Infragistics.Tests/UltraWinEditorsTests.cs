@@ -11,7 +11,7 @@ using Xunit;
 namespace Infragistics.Tests
 {
 	/// <summary>
-	/// 005: UltraNumericEditor's licence check refuses it; behind that check, on a shown form: limits, value,
+	/// UltraWinEditors: UltraNumericEditor's licence check refuses it; behind that check, on a shown form: limits, value,
 	/// refusal of a value out of range.
 	/// </summary>
 	public class UltraWinEditorsTests

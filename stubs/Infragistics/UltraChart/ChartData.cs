@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.UltraChart.Data: the chart's data interfaces (IChartData, IChartDataFilter), a data model
 // over a DataTable (ChartDataModel), the column filter (ChartDataFilter), the demo data (ChartDemoData, DemoTable) and
-// Data.DataAppearance (the data settings of one series of a combined chart). Compiled into 004's assembly.
+// Data.DataAppearance (the data settings of one series of a combined chart). Compiled into InfragisticsUltraChart's assembly.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,6 @@
-// Stand-in for the chart library's style and paint classes that 004's appearances use: Shared.Styles.Margins and
+// Stand-in for the chart library's style and paint classes that InfragisticsUltraChart's appearances use: Shared.Styles.Margins and
 // LineStyle, Resources.Appearance.PaintElement(Collection), DrillElement and DrillDownID, and the part of the partial
-// DataAppearance that 004 calls but does not hold (ShouldSerializeUseMinMax). Compiled into 004's assembly.
+// DataAppearance that InfragisticsUltraChart calls but does not hold (ShouldSerializeUseMinMax). Compiled into InfragisticsUltraChart's assembly.
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.UltraChart.Resources.DefaultConstants: the default values of the chart's appearance settings.
-// Compiled into 004's assembly (it holds 004's LabelStyle and enums).
+// Compiled into InfragisticsUltraChart's assembly (it holds InfragisticsUltraChart's LabelStyle and enums).
 using System.Drawing;
 using Infragistics.UltraChart.Shared.Styles;
 

@@ -1,4 +1,4 @@
-// Stand-in for chart-library namespaces that 004's files import but use nothing from
+// Stand-in for chart-library namespaces that InfragisticsUltraChart's files import but use nothing from
 // (Data.Olap, Data.Series, Core.Util, Core.Primitives, Shared.Serializations, Shared.Localization, Infragistics.Shared.Serialization):
 // each holds one empty internal class so that the using directives resolve.
 namespace Infragistics.UltraChart.Data.Olap { internal static class NamespacePlaceholder { } }

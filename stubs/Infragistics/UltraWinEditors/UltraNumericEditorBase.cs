@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win.UltraWinEditors' numeric editor base (UltraNumericEditorBase, NumericEditorOwnerBase,
-// NumericType, PropertyID). Compiled into 005's assembly: UltraNumericEditor overrides its protected internal members.
+// NumericType, PropertyID). Compiled into UltraWinEditors' assembly: UltraNumericEditor overrides its protected internal members.
 using System;
 using System.ComponentModel;
 using System.Drawing;

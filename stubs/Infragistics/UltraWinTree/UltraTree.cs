@@ -10,7 +10,7 @@ using System.Xml;
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>A tree of nodes; its designer is in the tree's design assembly.</summary>
-	[Designer("Infragistics.Win.UltraWinTree.Design.UltraTreeDesigner, InfragisticsWinUltraWinTreeDesig")]
+	[Designer("Infragistics.Win.UltraWinTree.Design.UltraTreeDesigner, InfragisticsWinUltraWinTreeDesign")]
 	public class UltraTree : TreeView
 	{
 		/// <summary>Writes the nodes (key, text, children) as XML.</summary>

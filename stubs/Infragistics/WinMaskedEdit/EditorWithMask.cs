@@ -1,6 +1,6 @@
 // Stand-in for Infragistics.Win's masked editor (EditorWithMask, with its parse cache and the text/value routines that
-// MaskInfo and ParsedMask call) and EditorWithMaskEmbeddableUIElement, which draws a masked value. Compiled into 007's
-// assembly (it uses 007's internal MaskInfo).
+// MaskInfo and ParsedMask call) and EditorWithMaskEmbeddableUIElement, which draws a masked value. Compiled into InfragisticsWin's
+// assembly (it uses InfragisticsWin's internal MaskInfo).
 using System;
 using System.Collections;
 using System.Drawing;

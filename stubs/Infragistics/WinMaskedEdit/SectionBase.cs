@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.Win.UltraWinMaskedEdit's section bases (SectionBase, EditSectionBase, DisplayCharsEditSection,
-// LiteralSection) and their enums. Compiled into 007's assembly: they use its MaskInfo and MeasureCharCache.
+// LiteralSection) and their enums. Compiled into InfragisticsWin's assembly: they use its MaskInfo and MeasureCharCache.
 using System;
 using System.Drawing;
 using System.Globalization;

@@ -1,5 +1,5 @@
 // Stand-in for Infragistics.UltraChart.Shared.Styles.DefaultConstants (the tooltip defaults the tooltip appearances read
-// beside Resources.DefaultConstants). Compiled into 004's second assembly, where the two names don't meet.
+// beside Resources.DefaultConstants). Compiled into InfragisticsUltraChart's second assembly, where the two names don't meet.
 namespace Infragistics.UltraChart.Shared.Styles
 {
 	internal static class DefaultConstants
