@@ -92,6 +92,14 @@ namespace DynoScan
             }
             
             /// <summary>
+            /// Calls a method that takes no arguments on every matching control in the tree.
+            /// </summary>
+            private void InvokeMethodOnAllContainedControls(string targetMethod, Control targetObject, Type targetTypeToCall)
+            {
+                InvokeMethodOnAllContainedControls(targetMethod, targetObject, targetTypeToCall, null);
+            }
+
+            /// <summary>
             /// Walks the control tree depth first and calls the method on a parent before its
             /// children. A control matches when it is an instance of targetTypeToCall or its own
             /// type is a base class of it. Every matched type needs a public instance method with
