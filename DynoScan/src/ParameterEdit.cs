@@ -34,7 +34,7 @@ namespace DynoScan
         #endregion
 
         /// <summary>
-        /// The recorder's vehicle side, live data or its recording (the old MODE_RECORD), as
+        /// The recorder's vehicle side (live data or its recording), as
         /// against playback of a file.
         /// </summary>
         private static bool VehicleMode

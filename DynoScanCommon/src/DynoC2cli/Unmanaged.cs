@@ -207,8 +207,8 @@ public static unsafe partial class Unmanaged
 	}
 
 	/// <summary>Opaque objects the wrappers only hold pointers to: the key checker behind
-	/// LorraliaLicense and the Palm database readers behind the PdbReader classes (all written in
-	/// C# now, so nothing allocates them).</summary>
+	/// LorraliaLicense and the Palm database readers behind the PdbReader classes (written in C#, so
+	/// nothing allocates them).</summary>
 	public struct LorraliaLicense { }
 	public struct CAccelerationDb { }
 	public struct CComLogDb { }

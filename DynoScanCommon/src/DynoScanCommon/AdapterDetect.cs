@@ -6,7 +6,7 @@ namespace DynoScanCommon
 	/// <summary>
 	/// Looks for the adapter on one serial port, on a thread of its own: opens the port and asks
 	/// the vehicle for its supported PIDs (with raw service bytes; the adapter's own identification
-	/// command is not in the first commit, so its serial number stays empty). The port stays open
+	/// command is not known, so its serial number stays empty). The port stays open
 	/// when something answered.
 	/// </summary>
 	public class AdapterDetect

@@ -4,7 +4,7 @@ using DynoC2cli;
 
 namespace DynoScanCommon
 {
-	/// <summary>The members of LineGraph its callers use that LineGraph.cs lacks.</summary>
+	/// <summary>LineGraph's set-up on a window, its resizing, its Y ranges and its release.</summary>
 	public partial class LineGraph
 	{
 		private LineGraph.DirectionX m_dirX;

@@ -1,4 +1,4 @@
-// The product-key algorithm is not in the first commit: every ValidateProductKey* check below
+// The product-key algorithm is not known: every ValidateProductKey* check below
 // refuses every key.
 namespace DynoScanCommon
 {

@@ -14,7 +14,7 @@ namespace DynoScanCommon
 	/// the bytes from msg[2]. With DemoMode set the demo vehicle inside the program answers, on its
 	/// own protocol only; otherwise the adapter on the serial port opened by SetComPort, written
 	/// plainly: the bytes go out as they are and a reply ends when the line falls silent (the
-	/// adapter's own framing, unlock and version commands are not in the first commit). One
+	/// adapter's own framing, unlock and version commands are not known). One
 	/// exchange at a time: the engine's thread, the vehicle detection and the dialogs share it.
 	/// </summary>
 	public partial class SIO
@@ -124,7 +124,7 @@ namespace DynoScanCommon
 		}
 
 		/// <summary>True when the link is ready: the demo, or an open port (a real adapter's
-		/// unlock command is not in the first commit).</summary>
+		/// unlock command is not known).</summary>
 		public bool UnlockAdapter()
 		{
 			lock (link)
@@ -132,7 +132,7 @@ namespace DynoScanCommon
 		}
 
 		/// <summary>The adapter's versions; only the demo's link reports them (a real adapter's
-		/// version command is not in the first commit).</summary>
+		/// version command is not known).</summary>
 		public void HardwareVersion(ref string hardware, ref string firmware)
 		{
 			if (demoMode)

@@ -49,8 +49,8 @@ namespace DynoScanCommon
 		public static string VIN;
 
 		/// <summary>The make-specific PIDs of the connected make: numeric ones (one value per PID)
-		/// and packeted ones (several values in one reply). The first commit carries no
-		/// make-specific PID list, so both lists are empty and the parameter lists offer the
+		/// and packeted ones (several values in one reply). No make-specific PID list
+		/// is known, so both lists are empty and the parameter lists offer the
 		/// standard PIDs.</summary>
 		static readonly DataSource[] numericPids = new DataSource[0];
 		static readonly DataSource[] packetedPids = new DataSource[0];
