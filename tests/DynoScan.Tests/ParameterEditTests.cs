@@ -26,7 +26,7 @@ namespace DynoScan.Tests
 		/// <summary>Connected to the demo vehicle, its communication held, as the dialog opens live.</summary>
 		static void ConnectedToDemo()
 		{
-			ScanToolWalkTests.ConnectDemo();
+			ScanToolTests.ConnectDemo();
 			MessageHandler.CommunicationEnable = false;
 			MainApp.Connected = true;
 		}

@@ -9,7 +9,7 @@ namespace DynoScan.Tests
 		[Fact]
 		public void TheVinArrivesThroughMessageConcatinator()
 		{
-			ScanToolWalkTests.ConnectDemo();
+			ScanToolTests.ConnectDemo();
 
 			OBD obd = new OBD();
 			MessageConcatinator concatinator = new MessageConcatinator();
@@ -32,7 +32,7 @@ namespace DynoScan.Tests
 				MessageHandler.CommunicationEnable = true;
 				// The replies reach the UI thread through an open form (Print leaves Mono's status
 				// dialog open), so this thread pumps messages while it waits.
-				ScanToolWalkTests.PumpUntil(() => vin != null);
+				ScanToolTests.PumpUntil(() => vin != null);
 				Assert.Equal("1G1ZT53826F109149", vin);
 			}
 			finally

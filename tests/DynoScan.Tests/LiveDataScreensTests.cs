@@ -10,10 +10,10 @@ using Xunit;
 namespace DynoScan.Tests
 {
 	/// <summary>
-	/// Live Data and Analyze Live Data as a user walks them: a recorded file shown on the Analyze
+	/// Live Data and Analyze Live Data as a user goes through them: a recorded file shown on the Analyze
 	/// screen, and the live-data panes saved on closing and opened again at the next start.
 	/// </summary>
-	public class LiveDataWalkTests
+	public class LiveDataScreensTests
 	{
 		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -36,7 +36,7 @@ namespace DynoScan.Tests
 		{
 			FieldInfo shared = typeof(MainApp).GetField("liveDataRecorder", BindingFlags.NonPublic | BindingFlags.Static);
 			object kept = shared.GetValue(null);
-			string file = Path.Combine(Path.GetTempPath(), "LiveDataWalkTests" + Guid.NewGuid().ToString("N") + ".ld");
+			string file = Path.Combine(Path.GetTempPath(), "LiveDataScreensTests" + Guid.NewGuid().ToString("N") + ".ld");
 			try
 			{
 				LiveDataRecorder recorder = new LiveDataRecorder();

@@ -11,14 +11,14 @@ using Xunit;
 namespace DynoScan.Tests
 {
 	/// <summary>
-	/// Faults found walking the dyno and file jobs: the property panes, the dyno run, the
-	/// exports and the alarm file.
+	/// The dyno and file jobs: the property panes, the dyno run, the exports and the alarm
+	/// file.
 	/// </summary>
-	public class DynoWalkTests : IDisposable
+	public class DynoAndFileTests : IDisposable
 	{
-		private readonly string dir = Path.Combine(Path.GetTempPath(), "DynoWalkTests" + Guid.NewGuid().ToString("N"));
+		private readonly string dir = Path.Combine(Path.GetTempPath(), "DynoAndFileTests" + Guid.NewGuid().ToString("N"));
 
-		public DynoWalkTests()
+		public DynoAndFileTests()
 		{
 			Directory.CreateDirectory(dir);
 		}

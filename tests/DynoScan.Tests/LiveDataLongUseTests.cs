@@ -8,9 +8,9 @@ using Xunit;
 namespace DynoScan.Tests
 {
 	/// <summary>
-	/// Faults found in long and combined use of the live-data screens with the demo vehicle.
+	/// Long and combined use of the live-data screens with the demo vehicle.
 	/// </summary>
-	public class SecondWalkBTests
+	public class LiveDataLongUseTests
 	{
 		/// <summary>
 		/// The Acceleration derived value follows the vehicle speed PID, which comes in whole km/h

@@ -10,10 +10,11 @@ using Xunit;
 namespace DynoScan.Tests
 {
 	/// <summary>
-	/// Slips mended in the program: the VIN read's failure rule, the power-torque header's tick
-	/// rate, the units restored with the options, and the COM list after Reset Defaults.
+	/// The program's rules: the VIN read's failure rule, the power-torque header's tick rate, the
+	/// units restored with the options, the COM list after Reset Defaults and a font size that is
+	/// no number.
 	/// </summary>
-	public class SlipsTests
+	public class RulesTests
 	{
 		private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
@@ -51,7 +52,7 @@ namespace DynoScan.Tests
 		[Fact]
 		public void PowerTorqueRunReloadedKeepsItsTickRateForTheCsvExport()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), "SlipsTests" + Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(Path.GetTempPath(), "RulesTests" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			try
 			{
@@ -95,7 +96,7 @@ namespace DynoScan.Tests
 		public void SavedMetricUnitsReachTheLiveDataAfterARestart()
 		{
 			string config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			string dir = Path.Combine(Path.GetTempPath(), "SlipsTests" + Guid.NewGuid().ToString("N"));
+			string dir = Path.Combine(Path.GetTempPath(), "RulesTests" + Guid.NewGuid().ToString("N"));
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
 			try
 			{

@@ -8,8 +8,8 @@ using Xunit;
 
 namespace DynoScan.Tests
 {
-	/// <summary>Faults found walking the scan-tool screens and the tools.</summary>
-	public class ScanToolWalkTests
+	/// <summary>The scan-tool screens and the tools.</summary>
+	public class ScanToolTests
 	{
 		static Mode9Data Info(byte type, bool can, byte message, uint num, string str)
 		{
