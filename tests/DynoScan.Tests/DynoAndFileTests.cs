@@ -43,8 +43,7 @@ namespace DynoScan.Tests
 				form.Controls.Add(grid);
 				grid.SelectedObject = new PropDispNameWrapperIDS(statistics);
 				form.Show();
-				GridItem item = grid.SelectedGridItem;
-				Assert.Equal("210.5", item.Value);
+				Assert.Equal("210.5", grid.SelectedGridItem.Value);
 				grid.Refresh();
 
 				Assert.IsType<PropDispNameWrapperIDS>(grid.SelectedObject);

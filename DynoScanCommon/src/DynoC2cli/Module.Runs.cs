@@ -90,9 +90,9 @@ public static unsafe partial class Unmanaged
 		double mass = setup->mass * 0.45359237;
 		double area = setup->frontalArea * 0.09290304;
 		p->count = 0;
-		for (int k = 0; k < 101; k++)
+		for (int k = 0; k < DynoScanCommon.PowerTorque.POWER_TORQUE_ARRAY_LEN; k++)
 		{
-			float target = 1000 + 100 * k;
+			float target = DynoScanCommon.PowerTorque.RPM_MIN + DynoScanCommon.PowerTorque.RPM_TICK_X * k;
 			p->hp[k] = 0;
 			p->torque[k] = 0;
 			int i = 0;

@@ -65,7 +65,7 @@ public static unsafe partial class Module
 	public static int fna(Unmanaged.SupportedPids* p, byte mode)
 	{
 		int count = 0;
-		for (int g = 0; g < 8; g++)
+		for (int g = 0; g < DynoScanCommon.SupportedPidBitfields.MANAGED_MAX_PID_GROUPS; g++)
 		{
 			uint bits = 0;
 			for (CPList.Node* n = p->list.head; n != null; n = n->next)
@@ -97,7 +97,7 @@ public static unsafe partial class Module
 	public static void fmv(Unmanaged.SupportedPids* p, byte mode, byte module, ushort pidRange, uint pidBitmap)
 	{
 		ushort index = fmt(pidRange);
-		if (index >= 8)
+		if (index >= DynoScanCommon.SupportedPidBitfields.MANAGED_MAX_PID_GROUPS)
 			return;
 		Unmanaged.SupportedPidBitfields* b = Find(p, mode, module, true);
 		b->PIDs[index] = pidBitmap;
@@ -113,7 +113,7 @@ public static unsafe partial class Module
 			Append(&p->list, data);
 			return;
 		}
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < DynoScanCommon.SupportedPidBitfields.MANAGED_MAX_PID_GROUPS; i++)
 		{
 			b->PIDs[i] |= data->PIDs[i];
 			b->valid[i] |= data->valid[i];

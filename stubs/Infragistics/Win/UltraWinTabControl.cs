@@ -253,8 +253,7 @@ namespace Infragistics.Win.UltraWinTabControl
 				UltraTabPageControl page = c as UltraTabPageControl;
 				if (page == null)
 					continue;
-				bool show = selectedTab != null && selectedTab.TabPage == page;
-				if (show)
+				if (selectedTab != null && selectedTab.TabPage == page)
 				{
 					page.Bounds = display;
 					page.Visible = true;
@@ -297,8 +296,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			if (!ShowHeaders)
 				return;
 			Graphics g = e.Graphics;
-			Rectangle display = DisplayRectangle;
-			ControlPaint.DrawBorder(g, Rectangle.Inflate(display, 1, 1), SystemColors.ControlDark, ButtonBorderStyle.Solid);
+			ControlPaint.DrawBorder(g, Rectangle.Inflate(DisplayRectangle, 1, 1), SystemColors.ControlDark, ButtonBorderStyle.Solid);
 			for (int i = 0; i < tabs.Count; i++)
 			{
 				Rectangle r = HeaderBounds(i, g);
