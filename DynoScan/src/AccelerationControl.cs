@@ -135,11 +135,11 @@ namespace DynoScan
 				{
 					speed[i] = _records[i].speed;
 				}
-				int peakHp = Array.IndexOf(hp, hp.Max());
+				int peakHpIndex = Array.IndexOf(hp, hp.Max());
 				_statistics.RunTime = time[time.Length - 1].ToString("F2");
 				_statistics.TopSpeed = speed.Max().ToString("F0");
-				_statistics.PeakHorsepower = hp[peakHp].ToString("F1");
-				_statistics.PeakHorsepowerSpeed = speed[peakHp].ToString("F0");
+				_statistics.PeakHorsepower = hp[peakHpIndex].ToString("F1");
+				_statistics.PeakHorsepowerSpeed = speed[peakHpIndex].ToString("F0");
 			}
 			// Runs hold km/h (the metric units of PID 13); Acceleration gives horsepower.
 			_graph.SetData(DynoScanStrings.Strings.GetString("IDS_TIME"), time,

@@ -91,8 +91,8 @@ namespace DynoScan
 					PointF[] points = new PointF[_x.Length];
 					for (int i = 0; i < _x.Length; i++)
 					{
-						float px = (maxX > minX) ? (float)((_x[i] - minX) / (maxX - minX)) : 0;
-						points[i] = new PointF(area.Left + px * area.Width, area.Bottom - (float)(_y[s][i] / maxY) * area.Height);
+						float fraction = (maxX > minX) ? (float)((_x[i] - minX) / (maxX - minX)) : 0;
+						points[i] = new PointF(area.Left + fraction * area.Width, area.Bottom - (float)(_y[s][i] / maxY) * area.Height);
 					}
 					if (points.Length > 1)
 					{

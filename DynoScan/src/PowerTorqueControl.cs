@@ -142,11 +142,11 @@ namespace DynoScan
 				}
 				if (rpm.Count > 0)
 				{
-					int peakHp = hp.IndexOf(hp.Max()), peakTorque = torque.IndexOf(torque.Max());
-					_statistics.PeakHorsepower = hp[peakHp].ToString("F1");
-					_statistics.PeakHorsepowerRpm = rpm[peakHp].ToString("F0");
-					_statistics.PeakTorque = torque[peakTorque].ToString("F1");
-					_statistics.PeakTorqueRpm = rpm[peakTorque].ToString("F0");
+					int peakHpIndex = hp.IndexOf(hp.Max()), peakTorqueIndex = torque.IndexOf(torque.Max());
+					_statistics.PeakHorsepower = hp[peakHpIndex].ToString("F1");
+					_statistics.PeakHorsepowerRpm = rpm[peakHpIndex].ToString("F0");
+					_statistics.PeakTorque = torque[peakTorqueIndex].ToString("F1");
+					_statistics.PeakTorqueRpm = rpm[peakTorqueIndex].ToString("F0");
 				}
 			}
 			// PowerTorque gives horsepower and lb-ft, the English units of derived values 7 and 8.

@@ -58,19 +58,19 @@ namespace DynoScanCommon
 			return (Environment.TickCount - start) / 1000.0;
 		}
 
-		byte[] Reply(byte[] q, int n, double t)
+		byte[] Reply(byte[] request, int length, double t)
 		{
-			byte id = n > 1 ? q[1] : (byte)0;
-			switch (q[0])
+			byte id = length > 1 ? request[1] : (byte)0;
+			switch (request[0])
 			{
 				case 0x01:
-					if (n < 2)
+					if (length < 2)
 						return null;
 					if (id % 0x20 == 0)
 						return Supported(0x41, id, null, mode1Pids);
 					return Array.IndexOf(mode1Pids, id) < 0 ? null : Concat(new byte[] { 0x41, id }, Pid(id, t));
 				case 0x02:
-					if (n < 2)
+					if (length < 2)
 						return null;
 					if (id % 0x20 == 0)
 						return Supported(0x42, id, new byte[] { 0 }, mode2Pids);
@@ -92,14 +92,14 @@ namespace DynoScanCommon
 					kmAtClear = Kilometres(t);
 					return new byte[] { 0x44 };
 				case 0x05:
-					if (n < 3)
+					if (length < 3)
 						return null;
 					if (id % 0x20 == 0)
-						return Supported(0x45, id, new byte[] { q[2] }, mode5Tids);
-					if (Array.IndexOf(mode5Tids, id) < 0 || (q[2] != 0x01 && q[2] != 0x02))
+						return Supported(0x45, id, new byte[] { request[2] }, mode5Tids);
+					if (Array.IndexOf(mode5Tids, id) < 0 || (request[2] != 0x01 && request[2] != 0x02))
 						return null;
-					byte slower = (byte)(q[2] == 0x02 && (id == 0x05 || id == 0x06 || id == 0x09 || id == 0x0A) ? 2 : 1);
-					return new byte[] { 0x45, id, q[2], (byte)(mode5Results[id - 1, 0] * slower), mode5Results[id - 1, 1], mode5Results[id - 1, 2] };
+					byte slower = (byte)(request[2] == 0x02 && (id == 0x05 || id == 0x06 || id == 0x09 || id == 0x0A) ? 2 : 1);
+					return new byte[] { 0x45, id, request[2], (byte)(mode5Results[id - 1, 0] * slower), mode5Results[id - 1, 1], mode5Results[id - 1, 2] };
 				case 0x06:
 					if (id % 0x20 == 0)
 						return Supported(0x46, id, null, mode6Mids);
@@ -122,7 +122,7 @@ namespace DynoScanCommon
 					return new byte[] { 0x7E };
 			}
 			// Any other service: not supported.
-			return new byte[] { 0x7F, q[0], 0x11 };
+			return new byte[] { 0x7F, request[0], 0x11 };
 		}
 
 		/// <summary>A supported-ID reply: the ranges' bitmap (ID 01 the most significant bit),
