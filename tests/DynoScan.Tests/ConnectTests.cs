@@ -21,11 +21,7 @@ namespace DynoScan.Tests
 			{
 				user.Tick += delegate
 				{
-					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-					{
-						boxes.Add(box.Text);
-						box.AcceptButton.PerformClick();
-					}
+					AnswerBoxes(boxes);
 					if (!acted && dialog.Visible)
 					{
 						acted = true;
@@ -34,6 +30,16 @@ namespace DynoScan.Tests
 				};
 				user.Start();
 				return dialog.ShowDialog();
+			}
+		}
+
+		/// <summary>Answers each open message box OK, its caption kept in boxes.</summary>
+		internal static void AnswerBoxes(List<string> boxes)
+		{
+			foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+			{
+				boxes.Add(box.Text);
+				box.AcceptButton.PerformClick();
 			}
 		}
 

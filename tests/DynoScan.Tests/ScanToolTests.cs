@@ -111,6 +111,30 @@ namespace DynoScan.Tests
 			}
 		}
 
+		/// <summary>Terminal: a byte that is no hex, in a Send box or typed in the send box, is reported
+		/// and nothing is sent.</summary>
+		[Fact]
+		public void TerminalReportsAByteThatIsNoHex()
+		{
+			List<string> boxes = new List<string>();
+			using (Terminal terminal = new Terminal())
+			using (System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 })
+			{
+				user.Tick += delegate { ConnectTests.AnswerBoxes(boxes); };
+				user.Start();
+				terminal.Show();
+				terminal.Controls.Find("mode", true)[0].Text = "zz";
+				typeof(Terminal).GetMethod("sendButton_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(terminal, new object[] { null, EventArgs.Empty });
+				Control send = terminal.Controls.Find("sendTextEditor", true)[0];
+				send.Text = "01 zz";
+				typeof(Terminal).GetMethod("sendTextEditor_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(terminal, new object[] { send, new KeyPressEventArgs('\r') });
+				terminal.Close();
+			}
+			Assert.Equal(2, boxes.Count);
+		}
+
 		/// <summary>PID Builder's own example (00 00 07 DF 02 01 0C, Engine RPM from bit 48, 16 bits,
 		/// x 0.25) decodes the demo's reply: bit 48 is the first data byte after 41 0C.</summary>
 		[Fact]
