@@ -71,10 +71,7 @@ namespace DynoScan
             set
             {
                 MainApp.GoogleEarth.GpsPositionCollection.Clear();
-                if (this.ReadFile(value) == null)
-                {
-                    _playbackData.Clear();
-                }
+                this.ReadFile(value);
                 base.FileName = value;
                 _dataSources.Clear();
                 PdbReader.LiveDataAppInfo header = this.ReadHeader();
@@ -97,8 +94,8 @@ namespace DynoScan
 
 		/// <summary>
 		/// Fills and returns _playbackData itself, not a copy, so callers share the member
-		/// collection. On any failure a message is shown and null is returned, but samples read
-		/// before the error stay in _playbackData.
+		/// collection. On any failure a message is shown, _playbackData is left empty and null is
+		/// returned.
 		/// </summary>
 		public LiveDataCollection ReadFile(string fileName)
 		{
@@ -307,6 +304,7 @@ namespace DynoScan
 			{
 				return _playbackData;
 			}
+			_playbackData.Clear();
 			return null;
 		}
 
@@ -846,10 +844,7 @@ namespace DynoScan
 			// loaded.
 			if (_playbackData == null || _playbackData.Count == 0)
 			{
-                if (this.ReadFile(this.FileName) == null)
-                {
-                    _playbackData.Clear();
-                }
+                this.ReadFile(this.FileName);
                 if (_playbackData.Count == 0)
 				{
                     MessageBox.Show("No recorded data within the Live Data file. Record data first before selecting Play.", "No Recorded Data", MessageBoxButtons.OK, MessageBoxIcon.Warning);
