@@ -527,9 +527,12 @@ namespace DynoScan
 			}
 			
 			MessageHandler messageHandler = MessageHandler.Instance();
+			// The recorders read and write the files named in the boxes, typed or selected.
+			MainApp.DynoSetupRecorder.FileName = dynoSetupFileName.Text;
 			
 			if((string)this.runType.Value == "Acceleration")
 			{
+				MainApp.AccelerationRecorder.FileName = runFileName.Text;
 				// check for existing file
 				PdbReader.AccelerationDb.AccelerationRecCollection existingRecCol = MainApp.AccelerationRecorder.ReadFile();
 				// The overwrite prompt appears only when the file already holds records.
@@ -552,6 +555,7 @@ namespace DynoScan
 			}
 			else
 			{
+				MainApp.PowerTorqueRecorder.FileName = runFileName.Text;
 				this.powerTorqueRecCol = new PdbReader.PowerTorqueDb.PowerTorqueRecCollection();
 				appInfo = MainApp.PowerTorqueRecorder.ReadHeader();
 				appInfo.Setup = MainApp.DynoSetupRecorder.ReadFile();

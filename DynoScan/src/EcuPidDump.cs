@@ -508,7 +508,8 @@ namespace DynoScan
 					Vehicle.VehicleDetectMode = Vehicle.DetectMode.CAN_MODE;
 				else
 					Vehicle.VehicleDetectMode = Vehicle.DetectMode.OBD_PLUS_1_MODE;
-				ecuAddrIdx = 0;
+				// ContinueAutoDetect increments before probing, so the first probe uses entry 0.
+				ecuAddrIdx = -1;
 			}
 
 			// A null VIN, left by a failed VIN request, skips the make check.
@@ -614,7 +615,7 @@ namespace DynoScan
 
 		private void MessageHandler_CommunicationFailed(DynoScanCommon.ObdMsg pMsg)
 		{
-			if( (pMsg.msg[0] == 9) || (pMsg.msg[1] == 2) )
+			if( (pMsg.msg[0] == 9) && (pMsg.msg[1] == 2) )
 			{
 				EndVinDetect();
 				BeginEnhancedAutoDetect();

@@ -101,17 +101,14 @@ namespace DynoScan
 
             /// <summary>
             /// Walks the control tree depth first and calls the method on a parent before its
-            /// children. A control matches when it is an instance of targetTypeToCall or its own
-            /// type is a base class of it. Every matched type needs a public instance method with
-            /// that name accepting args, or InvokeMember throws.
+            /// children. A control matches when it is an instance of targetTypeToCall or of a class
+            /// derived from it. Every matched type needs a public instance method with that name
+            /// accepting args, or InvokeMember throws.
             /// </summary>
             private void InvokeMethodOnAllContainedControls(string targetMethod, Control targetObject, Type targetTypeToCall, object[] args)
             {
                 //If the containing controls inherit from targetTypeToCall or are an instance of targetTypeToCall, call the target method.
-                // IsSubclassOf is asked the wrong way round, but no control in the tabs is of a base class
-                // of the types asked for (a plain Control, UserControl...), so only IsInstanceOfType
-                // selects, here and in SetPropertyOnAllContainedControls.
-                if (targetTypeToCall.IsSubclassOf(targetObject.GetType())  ||  targetTypeToCall.IsInstanceOfType(targetObject))
+                if (targetObject.GetType().IsSubclassOf(targetTypeToCall)  ||  targetTypeToCall.IsInstanceOfType(targetObject))
                 {
                     Type t = targetObject.GetType();
                     
@@ -129,7 +126,7 @@ namespace DynoScan
             private void SetPropertyOnAllContainedControls(string targetMethod, Control targetObject, Type targetTypeToCall, object[] args)
             {
                 //If the containing controls inherit from targetTypeToCall or are an instance of targetTypeToCall, set the target property.
-                if (targetTypeToCall.IsSubclassOf(targetObject.GetType())  ||  targetTypeToCall.IsInstanceOfType(targetObject))
+                if (targetObject.GetType().IsSubclassOf(targetTypeToCall)  ||  targetTypeToCall.IsInstanceOfType(targetObject))
                 {
                     Type t = targetObject.GetType();
                     

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DynoScan;
 using DynoScanCommon;
@@ -78,6 +79,49 @@ namespace DynoScan.Tests
 				double expected = 3000 * 0.45359237 * 2 * (2 * time[i]) / 745.7;
 				Assert.InRange(hp[i], 0.8 * expected - 3, 1.2 * expected + 3);
 			}
+		}
+
+		/// <summary>
+		/// Dyno Run: the run file typed in its box, not the one selected before, gets the samples.
+		/// </summary>
+		[Fact]
+		public void DynoRunWritesTheRunFileTypedInItsBox()
+		{
+			string selected = Path.Combine(dir, "selected.ac"), typed = Path.Combine(dir, "typed.ac"), setup = Path.Combine(dir, "car.ds");
+			foreach (string file in new[] { selected, typed })
+			{
+				MainApp.AccelerationRecorder.Create(file);
+				MainApp.AccelerationRecorder.WriteFile(new RunAppInfo(), new AccelerationDb.AccelerationRecCollection());
+			}
+			MainApp.DynoSetupRecorder.Create(setup);
+			MainApp.AccelerationRecorder.FileName = selected;
+			ScanToolTests.ConnectDemo();
+			MainApp.Connected = true;
+			try
+			{
+				using (DynoRun run = new DynoRun())
+				{
+					run.Show();
+					((Control)MainFormTests.Field(run, "runFileName")).Text = typed;
+					((Control)MainFormTests.Field(run, "dynoSetupFileName")).Text = setup;
+					typeof(DynoRun).GetMethod("startRun_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(run, new object[] { null, EventArgs.Empty });
+					foreach (int speed in new[] { 0, 5, 10 })
+					{
+						LiveData d = new LiveData();
+						d.dataSource = RecordersTests.Obd(13).Source;
+						d.valueFloat = speed;
+						d.metric = true;
+						typeof(DynoRun).GetMethod("OnParsedLiveData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(run, new object[] { d });
+					}
+					run.Close();
+				}
+			}
+			finally
+			{
+				MainApp.Connected = false;
+			}
+			Assert.Empty(new AccelerationRecorder { FileName = selected }.ReadFile());
+			Assert.Equal(new[] { 0, 5, 10 }, new AccelerationRecorder { FileName = typed }.ReadFile().Cast<AccelerationDb.AccelerationRec>().Select(r => r.speed));
 		}
 
 		private string LiveDataFile(string name, params int[] rpm)

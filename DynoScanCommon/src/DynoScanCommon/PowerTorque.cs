@@ -83,6 +83,7 @@ namespace DynoScanCommon
 		{
 			System.GC.SuppressFinalize ( this );
 			Free();
+			Free();
 		}
 	} // end of class PowerTorque
 } // end of namespace DynoScanCommon

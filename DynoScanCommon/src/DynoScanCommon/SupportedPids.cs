@@ -168,6 +168,7 @@ namespace DynoScanCommon
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
+			Free();
 			Free ();
 		}
 

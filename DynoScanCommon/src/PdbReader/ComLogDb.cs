@@ -14,7 +14,7 @@ namespace PdbReader
 		private static int m_refCount = 0;
 
 		/// <summary>
-		/// Runs the finalizer at once and keeps the GC from running it again.
+		/// Keeps the GC from finalizing it; the class has no finalizer of its own to run.
 		/// </summary>
 		public void __dtor()
 		{

@@ -14,7 +14,7 @@ namespace PdbReader
 		private static int m_refCount = 0;
 
 		/// <summary>
-		/// Finalizes at once; the GC will not finalize it again.
+		/// Keeps the GC from finalizing it; the class has no finalizer of its own to run.
 		/// </summary>
 		public void __dtor()
 		{
