@@ -210,7 +210,6 @@ namespace DynoScanCommon
 		{
 			System.GC.SuppressFinalize ( this );
 			Free();
-			Free();
 		}
 		/// <summary>
 		/// Setup values for a graph: one minY and one maxY entry per plot.

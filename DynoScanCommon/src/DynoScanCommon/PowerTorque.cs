@@ -83,7 +83,6 @@ namespace DynoScanCommon
 		{
 			System.GC.SuppressFinalize ( this );
 			Free();
-			Free();
 		}
 	} // end of class PowerTorque
 } // end of namespace DynoScanCommon

@@ -168,7 +168,6 @@ namespace DynoScanCommon
 		public void __dtor()
 		{
 			System.GC.SuppressFinalize ( this );
-			Free();
 			Free ();
 		}
 
